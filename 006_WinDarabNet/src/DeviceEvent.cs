@@ -1,0 +1,18 @@
+namespace WinDarabNet
+{
+    /// <summary>
+    /// Has no setters. Device events are read-only through the inherited members.
+    /// </summary>
+    public unsafe class DeviceEvent : DeviceEventBase
+    {
+
+    internal DeviceEvent()
+    {
+    }
+
+
+
+
+
+}
+}
