@@ -35,7 +35,8 @@ namespace UploadTool
         public int KeepFiles { get; set; } = 3;
         public ProxySettings Proxy { get; set; } = new ProxySettings();
 
-        static string AppSettingsPath => Path.Combine(App.AppFolder, "AppSettings.json");
+        // The exe folder (App.AppFolder) taken from this assembly, so settings load without the WPF App type.
+        static string AppSettingsPath => Path.Combine(Path.GetDirectoryName(typeof(AppSettings).Assembly.Location), "AppSettings.json");
 
         internal static void LoadDefault()
         {

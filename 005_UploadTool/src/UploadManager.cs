@@ -202,11 +202,11 @@ namespace UploadTool
                     if (content.IsNullOrEmpty())
                         throw new Exception("Empty response received.\r\nPlease check your credential to connect with the Remote Upload Service!");
 
-                    var settings = JsonSerializer.Deserialize<UploadSettings>(content, new() { ReadCommentHandling = JsonCommentHandling.Skip });
+                    var settings = JsonSerializer.Deserialize<UploadSettings>(content, new JsonSerializerOptions() { ReadCommentHandling = JsonCommentHandling.Skip });
                     // The local inbox path overrides whatever the server sends before the settings
                     // are saved beside the uploads.
                     settings.InboxFolder = InboxFolder;
-                    File.WriteAllText(Path.Combine(InboxFolder, "settings.json"), JsonSerializer.Serialize(settings, new() { WriteIndented = true }));
+                    File.WriteAllText(Path.Combine(InboxFolder, "settings.json"), JsonSerializer.Serialize(settings, new JsonSerializerOptions() { WriteIndented = true }));
                     LastException = null;
                 }
             }

@@ -28,6 +28,7 @@ namespace UploadTool
 		private static readonly TimeSpan RepeatTransmissionPeriod = TimeSpan.FromSeconds(10);
 		private static readonly PropertyChangedEventArgs[] PropertyChangedEventArgs =
 		[
+			new(nameof(FilesInQueue)),
 			new(nameof(FilesTotal)),
 			new(nameof(FilesTransferred)),
 			new(nameof(SizeTotal)),
@@ -43,7 +44,7 @@ namespace UploadTool
 		/// <summary>
 		/// Counts items waiting to be sent and items waiting for a retry.
 		/// </summary>
-		internal int FilesInQueue => Queue.Count + FailedQueue.Count;
+		public int FilesInQueue => Queue.Count + FailedQueue.Count;
 		private List<UploadItem> Queue = [];
 		private List<UploadItem> FailedQueue = [];
 		private CancellationTokenSource CancellationSource = new CancellationTokenSource();
