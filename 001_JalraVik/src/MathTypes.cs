@@ -51,8 +51,7 @@ namespace JalraVik
     /// <summary>
     /// Exception raised by TMtxVec library.
     /// </summary>
-    [TUnitName("JalraVik.Math387")]
-    public class EMtxVecException
+    public partial class EMtxVecException
         : Exception
     {
     }
@@ -60,8 +59,7 @@ namespace JalraVik
     /// <summary>
     /// OutOfMemory exception.
     /// </summary>
-    [TUnitName("JalraVik.Math387")]
-    public class EOutOfMemory
+    public partial class EOutOfMemory
         : Exception
     {
     }
@@ -69,8 +67,7 @@ namespace JalraVik
     /// <summary>
     /// EMtxVecRangeError
     /// </summary>
-    [TUnitName("JalraVik.Math387")]
-    public class EMtxVecRangeError
+    public partial class EMtxVecRangeError
         : EMtxVecException
     {
     }
@@ -78,8 +75,7 @@ namespace JalraVik
     /// <summary>
     /// Invalid argument supplied.
     /// </summary>
-    [TUnitName("JalraVik.Math387")]
-    public class EMtxVecInvalidArgument
+    public partial class EMtxVecInvalidArgument
         : EMtxVecException
     {
     }

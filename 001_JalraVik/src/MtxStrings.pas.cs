@@ -5,8 +5,7 @@ using Borland.Delphi.System;
 
 namespace JalraVik
 {
-    [TUnitName("JalraVik.MtxStrings")]
-	public class TList
+	public partial class TList
 	{
 	}
 
@@ -22,8 +21,7 @@ namespace JalraVik
 		}
 	}
 
-    [TUnitName("JalraVik.MtxStrings")]
-    public class TObjectList
+    public partial class TObjectList
         : TList
 	{
 	}

@@ -7,7 +7,6 @@ namespace JalraVik
     /// <summary>
     /// This lightweigth object is used to expose internal infomtaion about the performance of all MtxVec objects in this AP.
     /// </summary>
-    [TUnitName("JalraVik.MtxVec")]
     public partial class TMtxVecReport
 		: MarshalByRefObject, System.IDisposable
 	{
@@ -16,9 +15,8 @@ namespace JalraVik
 	/// <summary>
 	/// <b>Vector-matrix</b> super-class of all MtxVec vector-matrix classes.
 	/// </summary>
-	[TUnitName("JalraVik.AbstractMtxVec")]
-	public class TMtxVec 
-		: TMtxVecBase
+	public partial class TMtxVec 
+		: TMtxVecSample
 	{
 	}
 
@@ -26,8 +24,7 @@ namespace JalraVik
 	/// <summary>
 	/// <b>Vector-matrix</b> super-class of all MtxVec <b>dense</b> vector-matrix classes.
 	/// </summary>
-	[TUnitName("JalraVik.AbstractMtxVec")]
-	public class TDenseMtxVec 
+	public partial class TDenseMtxVec 
 		: TMtxVec
 	{
 	}
@@ -35,10 +32,6 @@ namespace JalraVik
 	/// <summary>
 	/// Real vector class.
 	/// </summary>
-	[Serializable, 
-	TUnitName("JalraVik.MtxVec"),
-	System.ComponentModel.Editor("JalraVik.Controls.VectorEditor, JalraVik.Controls", typeof(System.Drawing.Design.UITypeEditor)),
-	System.Diagnostics.DebuggerDisplay("{ComplexValues}")]
 	public partial class TVec 
 		: TDenseMtxVec, System.Runtime.Serialization.ISerializable
 	{
@@ -47,8 +40,7 @@ namespace JalraVik
     /// <summary>
     /// This class is used to cache vector objects like TVec, TIntVec, PIPP_Vec.
     /// </summary>
-    [TUnitName("JalraVik.MtxVec")]
-    public class TVecCache
+    public partial class TVecCache
         : TAbstractMtxVecCache
 	{
 	}
@@ -57,7 +49,6 @@ namespace JalraVik
 	/// <summary>
 	/// Controller used to synchronize matrix-vector and other objects.
 	/// </summary>
-	[TUnitName("JalraVik.MtxVec")]
 	public partial class TMtxVecController
 		: MarshalByRefObject, System.IDisposable
 	{
@@ -66,7 +57,6 @@ namespace JalraVik
     /// <summary>
     /// An item of a TMtxVecController class.
     /// </summary>
-    [TUnitName("JalraVik.MtxVec")]
     public partial class TMtxVecPoolItem
         : MarshalByRefObject, System.IDisposable
 	{
@@ -75,8 +65,7 @@ namespace JalraVik
 	/// <summary>
 	/// This class is used to cache matrix objects like TMtx, TCmplxMtx, PIPP_Mtx.
 	/// </summary>
-	[TUnitName("JalraVik.MtxVec")]
-    public class TMtxCache
+    public partial class TMtxCache
         : TAbstractMtxVecCache
 	{
 	}
@@ -84,10 +73,6 @@ namespace JalraVik
 	/// <summary>
 	/// Matrix class.
 	/// </summary>
-	[Serializable, 
-	TUnitName("JalraVik.MtxVec"),
-	System.Diagnostics.DebuggerDisplay("{ComplexValues}"),
-	System.ComponentModel.Editor("JalraVik.Controls.MatrixEditor, JalraVik.Controls", typeof(System.Drawing.Design.UITypeEditor))]
 	public partial class TMtx 
 		: TDenseMtxVec, System.Runtime.Serialization.ISerializable
 	{
@@ -96,8 +81,7 @@ namespace JalraVik
 	/// <summary>
 	/// This object is used to performe convenient access to a linear array of type double.
 	/// </summary>
-	[TUnitName("JalraVik.MtxVec")]
-    public class TCplx2DAccess
+    public partial class TCplx2DAccess
 	{
 
 	}
@@ -106,7 +90,7 @@ namespace JalraVik
 	/// This object is used to performe convenient access to samples of type double of some linear arrays.
 	/// </summary>
 	[TUnitName("JalraVik.MtxVec")]
-    public class TSample2DAccess
+    public partial class TSample2DAccess
 	{
 
 	}

@@ -478,7 +478,7 @@ namespace JalraVik
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("JalraVik.MtxStrings")]
-	public class TList
+	public partial class TList
 	{
 		[System.Runtime.InteropServices.ComVisible(false)][CLSCompliant(false)]
 		public class TList_Class: Borland.Delphi.__na21253d601aa31a4612b438b
@@ -791,7 +791,7 @@ namespace JalraVik
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("JalraVik.AbstractMtxVec")]
-	public class TMtxVec: JalraVik.TMtxVecSample
+	public partial class TMtxVec: JalraVik.TMtxVecSample
 	{
 		[System.Runtime.InteropServices.ComVisible(false)][CLSCompliant(false)]
 		public new class TMtxVec_Class: JalraVik.TMtxVecSample.TMtxVecSample_Class
@@ -872,7 +872,7 @@ namespace JalraVik
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("JalraVik.AbstractMtxVec")]
-	public class TDenseMtxVec: JalraVik.TMtxVec
+	public partial class TDenseMtxVec: JalraVik.TMtxVec
 	{
 		[System.Runtime.InteropServices.ComVisible(false)][CLSCompliant(false)]
 		public new class TDenseMtxVec_Class: JalraVik.TMtxVec.TMtxVec_Class
@@ -907,7 +907,7 @@ namespace JalraVik
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("JalraVik.MtxVec")]
-	public class TVecCache: JalraVik.TAbstractMtxVecCache
+	public partial class TVecCache: JalraVik.TAbstractMtxVecCache
 	{
 		[System.Runtime.InteropServices.ComVisible(false)][CLSCompliant(false)]
 		public new class TVecCache_Class: JalraVik.TAbstractMtxVecCache.TAbstractMtxVecCache_Class
@@ -995,7 +995,7 @@ namespace JalraVik
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("JalraVik.MtxVec")]
-	public class TMtxCache: JalraVik.TAbstractMtxVecCache
+	public partial class TMtxCache: JalraVik.TAbstractMtxVecCache
 	{
 		[System.Runtime.InteropServices.ComVisible(false)][CLSCompliant(false)]
 		public new class TMtxCache_Class: JalraVik.TAbstractMtxVecCache.TAbstractMtxVecCache_Class
