@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
@@ -7,10 +6,10 @@ using Borland.Delphi;
 namespace JalraVik
 {
 	/// <summary>
-	/// A list of strings.
+	/// A list of strings (TStrings with its own class reference).
 	/// </summary>
 	[TUnitName("JalraVik.MtxStrings")]
-	public partial class TStringList: MarshalByRefObject
+	public partial class TStringList: TStrings
 	{
 		[ComVisible(false)][CLSCompliant(false)]
 		public class __Class: Borland.Delphi.__na21253d601aa31a4612b438b
@@ -34,32 +33,8 @@ namespace JalraVik
 			}
 		}
 
-		internal ArrayList FList = new ArrayList();
-
 		public TStringList()
 		{
-		}
-
-		public int Count
-		{
-			get { return FList.Count; }
-		}
-
-		[IndexerName("Strings")]
-		public string this[int Index]
-		{
-			get { return (string)FList[Index]; }
-			set { FList[Index] = value; }
-		}
-
-		public int Add(string S)
-		{
-			return FList.Add(S);
-		}
-
-		public virtual void Clear()
-		{
-			FList.Clear();
 		}
 	}
 }

@@ -156,6 +156,15 @@ namespace DumpUtil
         _Reports.Add(report);
     }
 
+    private void ReportItemControl_Initialized(object sender, EventArgs e)
+    {
+      // The markup compiler joins no events of this assembly's own controls in a template, so the
+      // report control of each item is joined here.
+      var control = (ReportItemControl)((Border)sender).Child;
+      control.Deleting += Report_Deleting;
+      control.SendStateChanged += ReportItemControl_SendStateChanged;
+    }
+
     private void ReportItemControl_SendStateChanged(object sender, ReportItemControl.ReportEventArgs e)
     {
       if (e.Report.SendState == Report.eSendState.Sent)

@@ -68,6 +68,8 @@ namespace DumpUtil
 		public string Title => Path.GetFileNameWithoutExtension(ZipArchivePath);
 		[JsonIgnore]
 		public FileInfo ZipFileInfo => new FileInfo(ZipArchivePath);
+		[JsonIgnore]
+		public long ZipFileSize => ZipFileInfo.Exists ? ZipFileInfo.Length : 0;
 		#endregion
 
 		#region Report loading

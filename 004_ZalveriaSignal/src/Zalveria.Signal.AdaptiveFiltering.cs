@@ -17,6 +17,7 @@ namespace Zalveria.Signal
 		[CLSCompliant(false), ComVisible(false)]
 		public class MetaTBaseKalmanFilter : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TBaseKalmanFilter.MetaTBaseKalmanFilter kb;
 			public MetaTBaseKalmanFilter()
 			{
 				FInstanceTypeHandle = typeof(TBaseKalmanFilter).TypeHandle;
@@ -28,7 +29,7 @@ namespace Zalveria.Signal
 			// the first instance is made through this reference.
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBaseKalmanFilter).TypeHandle);
 		}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object result = new TBaseKalmanFilter();
 				return result;
@@ -47,6 +48,7 @@ namespace Zalveria.Signal
 		[CLSCompliant(false), ComVisible(false)]
 		public class MetaTKalmanFilter : TBaseKalmanFilter.MetaTBaseKalmanFilter
 		{
+			internal static volatile TKalmanFilter.MetaTKalmanFilter kc;
 			public MetaTKalmanFilter()
 			{
 				FInstanceTypeHandle = typeof(TKalmanFilter).TypeHandle;
@@ -61,7 +63,7 @@ namespace Zalveria.Signal
 			/// Overrides the base creator, so creating through this reference yields a
 			/// TKalmanFilter, not a TBaseKalmanFilter.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object ObjectFactory()
 			{
 				object result = new TKalmanFilter();
 				return result;
@@ -80,6 +82,7 @@ namespace Zalveria.Signal
 		[CLSCompliant(false), ComVisible(false)]
 		public class MetaTExtendedKalmanFilter : TBaseKalmanFilter.MetaTBaseKalmanFilter
 		{
+			internal static volatile TExtendedKalmanFilter.MetaTExtendedKalmanFilter kd;
 			public MetaTExtendedKalmanFilter()
 			{
 				FInstanceTypeHandle = typeof(TExtendedKalmanFilter).TypeHandle;
@@ -90,7 +93,7 @@ namespace Zalveria.Signal
 			kd = new TExtendedKalmanFilter.MetaTExtendedKalmanFilter();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TExtendedKalmanFilter).TypeHandle);
 		}
-			public override object __n44d8890f883820620ec58307()
+			public override object ObjectFactory()
 			{
 				object result = new TExtendedKalmanFilter();
 				return result;

@@ -18,14 +18,15 @@ namespace Zalveria.Signal
 		/// a container, or with neither.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTSignalWrite : TFileStorage.el
+		public class MetaTSignalWrite : TFileStorage.__Class
 		{
+			internal static volatile TSignalWrite.MetaTSignalWrite jw;
 			public MetaTSignalWrite()
 			{
 				FInstanceTypeHandle = typeof(TSignalWrite).TypeHandle;
 				// The parent reference links this class to the TFileStorage class reference, so
 				// code that walks class ancestry sees TSignalWrite as derived from it.
-				FClassParent = TFileStorage.el.ju;
+				FClassParent = TFileStorage.__Class.Instance;
 		}
 		static MetaTSignalWrite()
 		{
@@ -41,19 +42,19 @@ namespace Zalveria.Signal
 			/// Overrides the owner-taking creator so that creating through a base class reference
 			/// still yields a TSignalWrite.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object ObjectFactory(Component AOwner)
 			{
 				object result = new TSignalWrite(AOwner);
 				return result;
 			}
 		
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object result = new TSignalWrite();
 				return result;
 			}
 		
-			public virtual object __n44d8890f883820620ec58307(IContainer Container)
+			public virtual object ObjectFactory(IContainer Container)
 			{
 				object result = new TSignalWrite(Container);
 				return result;
@@ -70,12 +71,13 @@ namespace Zalveria.Signal
 		/// it can stand wherever that one is expected.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTSignalReadList : TSignalList.ai
+		public class MetaTSignalReadList : TSignalList.__Class
 		{
+			internal static volatile TSignalReadList.MetaTSignalReadList jx;
 			public MetaTSignalReadList()
 			{
 				FInstanceTypeHandle = typeof(TSignalReadList).TypeHandle;
-				FClassParent = TSignalList.ai.gb;
+				FClassParent = TSignalList.__Class.Instance;
 		}
 		static MetaTSignalReadList()
 		{
@@ -83,13 +85,13 @@ namespace Zalveria.Signal
 			jx = new TSignalReadList.MetaTSignalReadList();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalReadList).TypeHandle);
 		}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object result = new TSignalReadList();
 				return result;
 			}
 		
-			public virtual object __n44d8890f883820620ec58307(IContainer Container)
+			public virtual object ObjectFactory(IContainer Container)
 			{
 				object result = new TSignalReadList(Container);
 				return result;
@@ -99,7 +101,7 @@ namespace Zalveria.Signal
 			/// Only the owner form overrides a base method; the parameterless and container forms
 			/// are declared fresh as virtual here.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object ObjectFactory(TMtxComponent AOwner)
 			{
 				object result = new TSignalReadList(AOwner);
 				return result;
@@ -116,31 +118,32 @@ namespace Zalveria.Signal
 		/// TSignalList as its parent.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTSignalWriteList : TSignalList.ai
+		public class MetaTSignalWriteList : TSignalList.__Class
 		{
+			internal static volatile TSignalWriteList.MetaTSignalWriteList jy;
 			public MetaTSignalWriteList()
 			{
 				FInstanceTypeHandle = typeof(TSignalWriteList).TypeHandle;
-				FClassParent = TSignalList.ai.gb;
+				FClassParent = TSignalList.__Class.Instance;
 		}
 		static MetaTSignalWriteList()
 		{
 			jy = new TSignalWriteList.MetaTSignalWriteList();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalWriteList).TypeHandle);
 		}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object result = new TSignalWriteList();
 				return result;
 			}
 		
-			public virtual object __n44d8890f883820620ec58307(IContainer Container)
+			public virtual object ObjectFactory(IContainer Container)
 			{
 				object result = new TSignalWriteList(Container);
 				return result;
 			}
 		
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object ObjectFactory(TMtxComponent AOwner)
 			{
 				object result = new TSignalWriteList(AOwner);
 				return result;
@@ -156,31 +159,32 @@ namespace Zalveria.Signal
 		/// than a storage or list type.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTSignalBrowse : TAnalysis.v
+		public class MetaTSignalBrowse : TAnalysis.__Class
 		{
+			internal static volatile TSignalBrowse.MetaTSignalBrowse jz;
 			public MetaTSignalBrowse()
 			{
 				FInstanceTypeHandle = typeof(TSignalBrowse).TypeHandle;
-				FClassParent = TAnalysis.v.fr;
+				FClassParent = TAnalysis.__Class.Instance;
 		}
 		static MetaTSignalBrowse()
 		{
 			jz = new TSignalBrowse.MetaTSignalBrowse();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalBrowse).TypeHandle);
 		}
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object ObjectFactory(Component AOwner)
 			{
 				object result = new TSignalBrowse(AOwner);
 				return result;
 			}
 		
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object result = new TSignalBrowse();
 				return result;
 			}
 		
-			public virtual object __n44d8890f883820620ec58307(IContainer Container)
+			public virtual object ObjectFactory(IContainer Container)
 			{
 				object result = new TSignalBrowse(Container);
 				return result;
@@ -196,31 +200,32 @@ namespace Zalveria.Signal
 		/// Class reference for TSignalBrowseList; stored in ka once its static constructor runs.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTSignalBrowseList : TSignalList.ai
+		public class MetaTSignalBrowseList : TSignalList.__Class
 		{
+			internal static volatile TSignalBrowseList.MetaTSignalBrowseList ka;
 			public MetaTSignalBrowseList()
 			{
 				FInstanceTypeHandle = typeof(TSignalBrowseList).TypeHandle;
-				FClassParent = TSignalList.ai.gb;
+				FClassParent = TSignalList.__Class.Instance;
 		}
 		static MetaTSignalBrowseList()
 		{
 			ka = new TSignalBrowseList.MetaTSignalBrowseList();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalBrowseList).TypeHandle);
 		}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object result = new TSignalBrowseList();
 				return result;
 			}
 		
-			public virtual object __n44d8890f883820620ec58307(IContainer Container)
+			public virtual object ObjectFactory(IContainer Container)
 			{
 				object result = new TSignalBrowseList(Container);
 				return result;
 			}
 		
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object ObjectFactory(TMtxComponent AOwner)
 			{
 				object result = new TSignalBrowseList(AOwner);
 				return result;

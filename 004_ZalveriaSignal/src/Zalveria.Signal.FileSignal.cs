@@ -14,6 +14,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TSignal.__Class {
+      internal static new volatile TFileStorage.__Class Instance;
 
       /// <summary>
       /// TFileStorage is abstract, yet it still gets a class reference. TSignalRead's class
@@ -38,13 +39,13 @@ namespace Zalveria.Signal {
       /// that create objects through a TFileStorage class reference must check for null, or must
       /// hold a concrete derived class reference such as TSignalRead's.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = null; return result;
       }
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = null; return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = null; return result;
       }
     }
@@ -60,6 +61,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TFileStorage.__Class {
+      internal static new volatile TSignalRead.__Class Instance;
 
       /// <summary>
       /// TSignalRead's class reference chains to TFileStorage's, which in turn chains to TSignal's.
@@ -81,13 +83,13 @@ namespace Zalveria.Signal {
       /// These overrides replace the null-returning TFileStorage factories. A TFileStorage class
       /// reference that holds this instance therefore yields real TSignalRead objects.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSignalRead(AOwner); return result;
       }
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalRead(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalRead(Container); return result;
       }
     }

@@ -15,6 +15,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TSignal.__Class {
+      internal static new volatile TSignalAnalyzer.__Class Instance;
 
       /// <summary>
       /// TSignalAnalyzer.__Class is the class-reference object for TSignalAnalyzer. Code that holds
@@ -49,21 +50,21 @@ namespace Zalveria.Signal {
       /// reference therefore get a TSignalAnalyzer, not the base type. The owner is passed on
       /// unchanged.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSignalAnalyzer(AOwner); return result;
       }
       /// <summary>
       /// This overload takes no owner or container. It is virtual so that a derived class reference
       /// can redirect it to its own constructor.
       /// </summary>
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalAnalyzer(); return result;
       }
       /// <summary>
       /// This overload is for a designer container, which is the form used when the component is
       /// placed from the toolbox.
       /// </summary>
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalAnalyzer(Container); return result;
       }
     }
@@ -76,6 +77,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public partial class __Class : Borland.Delphi.TClass {
+      internal static volatile TBiAnalyzer.__Class Instance;
 
       /// <summary>
       /// TBiAnalyzer derives from MarshalByRefObject, not TSignal, so its class reference starts
@@ -98,7 +100,7 @@ namespace Zalveria.Signal {
       /// This is the only way the class reference builds a TBiAnalyzer. It needs a
       /// TSpectrumAnalyzer owner, and there is no overload without an owner.
       /// </summary>
-      public virtual object New(TSpectrumAnalyzer AOwner) {
+      public virtual object ObjectFactory(TSpectrumAnalyzer AOwner) {
         object result = new TBiAnalyzer(AOwner); return result;
       }
     }
@@ -112,7 +114,8 @@ namespace Zalveria.Signal {
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public new partial class __Class : TSpectrumAnalyzer.__Class {
+    public new partial class __Class : TSpectrumAnalyzer.cv {
+      internal static new volatile TBiSpectrumAnalyzer.__Class Instance;
 
       /// <summary>
       /// TBiSpectrumAnalyzer's class reference chains to TSpectrumAnalyzer's. Code that holds a
@@ -122,7 +125,7 @@ namespace Zalveria.Signal {
         FInstanceTypeHandle = typeof(TBiSpectrumAnalyzer).TypeHandle;
         // Reading the parent Instance forces the TSpectrumAnalyzer class reference to be built
         // first.
-        FClassParent = TSpectrumAnalyzer.__Class.Instance;
+        FClassParent = TSpectrumAnalyzer.cv.ik;
       }
 
       /// <summary>
@@ -138,13 +141,13 @@ namespace Zalveria.Signal {
       /// This override makes construction through a TSpectrumAnalyzer class reference yield a
       /// TBiSpectrumAnalyzer.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TBiSpectrumAnalyzer(AOwner); return result;
       }
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TBiSpectrumAnalyzer(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TBiSpectrumAnalyzer(Container); return result;
       }
     }
@@ -157,6 +160,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public partial class __Class : Borland.Delphi.TClass {
+      internal static volatile TCrossAnalysisSet.__Class Instance;
 
       /// <summary>
       /// TCrossAnalysisSet has no owner, so its class reference offers only the parameterless New.
@@ -174,7 +178,7 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCrossAnalysisSet).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TCrossAnalysisSet(); return result;
       }
     }
@@ -187,6 +191,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public partial class __Class : Borland.Delphi.TClass {
+      internal static volatile TCrossAnalyzer.__Class Instance;
 
       /// <summary>
       /// TCrossAnalyzer, like TBiAnalyzer, is a MarshalByRefObject built only with a
@@ -204,7 +209,7 @@ namespace Zalveria.Signal {
       /// <summary>
       /// An owner is required, and no parameterless factory exists for this type.
       /// </summary>
-      public virtual object New(TSpectrumAnalyzer AOwner) {
+      public virtual object ObjectFactory(TSpectrumAnalyzer AOwner) {
         object result = new TCrossAnalyzer(AOwner); return result;
       }
     }
@@ -218,7 +223,8 @@ namespace Zalveria.Signal {
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public new partial class __Class : TSpectrumAnalyzer.__Class {
+    public new partial class __Class : TSpectrumAnalyzer.cv {
+      internal static new volatile TCrossSpectrumAnalyzer.__Class Instance;
 
       /// <summary>
       /// TCrossSpectrumAnalyzer's class reference chains to TSpectrumAnalyzer's, like the
@@ -226,7 +232,7 @@ namespace Zalveria.Signal {
       /// </summary>
       public __Class() {
         FInstanceTypeHandle = typeof(TCrossSpectrumAnalyzer).TypeHandle;
-        FClassParent = TSpectrumAnalyzer.__Class.Instance;
+        FClassParent = TSpectrumAnalyzer.cv.ik;
       }
 
       /// <summary>
@@ -241,13 +247,13 @@ namespace Zalveria.Signal {
       /// This override makes construction through a TSpectrumAnalyzer class reference produce a
       /// TCrossSpectrumAnalyzer.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TCrossSpectrumAnalyzer(AOwner); return result;
       }
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TCrossSpectrumAnalyzer(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TCrossSpectrumAnalyzer(Container); return result;
       }
     }
@@ -259,6 +265,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TSignal.__Class {
+      internal static new volatile TStatsBuffer.__Class Instance;
 
       /// <summary>
       /// TStatsBuffer's class reference is itself the parent of TSignalStatsBuffer's and
@@ -278,17 +285,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TStatsBuffer).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TStatsBuffer(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TStatsBuffer(Container); return result;
       }
       /// <summary>
       /// This override redirects the inherited TSignal.__Class.New(Component) to TStatsBuffer. Each
       /// derived stats buffer overrides it again.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TStatsBuffer(AOwner); return result;
       }
     }
@@ -301,6 +308,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TStatsBuffer.__Class {
+      internal static new volatile TSignalStatsBuffer.__Class Instance;
 
       /// <summary>
       /// Reading TStatsBuffer.__Class.Instance builds the whole chain TSignal, then TStatsBuffer,
@@ -319,17 +327,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalStatsBuffer).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalStatsBuffer(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalStatsBuffer(Container); return result;
       }
       /// <summary>
       /// Because this overrides TStatsBuffer.__Class.New(Component), a TStatsBuffer class reference
       /// that actually holds this instance creates TSignalStatsBuffer objects.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSignalStatsBuffer(AOwner); return result;
       }
     }
@@ -343,6 +351,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TStatsBuffer.__Class {
+      internal static new volatile TSpectrumStatsBuffer.__Class Instance;
 
       /// <summary>
       /// TSpectrumStatsBuffer chains to TStatsBuffer's class reference, the same as
@@ -361,17 +370,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSpectrumStatsBuffer).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSpectrumStatsBuffer(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSpectrumStatsBuffer(Container); return result;
       }
       /// <summary>
       /// This override makes owner-based construction through the base class reference yield a
       /// TSpectrumStatsBuffer.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSpectrumStatsBuffer(AOwner); return result;
       }
     }
@@ -385,6 +394,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TSignal.__Class {
+      internal static new volatile TSignalBrowseBuffer.__Class Instance;
 
       /// <summary>
       /// TSignalBrowseBuffer's class reference chains directly to TSignal's.
@@ -406,13 +416,13 @@ namespace Zalveria.Signal {
       /// This override makes owner-based construction through a TSignal class reference yield a
       /// TSignalBrowseBuffer.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSignalBrowseBuffer(AOwner); return result;
       }
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalBrowseBuffer(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalBrowseBuffer(Container); return result;
       }
     }
@@ -426,6 +436,7 @@ namespace Zalveria.Signal {
     [ComVisible(false)]
     [CLSCompliant(false)]
     public new partial class __Class : TSignal.__Class {
+      internal static new volatile TSignalSaturationWarning.__Class Instance;
 
       /// <summary>
       /// TSignalSaturationWarning's class reference chains directly to TSignal's.
@@ -447,13 +458,13 @@ namespace Zalveria.Signal {
       /// This override makes owner-based construction through a TSignal class reference yield a
       /// TSignalSaturationWarning.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSignalSaturationWarning(AOwner); return result;
       }
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalSaturationWarning(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalSaturationWarning(Container); return result;
       }
     }
@@ -465,6 +476,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public partial class __Class : Borland.Delphi.TClass {
+      internal static volatile TTraceItem.__Class Instance;
 
       /// <summary>
       /// TTraceItem's class reference starts from TClass and has a parameterless factory only.
@@ -481,7 +493,7 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTraceItem).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TTraceItem(); return result;
       }
     }
@@ -493,6 +505,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public partial class __Class : Borland.Delphi.TClass {
+      internal static volatile TTraceList.__Class Instance;
 
       /// <summary>
       /// TTraceList's class reference starts from TClass and has a parameterless factory only.
@@ -509,7 +522,7 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTraceList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TTraceList(); return result;
       }
     }
@@ -522,7 +535,8 @@ namespace Zalveria.Signal {
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public new partial class __Class : TStaticSpectrumAnalyzer.__Class {
+    public new partial class __Class : TStaticSpectrumAnalyzer.cq {
+      internal static new volatile TSpectrogram.__Class Instance;
 
       /// <summary>
       /// TSpectrogram's parent is TStaticSpectrumAnalyzer, so reading its Instance builds that
@@ -530,7 +544,7 @@ namespace Zalveria.Signal {
       /// </summary>
       public __Class() {
         FInstanceTypeHandle = typeof(TSpectrogram).TypeHandle;
-        FClassParent = TStaticSpectrumAnalyzer.__Class.Instance;
+        FClassParent = TStaticSpectrumAnalyzer.cq.ie;
       }
 
       /// <summary>
@@ -541,17 +555,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSpectrogram).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSpectrogram(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSpectrogram(Container); return result;
       }
       /// <summary>
       /// This override makes owner-based construction through a TStaticSpectrumAnalyzer class
       /// reference yield a TSpectrogram.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSpectrogram(AOwner); return result;
       }
     }
@@ -565,6 +579,7 @@ namespace Zalveria.Signal {
     [ComVisible(false)]
     [CLSCompliant(false)]
     public new partial class __Class : TSpectrumList.__Class {
+      internal static new volatile TSpectrogramList.__Class Instance;
 
       /// <summary>
       /// TSpectrogramList chains to TSpectrumList's class reference, as do the three spectrum
@@ -583,17 +598,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSpectrogramList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSpectrogramList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSpectrogramList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through a TSpectrumList class reference produce a
       /// TSpectrogramList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TSpectrogramList(AOwner); return result;
       }
     }
@@ -608,6 +623,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TAnalysisList.__Class {
+      internal static new volatile TSignalSaturationWarningList.__Class Instance;
 
       /// <summary>
       /// TSignalSaturationWarningList chains to TAnalysisList's class reference, shared with the
@@ -626,17 +642,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalSaturationWarningList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalSaturationWarningList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalSaturationWarningList(Container); return result;
       }
       /// <summary>
       /// This override makes owner-based construction through a TAnalysisList class reference yield
       /// a TSignalSaturationWarningList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TSignalSaturationWarningList(AOwner); return result;
       }
     }
@@ -651,6 +667,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TAnalysisList.__Class {
+      internal static new volatile TSignalBrowseBufferList.__Class Instance;
 
       /// <summary>
       /// TSignalBrowseBufferList chains to TAnalysisList's class reference.
@@ -668,17 +685,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalBrowseBufferList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalBrowseBufferList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalBrowseBufferList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through TAnalysisList.__Class produce a
       /// TSignalBrowseBufferList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TSignalBrowseBufferList(AOwner); return result;
       }
     }
@@ -693,6 +710,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TAnalysisList.__Class {
+      internal static new volatile TSpectrumStatsBufferList.__Class Instance;
 
       /// <summary>
       /// TSpectrumStatsBufferList chains to TAnalysisList's class reference.
@@ -710,17 +728,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSpectrumStatsBufferList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSpectrumStatsBufferList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSpectrumStatsBufferList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through TAnalysisList.__Class produce a
       /// TSpectrumStatsBufferList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TSpectrumStatsBufferList(AOwner); return result;
       }
     }
@@ -735,6 +753,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TAnalysisList.__Class {
+      internal static new volatile TSignalStatsBufferList.__Class Instance;
 
       /// <summary>
       /// TSignalStatsBufferList chains to TAnalysisList's class reference.
@@ -752,17 +771,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalStatsBufferList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalStatsBufferList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalStatsBufferList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through TAnalysisList.__Class produce a
       /// TSignalStatsBufferList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TSignalStatsBufferList(AOwner); return result;
       }
     }
@@ -778,6 +797,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TSpectrumList.__Class {
+      internal static new volatile TSpectrumAnalyzerList.__Class Instance;
 
       /// <summary>
       /// TSpectrumAnalyzerList chains to TSpectrumList's class reference.
@@ -795,17 +815,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSpectrumAnalyzerList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSpectrumAnalyzerList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSpectrumAnalyzerList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through TSpectrumList.__Class produce a
       /// TSpectrumAnalyzerList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TSpectrumAnalyzerList(AOwner); return result;
       }
     }
@@ -821,6 +841,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TSpectrumList.__Class {
+      internal static new volatile TCrossSpectrumAnalyzerList.__Class Instance;
 
       /// <summary>
       /// TCrossSpectrumAnalyzerList chains to TSpectrumList's class reference.
@@ -838,17 +859,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCrossSpectrumAnalyzerList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TCrossSpectrumAnalyzerList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TCrossSpectrumAnalyzerList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through TSpectrumList.__Class produce a
       /// TCrossSpectrumAnalyzerList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TCrossSpectrumAnalyzerList(AOwner); return result;
       }
     }
@@ -864,6 +885,7 @@ namespace Zalveria.Signal {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public new partial class __Class : TSpectrumList.__Class {
+      internal static new volatile TBiSpectrumAnalyzerList.__Class Instance;
 
       /// <summary>
       /// TBiSpectrumAnalyzerList chains to TSpectrumList's class reference.
@@ -881,17 +903,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBiSpectrumAnalyzerList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TBiSpectrumAnalyzerList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TBiSpectrumAnalyzerList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through TSpectrumList.__Class produce a
       /// TBiSpectrumAnalyzerList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TBiSpectrumAnalyzerList(AOwner); return result;
       }
     }
@@ -907,6 +929,7 @@ namespace Zalveria.Signal {
     [ComVisible(false)]
     [CLSCompliant(false)]
     public new partial class __Class : TSignalList.__Class {
+      internal static new volatile TSignalAnalyzerList.__Class Instance;
 
       /// <summary>
       /// TSignalAnalyzerList chains to TSignalList's class reference, not TAnalysisList's.
@@ -924,17 +947,17 @@ namespace Zalveria.Signal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSignalAnalyzerList).TypeHandle);
       }
 
-      public virtual object New() {
+      public virtual object ObjectFactory() {
         object result = new TSignalAnalyzerList(); return result;
       }
-      public virtual object New(System.ComponentModel.IContainer Container) {
+      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalAnalyzerList(Container); return result;
       }
       /// <summary>
       /// This override makes construction through TSignalList.__Class produce a
       /// TSignalAnalyzerList.
       /// </summary>
-      public override object New(System.ComponentModel.Component AOwner) {
+      public override object ObjectFactory(TMtxComponent AOwner) {
         object result = new TSignalAnalyzerList(AOwner); return result;
       }
     }

@@ -95,6 +95,7 @@ public partial class TMarkRecord
   [ComVisible(false)]
   public partial class __Class : _TClass
   {
+    internal static volatile TMarkRecord.__Class Instance;
     /// <summary>
     /// Root metadata derives straight from _TClass and sets no FClassParent, so the parent chain
     /// ends here.
@@ -111,11 +112,11 @@ public partial class TMarkRecord
     /// </summary>
     static __Class()
     {
-      __ClassInstance = new TMarkRecord.__Class();
+      Instance = new TMarkRecord.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TMarkRecord).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TMarkRecord();
       return result;
@@ -134,25 +135,26 @@ public partial class TMarkList : TList
   [ComVisible(false)]
   public new partial class __Class : TList.__Class
   {
+    internal static new volatile TMarkList.__Class Instance;
     public __Class() : base()
     {
       // This runs after base(), so it replaces the handle the base constructor stored. Without it,
       // the metadata would report the parent type and __New callers would still get the derived
       // instance.
       FInstanceTypeHandle = typeof(TMarkList).TypeHandle;
-      // Reading TList.__Class.__ClassInstance runs the base static constructor first, so the
+      // Reading TList.__Class.Instance runs the base static constructor first, so the
       // parent link is never null here. The parent is fixed by this assignment, not by the C# base
       // type, so both must be changed together when a class is moved in the hierarchy.
-      FClassParent = TList.__Class.__ClassInstance;
+      FClassParent = TList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TMarkList.__Class();
+      Instance = new TMarkList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TMarkList).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TMarkList();
       return result;
@@ -168,15 +170,16 @@ public partial class TMtxConnectItem : TMtxCollectionItem, IDisposable
   [ComVisible(false)]
   public new partial class __Class : TMtxCollectionItem.__Class
   {
+    internal static new volatile TMtxConnectItem.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TMtxConnectItem).TypeHandle;
-      FClassParent = TMtxCollectionItem.__Class.__ClassInstance;
+      FClassParent = TMtxCollectionItem.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TMtxConnectItem.__Class();
+      Instance = new TMtxConnectItem.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TMtxConnectItem).TypeHandle);
     }
 
@@ -185,7 +188,7 @@ public partial class TMtxConnectItem : TMtxCollectionItem, IDisposable
     /// parent metadata still gets a TMtxConnectItem. Its signature must match the Collection
     /// constructor.
     /// </summary>
-    public override Object __New(Object Collection)
+    public override Object ObjectFactory(Object Collection)
     {
       Object result = new TMtxConnectItem(Collection);
       return result;
@@ -195,7 +198,7 @@ public partial class TMtxConnectItem : TMtxCollectionItem, IDisposable
     /// The parameterless factory is an override because TMtxCollectionItem metadata already
     /// declares it. Removing it makes creation through a base reference produce the base item type.
     /// </summary>
-    public override Object __New()
+    public override Object ObjectFactory()
     {
       Object result = new TMtxConnectItem();
       return result;
@@ -211,25 +214,26 @@ public partial class TSignalConnectItem : TMtxConnectItem
   [ComVisible(false)]
   public new partial class __Class : TMtxConnectItem.__Class
   {
+    internal static new volatile TSignalConnectItem.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalConnectItem).TypeHandle;
-      FClassParent = TMtxConnectItem.__Class.__ClassInstance;
+      FClassParent = TMtxConnectItem.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalConnectItem.__Class();
+      Instance = new TSignalConnectItem.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalConnectItem).TypeHandle);
     }
 
-    public override Object __New(Object Collection)
+    public override Object ObjectFactory(Object Collection)
     {
       Object result = new TSignalConnectItem(Collection);
       return result;
     }
 
-    public override Object __New()
+    public override Object ObjectFactory()
     {
       Object result = new TSignalConnectItem();
       return result;
@@ -245,15 +249,16 @@ public partial class TAnalysis : TMtxComponent
   [ComVisible(false)]
   public new partial class __Class : TMtxComponent.__Class
   {
+    internal static new volatile TAnalysis.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TAnalysis).TypeHandle;
-      FClassParent = TMtxComponent.__Class.__ClassInstance;
+      FClassParent = TMtxComponent.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TAnalysis.__Class();
+      Instance = new TAnalysis.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TAnalysis).TypeHandle);
     }
 
@@ -261,7 +266,7 @@ public partial class TAnalysis : TMtxComponent
     /// This overrides the owner-based factory of TMtxComponent. The designer creates components
     /// from an owner, so each subclass must keep this override or it gets a TAnalysis instead.
     /// </summary>
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TAnalysis(AOwner);
       return result;
@@ -271,7 +276,7 @@ public partial class TAnalysis : TMtxComponent
     /// This is declared virtual and not override, so it starts a new slot at this level. Subclasses
     /// that want a parameterless factory reached through TAnalysis metadata override this one.
     /// </summary>
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TAnalysis();
       return result;
@@ -287,15 +292,16 @@ public partial class TAnalysisConnectorsCollection : TConnectorsCollection
   [ComVisible(false)]
   public new partial class __Class : TConnectorsCollection.__Class
   {
+    internal static new volatile TAnalysisConnectorsCollection.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TAnalysisConnectorsCollection).TypeHandle;
-      FClassParent = TConnectorsCollection.__Class.__ClassInstance;
+      FClassParent = TConnectorsCollection.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TAnalysisConnectorsCollection.__Class();
+      Instance = new TAnalysisConnectorsCollection.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TAnalysisConnectorsCollection).TypeHandle);
     }
 
@@ -303,7 +309,7 @@ public partial class TAnalysisConnectorsCollection : TConnectorsCollection
     /// This parameterless factory hides the one in TConnectorsCollection. Calls through the parent
     /// metadata never dispatch here.
     /// </summary>
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TAnalysisConnectorsCollection();
       return result;
@@ -319,19 +325,20 @@ public partial class TConnectorsCollection : TMtxCollection
   [ComVisible(false)]
   public new partial class __Class : TMtxCollection.__Class
   {
+    internal static new volatile TConnectorsCollection.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TConnectorsCollection).TypeHandle;
-      FClassParent = TMtxCollection.__Class.__ClassInstance;
+      FClassParent = TMtxCollection.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TConnectorsCollection.__Class();
+      Instance = new TConnectorsCollection.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TConnectorsCollection).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TConnectorsCollection();
       return result;
@@ -347,6 +354,7 @@ public partial class TSignalCollection : TAnalysisConnectorsCollection
   [ComVisible(false)]
   public new partial class __Class : TAnalysisConnectorsCollection.__Class
   {
+    internal static new volatile TSignalCollection.__Class Instance;
     /// <summary>
     /// The parent chain here is TAnalysisConnectorsCollection, then TConnectorsCollection, then
     /// TMtxCollection. Each static constructor runs its parent's first because of the field read.
@@ -354,12 +362,12 @@ public partial class TSignalCollection : TAnalysisConnectorsCollection
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalCollection).TypeHandle;
-      FClassParent = TAnalysisConnectorsCollection.__Class.__ClassInstance;
+      FClassParent = TAnalysisConnectorsCollection.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalCollection.__Class();
+      Instance = new TSignalCollection.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalCollection).TypeHandle);
     }
 
@@ -367,7 +375,7 @@ public partial class TSignalCollection : TAnalysisConnectorsCollection
     /// This is virtual and not override, because the parent collection metadata has no owner-taking
     /// factory. A call through TAnalysisConnectorsCollection metadata therefore cannot reach it.
     /// </summary>
-    public virtual Object __New(Component AOwner)
+    public virtual Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignalCollection(AOwner);
       return result;
@@ -383,25 +391,26 @@ public partial class TSignalItem : TSignalConnectItem
   [ComVisible(false)]
   public new partial class __Class : TSignalConnectItem.__Class
   {
+    internal static new volatile TSignalItem.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalItem).TypeHandle;
-      FClassParent = TSignalConnectItem.__Class.__ClassInstance;
+      FClassParent = TSignalConnectItem.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalItem.__Class();
+      Instance = new TSignalItem.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalItem).TypeHandle);
     }
 
-    public override Object __New(Object Collection)
+    public override Object ObjectFactory(Object Collection)
     {
       Object result = new TSignalItem(Collection);
       return result;
     }
 
-    public override Object __New()
+    public override Object ObjectFactory()
     {
       Object result = new TSignalItem();
       return result;
@@ -419,19 +428,20 @@ public partial class TSignal : TAnalysis
   [ComVisible(false)]
   public new partial class __Class : TAnalysis.__Class
   {
+    internal static new volatile TSignal.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignal).TypeHandle;
-      FClassParent = TAnalysis.__Class.__ClassInstance;
+      FClassParent = TAnalysis.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignal.__Class();
+      Instance = new TSignal.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignal).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignal();
       return result;
@@ -441,7 +451,7 @@ public partial class TSignal : TAnalysis
     /// This container factory is added at this level. TAnalysis metadata has no such slot, so a
     /// call through it cannot reach this method.
     /// </summary>
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignal(Container);
       return result;
@@ -451,7 +461,7 @@ public partial class TSignal : TAnalysis
     /// This override makes owner-based creation through TAnalysis metadata yield a TSignal. Every
     /// signal subclass below overrides it again for its own type.
     /// </summary>
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignal(AOwner);
       return result;
@@ -467,25 +477,26 @@ public partial class TSpectrumItem : TSignalConnectItem
   [ComVisible(false)]
   public new partial class __Class : TSignalConnectItem.__Class
   {
+    internal static new volatile TSpectrumItem.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSpectrumItem).TypeHandle;
-      FClassParent = TSignalConnectItem.__Class.__ClassInstance;
+      FClassParent = TSignalConnectItem.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSpectrumItem.__Class();
+      Instance = new TSpectrumItem.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSpectrumItem).TypeHandle);
     }
 
-    public override Object __New(Object Collection)
+    public override Object ObjectFactory(Object Collection)
     {
       Object result = new TSpectrumItem(Collection);
       return result;
     }
 
-    public override Object __New()
+    public override Object ObjectFactory()
     {
       Object result = new TSpectrumItem();
       return result;
@@ -503,6 +514,7 @@ public partial class TSpectrum : TAnalysis
   [ComVisible(false)]
   public new partial class __Class : TAnalysis.__Class
   {
+    internal static new volatile TSpectrum.__Class Instance;
     /// <summary>
     /// The spectrum metadata mirrors TSignal. Both chain to TAnalysis, so a change to TAnalysis
     /// factories affects both.
@@ -510,28 +522,28 @@ public partial class TSpectrum : TAnalysis
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSpectrum).TypeHandle;
-      FClassParent = TAnalysis.__Class.__ClassInstance;
+      FClassParent = TAnalysis.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSpectrum.__Class();
+      Instance = new TSpectrum.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSpectrum).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSpectrum();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSpectrum(Container);
       return result;
     }
 
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSpectrum(AOwner);
       return result;
@@ -547,19 +559,20 @@ public partial class TSpectrumCollection : TAnalysisConnectorsCollection
   [ComVisible(false)]
   public new partial class __Class : TAnalysisConnectorsCollection.__Class
   {
+    internal static new volatile TSpectrumCollection.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSpectrumCollection).TypeHandle;
-      FClassParent = TAnalysisConnectorsCollection.__Class.__ClassInstance;
+      FClassParent = TAnalysisConnectorsCollection.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSpectrumCollection.__Class();
+      Instance = new TSpectrumCollection.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSpectrumCollection).TypeHandle);
     }
 
-    public virtual Object __New(Component AOwner)
+    public virtual Object ObjectFactory(Component AOwner)
     {
       Object result = new TSpectrumCollection(AOwner);
       return result;
@@ -575,15 +588,16 @@ public partial class TAnalysisList : TMtxComponentList
   [ComVisible(false)]
   public new partial class __Class : TMtxComponentList.__Class
   {
+    internal static new volatile TAnalysisList.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TAnalysisList).TypeHandle;
-      FClassParent = TMtxComponentList.__Class.__ClassInstance;
+      FClassParent = TMtxComponentList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TAnalysisList.__Class();
+      Instance = new TAnalysisList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TAnalysisList).TypeHandle);
     }
 
@@ -591,7 +605,7 @@ public partial class TAnalysisList : TMtxComponentList
     /// The owner is a TMtxComponent, not a Component. This keeps the list factories apart from the
     /// component factories with the same method name.
     /// </summary>
-    public virtual Object __New(TMtxComponent AOwner)
+    public virtual Object ObjectFactory(TMtxComponent AOwner)
     {
       Object result = new TAnalysisList(AOwner);
       return result;
@@ -609,25 +623,26 @@ public partial class TSignalList : TAnalysisList
   [ComVisible(false)]
   public new partial class __Class : TAnalysisList.__Class
   {
+    internal static new volatile TSignalList.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalList).TypeHandle;
-      FClassParent = TAnalysisList.__Class.__ClassInstance;
+      FClassParent = TAnalysisList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalList.__Class();
+      Instance = new TSignalList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalList).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignalList();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignalList(Container);
       return result;
@@ -637,7 +652,7 @@ public partial class TSignalList : TAnalysisList
     /// This overrides the TAnalysisList slot, so a list created through base metadata is a
     /// TSignalList.
     /// </summary>
-    public override Object __New(TMtxComponent AOwner)
+    public override Object ObjectFactory(TMtxComponent AOwner)
     {
       Object result = new TSignalList(AOwner);
       return result;
@@ -655,31 +670,32 @@ public partial class TSpectrumList : TAnalysisList
   [ComVisible(false)]
   public new partial class __Class : TAnalysisList.__Class
   {
+    internal static new volatile TSpectrumList.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSpectrumList).TypeHandle;
-      FClassParent = TAnalysisList.__Class.__ClassInstance;
+      FClassParent = TAnalysisList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSpectrumList.__Class();
+      Instance = new TSpectrumList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSpectrumList).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSpectrumList();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSpectrumList(Container);
       return result;
     }
 
-    public override Object __New(TMtxComponent AOwner)
+    public override Object ObjectFactory(TMtxComponent AOwner)
     {
       Object result = new TSpectrumList(AOwner);
       return result;
@@ -696,15 +712,16 @@ public partial class TStringStreamList : TStringList, ISerializable, IDisposable
   [ComVisible(false)]
   public new partial class __Class : TStringList.__Class
   {
+    internal static new volatile TStringStreamList.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TStringStreamList).TypeHandle;
-      FClassParent = TStringList.__Class.__ClassInstance;
+      FClassParent = TStringList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TStringStreamList.__Class();
+      Instance = new TStringStreamList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TStringStreamList).TypeHandle);
     }
 
@@ -713,7 +730,7 @@ public partial class TStringStreamList : TStringList, ISerializable, IDisposable
     /// protected internal so that only the formatter path and this assembly use it, not ordinary
     /// hosts.
     /// </summary>
-    protected internal virtual Object __New(SerializationInfo Info, StreamingContext Context)
+    protected internal virtual Object ObjectFactory(SerializationInfo Info, StreamingContext Context)
     {
       Object result = new TStringStreamList(Info, Context);
       return result;
@@ -723,7 +740,7 @@ public partial class TStringStreamList : TStringList, ISerializable, IDisposable
     /// This overrides the TStringList parameterless factory, so creation by class returns the
     /// streamable list.
     /// </summary>
-    public override Object __New()
+    public override Object ObjectFactory()
     {
       Object result = new TStringStreamList();
       return result;
@@ -739,19 +756,20 @@ public partial class TStreamedList : TList
   [ComVisible(false)]
   public new partial class __Class : TList.__Class
   {
+    internal static new volatile TStreamedList.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TStreamedList).TypeHandle;
-      FClassParent = TList.__Class.__ClassInstance;
+      FClassParent = TList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TStreamedList.__Class();
+      Instance = new TStreamedList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TStreamedList).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TStreamedList();
       return result;
@@ -768,6 +786,7 @@ public partial class TStreamTemplates : MarshalByRefObject, IDisposable
   [ComVisible(false)]
   public partial class __Class : _TClass
   {
+    internal static volatile TStreamTemplates.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TStreamTemplates).TypeHandle;
@@ -775,7 +794,7 @@ public partial class TStreamTemplates : MarshalByRefObject, IDisposable
 
     static __Class()
     {
-      __ClassInstance = new TStreamTemplates.__Class();
+      Instance = new TStreamTemplates.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TStreamTemplates).TypeHandle);
     }
 
@@ -783,7 +802,7 @@ public partial class TStreamTemplates : MarshalByRefObject, IDisposable
     /// The owner is passed to the constructor. TFilterList overrides this slot, so owner-based
     /// creation through TStreamTemplates metadata yields the subclass.
     /// </summary>
-    public virtual Object __New(Component AOwner)
+    public virtual Object ObjectFactory(Component AOwner)
     {
       Object result = new TStreamTemplates(AOwner);
       return result;
@@ -829,6 +848,7 @@ public partial class TSignalDemux : TSignal
   [ComVisible(false)]
   public new partial class __Class : TSignal.__Class
   {
+    internal static new volatile TSignalDemux.__Class Instance;
     /// <summary>
     /// As in every metadata class, the base constructor runs first, then the handle and parent are
     /// overwritten for this type.
@@ -836,28 +856,28 @@ public partial class TSignalDemux : TSignal
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalDemux).TypeHandle;
-      FClassParent = TSignal.__Class.__ClassInstance;
+      FClassParent = TSignal.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalDemux.__Class();
+      Instance = new TSignalDemux.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalDemux).TypeHandle);
     }
 
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignalDemux(AOwner);
       return result;
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignalDemux();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignalDemux(Container);
       return result;
@@ -880,34 +900,35 @@ public partial class TSignalMux : TSignal
   [ComVisible(false)]
   public new partial class __Class : TSignal.__Class
   {
+    internal static new volatile TSignalMux.__Class Instance;
     /// <summary>
     /// Example with sources A and B: the output order is A0, B0, A1, B1, A2, B2 and so on.
     /// </summary>
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalMux).TypeHandle;
-      FClassParent = TSignal.__Class.__ClassInstance;
+      FClassParent = TSignal.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalMux.__Class();
+      Instance = new TSignalMux.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalMux).TypeHandle);
     }
 
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignalMux(AOwner);
       return result;
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignalMux();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignalMux(Container);
       return result;
@@ -929,34 +950,35 @@ public partial class TSignalToComplex : TSignal
   [ComVisible(false)]
   public new partial class __Class : TSignal.__Class
   {
+    internal static new volatile TSignalToComplex.__Class Instance;
     /// <summary>
     /// Example: an input sample of 2.5 becomes the complex sample (2.5, 0).
     /// </summary>
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalToComplex).TypeHandle;
-      FClassParent = TSignal.__Class.__ClassInstance;
+      FClassParent = TSignal.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalToComplex.__Class();
+      Instance = new TSignalToComplex.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalToComplex).TypeHandle);
     }
 
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignalToComplex(AOwner);
       return result;
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignalToComplex();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignalToComplex(Container);
       return result;
@@ -973,6 +995,7 @@ public partial class TSignalIncBuffer : TSignal
   [ComVisible(false)]
   public new partial class __Class : TSignal.__Class
   {
+    internal static new volatile TSignalIncBuffer.__Class Instance;
     /// <summary>
     /// The increasing and decreasing buffers share TSignal as the parent. Their factories mirror
     /// each other, so a change to one constructor set needs the same change in the other.
@@ -980,28 +1003,28 @@ public partial class TSignalIncBuffer : TSignal
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalIncBuffer).TypeHandle;
-      FClassParent = TSignal.__Class.__ClassInstance;
+      FClassParent = TSignal.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalIncBuffer.__Class();
+      Instance = new TSignalIncBuffer.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalIncBuffer).TypeHandle);
     }
 
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignalIncBuffer(AOwner);
       return result;
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignalIncBuffer();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignalIncBuffer(Container);
       return result;
@@ -1018,31 +1041,32 @@ public partial class TSignalDecBuffer : TSignal
   [ComVisible(false)]
   public new partial class __Class : TSignal.__Class
   {
+    internal static new volatile TSignalDecBuffer.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalDecBuffer).TypeHandle;
-      FClassParent = TSignal.__Class.__ClassInstance;
+      FClassParent = TSignal.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalDecBuffer.__Class();
+      Instance = new TSignalDecBuffer.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalDecBuffer).TypeHandle);
     }
 
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignalDecBuffer(AOwner);
       return result;
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignalDecBuffer();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignalDecBuffer(Container);
       return result;
@@ -1058,6 +1082,7 @@ public partial class TBandFilterRecord
   [ComVisible(false)]
   public partial class __Class : _TClass
   {
+    internal static volatile TBandFilterRecord.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TBandFilterRecord).TypeHandle;
@@ -1065,11 +1090,11 @@ public partial class TBandFilterRecord
 
     static __Class()
     {
-      __ClassInstance = new TBandFilterRecord.__Class();
+      Instance = new TBandFilterRecord.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TBandFilterRecord).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TBandFilterRecord();
       return result;
@@ -1085,18 +1110,19 @@ public partial class TBandFilterList : TStreamedList
   [ComVisible(false)]
   public new partial class __Class : TStreamedList.__Class
   {
+    internal static new volatile TBandFilterList.__Class Instance;
     /// <summary>
     /// The parent is TStreamedList metadata, matching the C# base type. Both must stay in step.
     /// </summary>
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TBandFilterList).TypeHandle;
-      FClassParent = TStreamedList.__Class.__ClassInstance;
+      FClassParent = TStreamedList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TBandFilterList.__Class();
+      Instance = new TBandFilterList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TBandFilterList).TypeHandle);
     }
 
@@ -1104,7 +1130,7 @@ public partial class TBandFilterList : TStreamedList
     /// This factory requires a TSignalFilter owner. It is unrelated to any owner-based Component
     /// slot, and TStreamedList metadata cannot reach it.
     /// </summary>
-    public virtual Object __New(TSignalFilter AOwner)
+    public virtual Object ObjectFactory(TSignalFilter AOwner)
     {
       Object result = new TBandFilterList(AOwner);
       return result;
@@ -1123,6 +1149,7 @@ public partial class TSignalFilter : TSignal
   [ComVisible(false)]
   public new partial class __Class : TSignal.__Class
   {
+    internal static new volatile TSignalFilter.__Class Instance;
     /// <summary>
     /// The filter's designer is named by a string and loaded by the design host, so a wrong
     /// assembly name fails only at design time.
@@ -1130,28 +1157,28 @@ public partial class TSignalFilter : TSignal
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TSignalFilter).TypeHandle;
-      FClassParent = TSignal.__Class.__ClassInstance;
+      FClassParent = TSignal.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TSignalFilter.__Class();
+      Instance = new TSignalFilter.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TSignalFilter).TypeHandle);
     }
 
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TSignalFilter(AOwner);
       return result;
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TSignalFilter();
       return result;
     }
 
-    public virtual Object __New(IContainer Container)
+    public virtual Object ObjectFactory(IContainer Container)
     {
       Object result = new TSignalFilter(Container);
       return result;
@@ -1167,6 +1194,7 @@ public partial class TFilterList : TStreamTemplates
   [ComVisible(false)]
   public new partial class __Class : TStreamTemplates.__Class
   {
+    internal static new volatile TFilterList.__Class Instance;
     /// <summary>
     /// TFilterList reuses TStreamTemplates metadata as its parent. That parent derives from
     /// _TClass, so the chain is two levels deep.
@@ -1174,19 +1202,19 @@ public partial class TFilterList : TStreamTemplates
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TFilterList).TypeHandle;
-      FClassParent = TStreamTemplates.__Class.__ClassInstance;
+      FClassParent = TStreamTemplates.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TFilterList.__Class();
+      Instance = new TFilterList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TFilterList).TypeHandle);
     }
 
     /// <summary>
     /// This overrides the template factory, so templates created by owner are filter lists.
     /// </summary>
-    public override Object __New(Component AOwner)
+    public override Object ObjectFactory(Component AOwner)
     {
       Object result = new TFilterList(AOwner);
       return result;
@@ -1202,6 +1230,7 @@ public partial class TCToneState
   [ComVisible(false)]
   public partial class __Class : _TClass
   {
+    internal static volatile TCToneState.__Class Instance;
     /// <summary>
     /// This state record has root metadata with no parent link, like the other plain records in
     /// this file.
@@ -1213,11 +1242,11 @@ public partial class TCToneState
 
     static __Class()
     {
-      __ClassInstance = new TCToneState.__Class();
+      Instance = new TCToneState.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TCToneState).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TCToneState();
       return result;
@@ -1233,6 +1262,7 @@ public partial class TCTriangleState
   [ComVisible(false)]
   public partial class __Class : _TClass
   {
+    internal static volatile TCTriangleState.__Class Instance;
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TCTriangleState).TypeHandle;
@@ -1240,11 +1270,11 @@ public partial class TCTriangleState
 
     static __Class()
     {
-      __ClassInstance = new TCTriangleState.__Class();
+      Instance = new TCTriangleState.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TCTriangleState).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TCTriangleState();
       return result;
@@ -1260,6 +1290,7 @@ public partial class TFuncSignalRecord
   [ComVisible(false)]
   public partial class __Class : _TClass
   {
+    internal static volatile TFuncSignalRecord.__Class Instance;
     /// <summary>
     /// This is root metadata for the record type stored in TFuncSignalList. The list's own metadata
     /// chains to TStreamedList instead.
@@ -1271,11 +1302,11 @@ public partial class TFuncSignalRecord
 
     static __Class()
     {
-      __ClassInstance = new TFuncSignalRecord.__Class();
+      Instance = new TFuncSignalRecord.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TFuncSignalRecord).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TFuncSignalRecord();
       return result;
@@ -1291,6 +1322,7 @@ public partial class TFuncSignalList : TStreamedList
   [ComVisible(false)]
   public new partial class __Class : TStreamedList.__Class
   {
+    internal static new volatile TFuncSignalList.__Class Instance;
     /// <summary>
     /// The parent link goes to TStreamedList metadata, so class lookups walk TStreamedList, then
     /// TList.
@@ -1298,16 +1330,16 @@ public partial class TFuncSignalList : TStreamedList
     public __Class() : base()
     {
       FInstanceTypeHandle = typeof(TFuncSignalList).TypeHandle;
-      FClassParent = TStreamedList.__Class.__ClassInstance;
+      FClassParent = TStreamedList.__Class.Instance;
     }
 
     static __Class()
     {
-      __ClassInstance = new TFuncSignalList.__Class();
+      Instance = new TFuncSignalList.__Class();
       RuntimeHelpers.RunClassConstructor(typeof(TFuncSignalList).TypeHandle);
     }
 
-    public virtual Object __New()
+    public virtual Object ObjectFactory()
     {
       Object result = new TFuncSignalList();
       return result;

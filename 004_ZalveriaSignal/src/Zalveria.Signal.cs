@@ -14,8 +14,9 @@ namespace Zalveria.Signal
 	public partial class TSignalModulatorList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class cf : global::Zalveria.Signal.TSignalList.ai
+		public partial class cf : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TSignalModulatorList.cf ht;
 			/// <summary>
 			/// Describes TSignalModulatorList for the shared factory machinery. FInstanceTypeHandle
 			/// names the type built, and FClassParent links to the base list's instance so the
@@ -24,7 +25,7 @@ namespace Zalveria.Signal
 			public cf()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSignalModulatorList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -43,7 +44,7 @@ namespace Zalveria.Signal
 			/// Overrides the base factory's owner overload. The result is typed object, so callers
 			/// must cast it to TSignalModulatorList.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalModulatorList(AOwner);
 				return a;
@@ -53,7 +54,7 @@ namespace Zalveria.Signal
 			/// Builds an instance with no owner or container. Unlike the owner overload, this one
 			/// is virtual rather than an override.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalModulatorList();
 				return a;
@@ -63,7 +64,7 @@ namespace Zalveria.Signal
 			/// Builds an instance through the IContainer constructor, as the designer does when
 			/// placing a component.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSignalModulatorList(Container);
 				return a;
@@ -78,8 +79,9 @@ namespace Zalveria.Signal
 	public partial class TSignalBandpassList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class cg : global::Zalveria.Signal.TSignalList.ai
+		public partial class cg : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TSignalBandpassList.cg hu;
 			/// <summary>
 			/// Same pattern as the other list factories: the handle names TSignalBandpassList, and
 			/// the parent is the TSignalList factory instance.
@@ -87,7 +89,7 @@ namespace Zalveria.Signal
 			public cg()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSignalBandpassList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -104,19 +106,19 @@ namespace Zalveria.Signal
 			/// Owner overload overriding the base factory. Returns a new TSignalBandpassList as
 			/// object.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalBandpassList(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalBandpassList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSignalBandpassList(Container);
 				return a;
@@ -131,8 +133,9 @@ namespace Zalveria.Signal
 	public partial class TSignalRateConverterList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class ch : global::Zalveria.Signal.TSignalList.ai
+		public partial class ch : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TSignalRateConverterList.ch hv;
 			/// <summary>
 			/// Factory for TSignalRateConverterList. Its parent link points to the TSignalList
 			/// factory instance, like the sibling lists.
@@ -140,7 +143,7 @@ namespace Zalveria.Signal
 			public ch()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSignalRateConverterList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -153,19 +156,19 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSignalRateConverterList).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalRateConverterList(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalRateConverterList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSignalRateConverterList(Container);
 				return a;
@@ -180,8 +183,9 @@ namespace Zalveria.Signal
 	public partial class TSignalVariableRateConverterList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class ci : global::Zalveria.Signal.TSignalList.ai
+		public partial class ci : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TSignalVariableRateConverterList.ci hw;
 			/// <summary>
 			/// Factory for TSignalVariableRateConverterList, chained to the TSignalList factory
 			/// instance.
@@ -189,7 +193,7 @@ namespace Zalveria.Signal
 			public ci()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSignalVariableRateConverterList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -202,19 +206,19 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSignalVariableRateConverterList).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalVariableRateConverterList(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalVariableRateConverterList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSignalVariableRateConverterList(Container);
 				return a;
@@ -229,8 +233,9 @@ namespace Zalveria.Signal
 	public partial class TBandlimitedInterpolatorList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class cj : global::Zalveria.Signal.TSignalList.ai
+		public partial class cj : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TBandlimitedInterpolatorList.cj hx;
 			/// <summary>
 			/// Factory for TBandlimitedInterpolatorList, chained to the TSignalList factory
 			/// instance.
@@ -238,7 +243,7 @@ namespace Zalveria.Signal
 			public cj()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TBandlimitedInterpolatorList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -250,19 +255,19 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TBandlimitedInterpolatorList).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TBandlimitedInterpolatorList(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TBandlimitedInterpolatorList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TBandlimitedInterpolatorList(Container);
 				return a;
@@ -277,8 +282,9 @@ namespace Zalveria.Signal
 	public partial class TSignalEnvelopeDetectorList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class ck : global::Zalveria.Signal.TSignalList.ai
+		public partial class ck : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TSignalEnvelopeDetectorList.ck hy;
 			/// <summary>
 			/// Factory for TSignalEnvelopeDetectorList, chained to the TSignalList factory
 			/// instance.
@@ -286,7 +292,7 @@ namespace Zalveria.Signal
 			public ck()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSignalEnvelopeDetectorList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -298,19 +304,19 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSignalEnvelopeDetectorList).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalEnvelopeDetectorList(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalEnvelopeDetectorList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSignalEnvelopeDetectorList(Container);
 				return a;
@@ -325,15 +331,16 @@ namespace Zalveria.Signal
 	public partial class TSignalDemuxList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class cl : global::Zalveria.Signal.TSignalList.ai
+		public partial class cl : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TSignalDemuxList.cl hz;
 			/// <summary>
 			/// Factory for TSignalDemuxList, chained to the TSignalList factory instance.
 			/// </summary>
 			public cl()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSignalDemuxList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -345,19 +352,19 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSignalDemuxList).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalDemuxList(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalDemuxList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSignalDemuxList(Container);
 				return a;
@@ -372,15 +379,16 @@ namespace Zalveria.Signal
 	public partial class TSignalMuxList : global::Zalveria.Signal.TSignalList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class cm : global::Zalveria.Signal.TSignalList.ai
+		public partial class cm : global::Zalveria.Signal.TSignalList.__Class
 		{
+			internal static volatile TSignalMuxList.cm ia;
 			/// <summary>
 			/// Factory for TSignalMuxList, chained to the TSignalList factory instance.
 			/// </summary>
 			public cm()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSignalMuxList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSignalList.ai.gb;
+				this.FClassParent = global::Zalveria.Signal.TSignalList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -392,19 +400,19 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSignalMuxList).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalMuxList(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalMuxList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSignalMuxList(Container);
 				return a;
@@ -418,6 +426,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cn : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TBandRecord.cn ib;
 			/// <summary>
 			/// Factory for TBandRecord. It sets no FClassParent, unlike the list factories, because
 			/// it derives directly from the runtime's root factory type.
@@ -440,7 +449,7 @@ namespace Zalveria.Signal
 			/// TBandRecord can only be built without arguments; no owner or container overload
 			/// exists.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TBandRecord();
 				return a;
@@ -452,15 +461,16 @@ namespace Zalveria.Signal
 	public partial class TSpectrumBands : global::Zalveria.Signal.TStreamedList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class co : global::Zalveria.Signal.TStreamedList.am
+		public partial class co : global::Zalveria.Signal.TStreamedList.__Class
 		{
+			internal static volatile TSpectrumBands.co ic;
 			/// <summary>
 			/// Factory for TSpectrumBands, chained to the TStreamedList factory instance.
 			/// </summary>
 			public co()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSpectrumBands).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TStreamedList.am.ge;
+				this.FClassParent = global::Zalveria.Signal.TStreamedList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -476,7 +486,7 @@ namespace Zalveria.Signal
 			/// The only way this factory builds TSpectrumBands is with a TSpectrumBandsAnalyzer
 			/// owner. A general Component owner is not accepted.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TSpectrumBandsAnalyzer AOwner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TSpectrumBandsAnalyzer AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumBands(AOwner);
 				return a;
@@ -489,8 +499,9 @@ namespace Zalveria.Signal
 	public partial class TSpectrumBandsAnalyzer : global::Zalveria.Signal.TStreamTemplates
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class cp : global::Zalveria.Signal.TStreamTemplates.an
+		public partial class cp : global::Zalveria.Signal.TStreamTemplates.__Class
 		{
+			internal static volatile TSpectrumBandsAnalyzer.cp id;
 			/// <summary>
 			/// Factory for TSpectrumBandsAnalyzer, chained to the TStreamTemplates factory
 			/// instance.
@@ -498,7 +509,7 @@ namespace Zalveria.Signal
 			public cp()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TSpectrumBandsAnalyzer).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TStreamTemplates.an.gf;
+				this.FClassParent = global::Zalveria.Signal.TStreamTemplates.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -514,7 +525,7 @@ namespace Zalveria.Signal
 			/// This factory offers only the Component owner overload; it has no parameterless or
 			/// container overload.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::System.ComponentModel.Component AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumBandsAnalyzer(AOwner);
 				return a;
@@ -530,8 +541,9 @@ namespace Zalveria.Signal
 	public partial class TStaticSpectrumAnalyzer : global::Zalveria.Signal.TSpectrum
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class cq : global::Zalveria.Signal.TSpectrum.af
+		public partial class cq : global::Zalveria.Signal.TSpectrum.__Class
 		{
+			internal static volatile TStaticSpectrumAnalyzer.cq ie;
 			/// <summary>
 			/// Factory for TStaticSpectrumAnalyzer, chained to the TSpectrum factory instance. The
 			/// cw factory below uses this instance (ie) as its own parent.
@@ -539,7 +551,7 @@ namespace Zalveria.Signal
 			public cq()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TStaticSpectrumAnalyzer).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TSpectrum.af.fy;
+				this.FClassParent = global::Zalveria.Signal.TSpectrum.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -555,19 +567,19 @@ namespace Zalveria.Signal
 			/// <summary>
 			/// Component owner overload overriding the TSpectrum factory.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::System.ComponentModel.Component AOwner)
 			{
 				object a = new global::Zalveria.Signal.TStaticSpectrumAnalyzer(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TStaticSpectrumAnalyzer();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TStaticSpectrumAnalyzer(Container);
 				return a;
@@ -582,6 +594,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cr : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSpectrumPeaksAnalyzer.cr ig;
 			/// <summary>
 			/// Factory for TSpectrumPeaksAnalyzer. It derives from the root factory type, so no
 			/// parent link is set.
@@ -603,7 +616,7 @@ namespace Zalveria.Signal
 			/// <summary>
 			/// Requires a TSpectrum owner. This is the only constructor path this factory offers.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TSpectrum AOwner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TSpectrum AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumPeaksAnalyzer(AOwner);
 				return a;
@@ -618,6 +631,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cs : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSpectrumPeakInterpolation.cs ih;
 			/// <summary>
 			/// Factory for TSpectrumPeakInterpolation, which is built only without arguments.
 			/// </summary>
@@ -635,7 +649,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSpectrumPeakInterpolation).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSpectrumPeakInterpolation();
 				return a;
@@ -650,6 +664,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class ct : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TNormalizedFreq.ct ii;
 			/// <summary>
 			/// Factory for TNormalizedFreq, which is built only with a TSpectrum owner.
 			/// </summary>
@@ -667,7 +682,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TNormalizedFreq).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TSpectrum Aowner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TSpectrum Aowner)
 			{
 				object a = new global::Zalveria.Signal.TNormalizedFreq(Aowner);
 				return a;
@@ -682,6 +697,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cu : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TNormalizedAmplt.cu ij;
 			/// <summary>
 			/// Factory for TNormalizedAmplt, which is built only with a TSpectrum owner.
 			/// </summary>
@@ -699,7 +715,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TNormalizedAmplt).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TSpectrum Aowner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TSpectrum Aowner)
 			{
 				object a = new global::Zalveria.Signal.TNormalizedAmplt(Aowner);
 				return a;
@@ -717,6 +733,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cv : global::Zalveria.Signal.TCustomSpectrumAnalyzer.cw
 		{
+			internal static volatile TSpectrumAnalyzer.cv ik;
 			/// <summary>
 			/// Factory for TSpectrumAnalyzer. The parent is il, the TCustomSpectrumAnalyzer factory
 			/// instance, matching the class's base type.
@@ -740,19 +757,19 @@ namespace Zalveria.Signal
 			/// Overrides the cw owner overload so the result is a TSpectrumAnalyzer, not a
 			/// TCustomSpectrumAnalyzer.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::System.ComponentModel.Component AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumAnalyzer(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSpectrumAnalyzer();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumAnalyzer(Container);
 				return a;
@@ -767,6 +784,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cw : global::Zalveria.Signal.TStaticSpectrumAnalyzer.cq
 		{
+			internal static volatile TCustomSpectrumAnalyzer.cw il;
 			/// <summary>
 			/// The parent is ie, the TStaticSpectrumAnalyzer factory instance. This keeps the
 			/// factory chain in step with the inheritance chain TSpectrum, TStaticSpectrumAnalyzer,
@@ -791,19 +809,19 @@ namespace Zalveria.Signal
 			/// <summary>
 			/// Overrides cq's owner overload so the result is a TCustomSpectrumAnalyzer.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::System.ComponentModel.Component AOwner)
 			{
 				object a = new global::Zalveria.Signal.TCustomSpectrumAnalyzer(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TCustomSpectrumAnalyzer();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TCustomSpectrumAnalyzer(Container);
 				return a;
@@ -818,6 +836,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cx : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSpectrumStats.cx im;
 			/// <summary>
 			/// Factory for TSpectrumStats, which is built only with a TSpectrumAnalyzer owner.
 			/// </summary>
@@ -835,7 +854,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSpectrumStats).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TSpectrumAnalyzer AOwner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TSpectrumAnalyzer AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumStats(AOwner);
 				return a;
@@ -850,6 +869,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cy : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSpectrumCZT.cy io;
 			/// <summary>
 			/// Factory for TSpectrumCZT, which is built only with a TSpectrumAnalyzer owner.
 			/// </summary>
@@ -867,7 +887,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSpectrumCZT).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TSpectrumAnalyzer AOwner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TSpectrumAnalyzer AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumCZT(AOwner);
 				return a;
@@ -881,6 +901,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class cz : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSpectrumDescriptor.cz ip;
 			/// <summary>
 			/// Factory for TSpectrumDescriptor, which is built only without arguments.
 			/// </summary>
@@ -898,7 +919,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSpectrumDescriptor).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSpectrumDescriptor();
 				return a;
@@ -913,6 +934,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class da : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSpectrumReport.da iq;
 			/// <summary>
 			/// Factory for TSpectrumReport. Its owner is a TStaticSpectrumAnalyzer, so any analyzer
 			/// derived from it can be passed.
@@ -931,7 +953,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSpectrumReport).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TStaticSpectrumAnalyzer AOwner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TStaticSpectrumAnalyzer AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSpectrumReport(AOwner);
 				return a;
@@ -946,6 +968,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class db : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSpectrumReportSet.db ir;
 			/// <summary>
 			/// Factory for TSpectrumReportSet, which is built only without arguments.
 			/// </summary>
@@ -963,7 +986,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSpectrumReportSet).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSpectrumReportSet();
 				return a;
@@ -977,8 +1000,9 @@ namespace Zalveria.Signal
 	public partial class TStaticSpectrumAnalyzerList : global::Zalveria.Signal.TAnalysisList
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class dc : global::Zalveria.Signal.TAnalysisList.ah
+		public partial class dc : global::Zalveria.Signal.TAnalysisList.__Class
 		{
+			internal static volatile TStaticSpectrumAnalyzerList.dc it;
 			/// <summary>
 			/// Factory for TStaticSpectrumAnalyzerList, chained to the TAnalysisList factory
 			/// instance.
@@ -986,7 +1010,7 @@ namespace Zalveria.Signal
 			public dc()
 			{
 				this.FInstanceTypeHandle = typeof(global::Zalveria.Signal.TStaticSpectrumAnalyzerList).TypeHandle;
-				this.FClassParent = global::Zalveria.Signal.TAnalysisList.ah.ga;
+				this.FClassParent = global::Zalveria.Signal.TAnalysisList.__Class.Instance;
 			}
 			
 			/// <summary>
@@ -998,13 +1022,13 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TStaticSpectrumAnalyzerList).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TStaticSpectrumAnalyzerList();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TStaticSpectrumAnalyzerList(Container);
 				return a;
@@ -1014,7 +1038,7 @@ namespace Zalveria.Signal
 			/// Only this overload overrides the base; the parameterless and container overloads
 			/// above are new virtual members.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::JalraVik.TMtxComponent AOwner)
 			{
 				object a = new global::Zalveria.Signal.TStaticSpectrumAnalyzerList(AOwner);
 				return a;
@@ -1029,6 +1053,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class dd : global::Zalveria.Signal.TCustomSpectrumAnalyzer.cw
 		{
+			internal static volatile TStoredSpectrumAnalyzer.dd iu;
 			/// <summary>
 			/// Factory for TStoredSpectrumAnalyzer. Like cv, its parent is il, because it also
 			/// derives from TCustomSpectrumAnalyzer.
@@ -1048,19 +1073,19 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TStoredSpectrumAnalyzer).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(global::System.ComponentModel.Component AOwner)
+			public override object ObjectFactory(global::System.ComponentModel.Component AOwner)
 			{
 				object a = new global::Zalveria.Signal.TStoredSpectrumAnalyzer(AOwner);
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TStoredSpectrumAnalyzer();
 				return a;
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::System.ComponentModel.IContainer Container)
+			public virtual object ObjectFactory(global::System.ComponentModel.IContainer Container)
 			{
 				object a = new global::Zalveria.Signal.TStoredSpectrumAnalyzer(Container);
 				return a;
@@ -1075,6 +1100,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class de : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSignalReportSet.de iv;
 			/// <summary>
 			/// Factory for TSignalReportSet, which is built only without arguments.
 			/// </summary>
@@ -1092,7 +1118,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSignalReportSet).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object ObjectFactory()
 			{
 				object a = new global::Zalveria.Signal.TSignalReportSet();
 				return a;
@@ -1107,6 +1133,7 @@ namespace Zalveria.Signal
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
 		public partial class dg : global::Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			internal static volatile TSignalReport.dg iw;
 			/// <summary>
 			/// Factory for TSignalReport, which is built only with a TSignalAnalyzer owner.
 			/// </summary>
@@ -1124,7 +1151,7 @@ namespace Zalveria.Signal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Zalveria.Signal.TSignalReport).TypeHandle);
 			}
 			
-			public virtual object __n44d8890f883820620ec58307(global::Zalveria.Signal.TSignalAnalyzer AOwner)
+			public virtual object ObjectFactory(global::Zalveria.Signal.TSignalAnalyzer AOwner)
 			{
 				object a = new global::Zalveria.Signal.TSignalReport(AOwner);
 				return a;
@@ -1133,6 +1160,7 @@ namespace Zalveria.Signal
 		}
 	}
 	
+#if false // TSignalAnalyzer stands complete in Zalveria.Signal.SignalAnalysis.cs (with TUnitName); this repeat is left out of the build.
 	[global::System.ComponentModel.Designer("Zalveria.Signal.SignalAnalyzerEditor,Zalveria.Signal.Editors.dll")]
 	[global::System.ComponentModel.DesignerCategory("Component")]
 	[global::System.Drawing.ToolboxBitmap(typeof(global::Zalveria.Signal.TSignalAnalyzer), "TSignalAnalyzer.bmp")]
@@ -1182,5 +1210,6 @@ namespace Zalveria.Signal
 			
 		}
 	}
+#endif
 	
 }

@@ -11,14 +11,15 @@ using Borland.Delphi;
     public partial class TVariableBandlimitedInterpolator : TBandlimitedInterpolator
     {    [CLSCompliant(false)]
             [ComVisible(false)]
-            public partial class bi : bh
+            public partial class bi : TBandlimitedInterpolator.__Class
             {    public bi() : 
                         base()
                     {    FInstanceTypeHandle = typeof(TVariableBandlimitedInterpolator).TypeHandle;
-                        // Reading bh.gy runs bh's static constructor if needed, so the parent
+                        // Reading the parent's Instance runs its static constructor if needed, so the parent
                         // helper exists before it is linked here.
-                        this.FClassParent = bh.gy;
+                        this.FClassParent = TBandlimitedInterpolator.__Class.Instance;
                     }
+                    internal static volatile TVariableBandlimitedInterpolator.bi gz;
                     /// <summary>
                     /// This stores the helper in gz and runs TVariableBandlimitedInterpolator's
                     /// static constructor at most once.
@@ -31,21 +32,21 @@ using Borland.Delphi;
                     /// This override is required, otherwise the inherited one would create a
                     /// TBandlimitedInterpolator instead.
                     /// </summary>
-                    public override object __n44d8890f883820620ec58307(Component AOwner)
+                    public override object ObjectFactory(Component AOwner)
                     {    object Result = ((object)(new TVariableBandlimitedInterpolator(AOwner)));
                         return Result;
                     }
                     /// <summary>
                     /// Creates a TVariableBandlimitedInterpolator without an owner.
                     /// </summary>
-                    public virtual object __n44d8890f883820620ec58307()
+                    public virtual object ObjectFactory()
                     {    object Result = ((object)(new TVariableBandlimitedInterpolator()));
                         return Result;
                     }
                     /// <summary>
                     /// Creates a TVariableBandlimitedInterpolator with the Container constructor.
                     /// </summary>
-                    public virtual object __n44d8890f883820620ec58307(IContainer Container)
+                    public virtual object ObjectFactory(IContainer Container)
                     {    object Result = ((object)(new TVariableBandlimitedInterpolator(Container)));
                         return Result;
                     }

@@ -9,7 +9,7 @@ namespace WinDarabNet
     /// Managed view of one native measurement channel; each property reads or writes the native
     /// engine directly and caches nothing.
     /// </summary>
-    public class Channel : ChannelBase
+    public partial class Channel : ChannelBase
     {
         internal Channel()
         {

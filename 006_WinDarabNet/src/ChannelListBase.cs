@@ -32,10 +32,10 @@ namespace WinDarabNet
             {
                 switch (action)
                 {
-                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.eItemAdded:
+                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemAdded:
                         this.Add(wrapper);
                         break;
-                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.eItemRemoved:
+                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemRemoved:
                         this.Remove(wrapper);
                         break;
                 }
@@ -54,7 +54,7 @@ namespace WinDarabNet
                 string param_action;
                 switch (action)
                 {
-                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.eItemAdded:
+                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemAdded:
                         param_action = "ItemAdded";
                         break;
                     // Any action that is not an add is logged as a removal.

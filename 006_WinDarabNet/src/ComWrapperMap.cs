@@ -12,6 +12,17 @@ namespace WinDarabNet
     {
 		static Dictionary<IntPtr, WeakReference> _map = new Dictionary<IntPtr, WeakReference>();
 
+        /// <summary>
+        /// Registers the wrapper for the pointer, replacing any entry already held for it.
+        /// </summary>
+        public static unsafe void Add(IUnknown* pUnk, object target)
+        {
+            lock (_map)
+            {
+                _map[(IntPtr)pUnk] = new WeakReference(target);
+            }
+        }
+
         public static unsafe void Remove(IUnknown* pUnk, object target)
         {
             IntPtr key = (IntPtr)pUnk;

@@ -89,7 +89,7 @@ namespace WinDarabNet
     internal virtual void FirePropertyChanged( /* COM native Unicode C-string */ char* propertyName)
     {  OnPropertyChanged(propertyName == null ? null : new string(propertyName));   GC.KeepAlive(this); }
     /// <summary> pointer to this instance's unmanaged interface </summary>   
-    internal WinDarab.IDataAccessorConfig* Interface { get { return this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr; } }
+    internal WinDarab.IDataAccessorConfig* Interface { get { return this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr; } set { m_Ptr = (NativeAccessorConfig*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.ir*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
     internal virtual void OnInterfaceChanged() { }
 
 

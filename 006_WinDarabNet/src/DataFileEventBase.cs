@@ -77,7 +77,7 @@ namespace WinDarabNet
     internal virtual void FirePropertyChanged( /* COM native Unicode C-string */ char* propertyName)
     {  OnPropertyChanged(propertyName == null ? null : new string(propertyName));   GC.KeepAlive(this); }
     /// <summary> pointer to this instance's unmanaged interface </summary>   
-    internal WinDarab.IDataFileEvent* Interface { get { return this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr; } }
+    internal WinDarab.IDataFileEvent* Interface { get { return this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr; } set { m_Ptr = (NativeEventHandle*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.js*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
     internal virtual void OnInterfaceChanged() { }
 
 

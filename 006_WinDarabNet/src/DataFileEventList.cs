@@ -31,11 +31,11 @@ namespace WinDarabNet
             {
                 switch (action)
                 {
-                    case WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0000_0001.eCollectionChange_ItemAdded:
+                    case WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemAdded:
                         Add(item);
                         break;
 
-                    case WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0000_0001.eCollectionChange_ItemRemoved:
+                    case WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemRemoved:
                         Remove(item);
                         break;
                 }
@@ -44,7 +44,7 @@ namespace WinDarabNet
             {
                 // Any action that is not ItemAdded is logged as ItemRemoved.
                 string name = item == null ? "<nullptr>" : item.GetType().Name;
-                string action_name = action == WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0000_0001.eCollectionChange_ItemAdded ? "ItemAdded" : "ItemRemoved";
+                string action_name = action == WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemAdded ? "ItemAdded" : "ItemRemoved";
                 string cls = this.GetType().Name;
                 Globals.LogException($"{cls}.Changed {action_name} {name}", ex);
             }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace WinDarabNet
 {
-    public unsafe class DataFileExport : DataFileExportBase
+    public unsafe partial class DataFileExport : DataFileExportBase
     {
 
     internal DataFileExport()

@@ -3,7 +3,7 @@ namespace WinDarabNet
     /// <summary>
     /// Adds nothing to ChannelListBase; the keyed behaviour lives elsewhere in its partial parts.
     /// </summary>
-    public class KeyedChannelListBase : ChannelListBase
+    public partial class KeyedChannelListBase : ChannelListBase
     {
         protected KeyedChannelListBase()
         {

@@ -28,10 +28,10 @@ namespace WinDarabNet
             {
                 switch (action)
                 {
-                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.eItemAdded:
+                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemAdded:
                         this.Add(wrapper);
                         break;
-                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.eItemRemoved:
+                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemRemoved:
                         this.Remove(wrapper);
                         break;
                 }
@@ -50,7 +50,7 @@ namespace WinDarabNet
                 string param_action;
                 switch (action)
                 {
-                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.eItemAdded:
+                    case __MIDL___MIDL_itf_WinDarab_0000_0000_0001.ItemAdded:
                         param_action = "ItemAdded";
                         break;
                     default:

@@ -1142,7 +1142,7 @@ internal partial class Module1
   /// The last-error value belongs to the calling thread and any later native call overwrites it, so
   /// read it straight after the call that failed.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetLastError")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern uint GetLastError();
@@ -1152,7 +1152,7 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ole32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "OleRun")]
   internal static extern unsafe int OleRun(IUnknown* p0);
 
   /// <summary>
@@ -1161,7 +1161,7 @@ internal partial class Module1
   /// that interface and must release it.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ole32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CoCreateInstance")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int CoCreateInstance(
     _GUID* p0,
@@ -1175,7 +1175,7 @@ internal partial class Module1
   /// must not be entered again.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "DeleteCriticalSection")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
@@ -1185,7 +1185,7 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetActiveObject")]
   internal static extern unsafe int GetActiveObject(_GUID* p0, void* p1, IUnknown** p2);
 
   /// <summary>
@@ -1216,7 +1216,7 @@ internal partial class Module1
   /// type. The destination is cleared before it is written.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "VariantChangeType")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int VariantChangeType(
     tagVARIANT* p0,
@@ -1230,7 +1230,7 @@ internal partial class Module1
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "LoadLibraryW")]
   internal static extern unsafe HINSTANCE__* LoadLibraryW(char* p0);
 
   /// <summary>
@@ -1239,12 +1239,12 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxUnregisterExceptionObject")]
   internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxQueryExceptionSize")]
   internal static extern int __CxxQueryExceptionSize();
 
   /// <summary>
@@ -1252,10 +1252,10 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxDetectRethrow")]
   internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxRegisterExceptionObject")]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
@@ -1264,7 +1264,7 @@ internal partial class Module1
   /// The filter decides whether a native C++ exception matches a catch clause.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxExceptionFilter")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int __CxxExceptionFilter(
     void* p0,
@@ -1278,14 +1278,14 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SysAllocStringLen")]
   internal static extern unsafe char* SysAllocStringLen(char* p0, uint p1);
 
   /// <summary>
   /// Copies up to the first null character. The caller frees the result with SysFreeString.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SysAllocString")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe char* SysAllocString(char* p0);
 
@@ -1294,7 +1294,7 @@ internal partial class Module1
   /// -1 means null-terminated and the terminator is counted. p4 and p5 give the output buffer.
   /// Passing p5 as 0 returns the number of bytes needed instead of converting.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "WideCharToMultiByte")]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int WideCharToMultiByte(
@@ -1318,7 +1318,7 @@ internal partial class Module1
   /// Releases the message data of a standard exception. It goes with __std_exception_copy.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__std_exception_destroy")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
 
@@ -1327,7 +1327,7 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__std_exception_copy")]
   internal static extern unsafe void __std_exception_copy(
     __std_exception_data* p0,
     __std_exception_data* p1);
@@ -1337,14 +1337,14 @@ internal partial class Module1
   /// first.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "VariantClear")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int VariantClear(tagVARIANT* p0);
 
   /// <summary>
   /// p0 is the destination and is cleared before the copy. p1 is the source and is left unchanged.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "VariantCopy")]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
@@ -1353,7 +1353,7 @@ internal partial class Module1
   /// Must run on any stack variant before it is passed to VariantClear, VariantCopy or
   /// VariantChangeType, so they don't free garbage.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "VariantInit")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void VariantInit(tagVARIANT* p0);
@@ -1361,7 +1361,7 @@ internal partial class Module1
   /// <summary>
   /// A null argument is allowed and does nothing.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SysFreeString")]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void SysFreeString(char* p0);
@@ -1390,13 +1390,13 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SysAllocStringByteLen")]
   internal static extern unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
   /// <summary>
   /// Returns the length in bytes, not characters. A 3-character string gives 6.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SysStringByteLen")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe uint SysStringByteLen(char* p0);
@@ -1586,7 +1586,7 @@ internal partial class Module1
   /// Each SafeArrayLock needs one matching unlock. A locked array cannot be destroyed or
   /// redimensioned.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayUnlock")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int SafeArrayUnlock(tagSAFEARRAY* p0);
@@ -1596,20 +1596,20 @@ internal partial class Module1
   /// give 100 elements. An empty array has its upper bound one below its lower bound.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayGetUBound")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int SafeArrayGetUBound(tagSAFEARRAY* p0, uint p1, int* p2);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayGetLBound")]
   internal static extern unsafe int SafeArrayGetLBound(tagSAFEARRAY* p0, uint p1, int* p2);
 
   /// <summary>
   /// p0 is the element variant type, p1 the number of dimensions, and p2 points to p1 bounds. A
   /// null result means the array could not be created.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayCreate")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe tagSAFEARRAY* SafeArrayCreate(
@@ -1621,20 +1621,20 @@ internal partial class Module1
   /// This fails while the array is locked.
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayDestroy")]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int SafeArrayDestroy(tagSAFEARRAY* p0);
 
   /// <summary>
   /// Locking keeps the data pointer stable while elements are read directly.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayLock")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int SafeArrayLock(tagSAFEARRAY* p0);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayGetVartype")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int SafeArrayGetVartype(tagSAFEARRAY* p0, ushort* p1);
 
@@ -1643,7 +1643,7 @@ internal partial class Module1
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_CxxThrowException")]
   internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
   [SuppressUnmanagedCodeSecurity]
@@ -1736,7 +1736,7 @@ internal partial class Module1
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayRedim")]
   internal static extern unsafe int SafeArrayRedim(tagSAFEARRAY* p0, tagSAFEARRAYBOUND* p1);
 
   /// <summary>
@@ -1744,7 +1744,7 @@ internal partial class Module1
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SafeArrayCopy")]
   internal static extern unsafe int SafeArrayCopy(tagSAFEARRAY* p0, tagSAFEARRAY** p1);
 
   /// <summary>
@@ -1752,12 +1752,12 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_errno")]
   internal static extern unsafe int* _errno();
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_invalid_parameter_noinfo")]
   internal static extern void _invalid_parameter_noinfo();
 
   [SuppressUnmanagedCodeSecurity]
@@ -2048,20 +2048,20 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memmove")]
   internal static extern unsafe void* memmove(void* p0, void* p1, ulong p2);
 
   /// <summary>
   /// The process heap belongs to the process and must never be handed to HeapDestroy.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetProcessHeap")]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void* GetProcessHeap();
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "HeapDestroy")]
   internal static extern unsafe int HeapDestroy(void* p0);
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -2205,7 +2205,7 @@ internal partial class Module1
   /// <summary>
   /// Passing null is allowed and does nothing.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void free(void* p0);
@@ -2213,7 +2213,7 @@ internal partial class Module1
   /// <summary>
   /// Returns null on success. A non-null return is the handle that was not freed.
   /// </summary>
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "LocalFree")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* LocalFree(void* p0);
@@ -2260,13 +2260,13 @@ internal partial class Module1
   internal static extern unsafe int VirtualChannelCalculate(IVirtualChannel* p0, int p1, tagSAFEARRAY** p2);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__FrameUnwindFilter")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__current_exception_context")]
   internal static extern unsafe void** __current_exception_context();
 
   /// <summary>
@@ -2274,12 +2274,12 @@ internal partial class Module1
   /// </summary>
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "terminate")]
   internal static extern void terminate();
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__current_exception")]
   internal static extern unsafe void** __current_exception();
 
   [SuppressUnmanagedCodeSecurity]
@@ -2291,7 +2291,7 @@ internal partial class Module1
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit")]
   internal static extern void _cexit();
 
   /// <summary>
@@ -2299,14 +2299,14 @@ internal partial class Module1
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "Sleep")]
   internal static extern void Sleep(uint p0);
 
   /// <summary>
   /// Ends the process without running exit handlers.
   /// </summary>
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
+  [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "abort")]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern void abort();
 

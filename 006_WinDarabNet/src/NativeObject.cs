@@ -131,6 +131,7 @@ namespace WinDarabNet
 				}
 				return (WinDarab.ITextImport*)result;
 			}
+		    set { m_Ptr = (NativeObjectHandle*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.AtlSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()

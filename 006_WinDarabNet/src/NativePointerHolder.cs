@@ -6,7 +6,7 @@ namespace WinDarabNet
     /// Holds a data-file property interface pointer that starts out null; op_Implicit hands back
     /// the raw pointer.
     /// </summary>
-    class NativePointerHolder
+    partial class NativePointerHolder
     {
         private unsafe global::WinDarab.IDataFileProperty* m_Ptr;
 

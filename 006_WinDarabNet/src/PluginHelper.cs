@@ -9,11 +9,25 @@ namespace WinDarabNet
     {
         static Dictionary<Type, IPlugin> PluginInstances = new Dictionary<Type, IPlugin>();
 
+        /// <summary>
+        /// The plug-in start: loads the plug-in class from its assembly (its own references are
+        /// found beside it through OnAssemblyResolve), keeps one instance per class and hands it
+        /// the host's application.
+        /// </summary>
+        internal static unsafe IPlugin Load(string assemblyPath, string typeName, WinDarab.IApplication* application)
+        {
+            AppDomain.CurrentDomain.AssemblyResolve -= OnAssemblyResolve;
+            AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
+            Type type = Assembly.LoadFrom(assemblyPath).GetType(typeName, true);
+            if (!PluginInstances.TryGetValue(type, out IPlugin plugin))
+                PluginInstances[type] = plugin = (IPlugin)Activator.CreateInstance(type);
+            plugin.Initialize(ApplicationWrapper.GetWrapper(application));
+            return plugin;
+        }
+
         public static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args) {
-            // CodeBase is a URI. The directory name keeps its scheme prefix, which is stripped on
-            // the next line.
-            var path = Path.GetDirectoryName(args.RequestingAssembly.CodeBase);
-            path = path.Remove(0, 6);   // remove `file:\`
+            // CodeBase is a URI; its local path is the folder of the requesting assembly.
+            var path = Path.GetDirectoryName(new Uri(args.RequestingAssembly.CodeBase).LocalPath);
             // Only the simple name of the requested assembly is used. The DLL must sit next to the
             // requesting assembly.
             path = Path.Combine(path, args.Name.Split(',')[0]);

@@ -78,7 +78,7 @@ namespace WinDarabNet
     internal virtual void FirePropertyChanged( /* COM native Unicode C-string */ char* propertyName)
     {  OnPropertyChanged(propertyName == null ? null : new string(propertyName));   GC.KeepAlive(this); }
     /// <summary> pointer to this instance's unmanaged interface </summary>   
-    internal WinDarab.ITextImportSettings* Interface { get { return this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr; } }
+    internal WinDarab.ITextImportSettings* Interface { get { return this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr; } set { m_Ptr = (NativeTextImportSettings*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.kj*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
     internal virtual void OnInterfaceChanged() { }
 
 

@@ -232,6 +232,7 @@ System.ComponentModel.INotifyPropertyChanged
 				// m_Ptr points at a block whose first 8 bytes are the IOverlay pointer.
 				return (WinDarab.IOverlay*)*(long*)m_Ptr;
 			}
+		    set { m_Ptr = (OverlayNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.OverlaySink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()
@@ -659,6 +660,7 @@ System.ComponentModel.INotifyPropertyChanged
 					return null;
 				return (WinDarab.IDataDomain*)*(long*)m_Ptr;
 			}
+		    set { m_Ptr = (DataDomainNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.DataDomainSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()
@@ -951,6 +953,7 @@ System.ComponentModel.INotifyPropertyChanged
 					return null;
 				return (WinDarab.IPluginCommand*)*(long*)m_Ptr;
 			}
+		    set { m_Ptr = (PluginCommandNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.PluginCommandSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()

@@ -141,6 +141,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IChannelAccessor*)*(long*)this.m_Ptr;
             }
+            set { m_Ptr = (cx*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.hv*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -558,6 +559,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IQuantisation*)*(long*)this.m_Ptr;
             }
+            set { m_Ptr = (de*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.hw*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -759,6 +761,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IUnitConverter*)*(long*)this.m_Ptr;
             }
+            set { m_Ptr = (dd*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.hx*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -1115,6 +1118,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IDataAccessor*)*(long*)this.m_Ptr;
             }
+            set { m_Ptr = (cu*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.iq*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()

@@ -11,7 +11,7 @@ using WinDarab;
 
 namespace WinDarabNet
 {
-	public class TextImport : NativeObject
+	public partial class TextImport : NativeObject
 	{
 		public unsafe TextEncoding Encoding
 		{

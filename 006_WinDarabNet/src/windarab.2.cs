@@ -415,6 +415,7 @@ namespace WinDarabNet
                 // video is alive.
                 return (this == null) ? null : *(IDataFileVideo**)m_Ptr;
             }
+            set { m_Ptr = (DataFileVideoPtr*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFileVideoSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
         internal virtual void OnInterfaceChanged()
         {
@@ -671,6 +672,7 @@ namespace WinDarabNet
             {
                 return (this == null) ? null : *(ITimeLine**)m_Ptr;
             }
+            set { m_Ptr = (TimeLinePtr*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.TimeLineSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
         internal virtual void OnInterfaceChanged()
         {
@@ -934,6 +936,7 @@ namespace WinDarabNet
             {
                 return (this == null) ? null : *(IDataFile**)m_Ptr;
             }
+            set { m_Ptr = (DataFilePtr*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFileSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
         internal virtual void OnInterfaceChanged()
         {

@@ -121,7 +121,7 @@ namespace JalraVik.Units
 
 		private static bool Converged(double FOld, double FNew, double Tol)
 		{
-			return 2 * Math.Abs(FOld - FNew) <= Tol * (Math.Abs(FOld) + Math.Abs(FNew)) + 1e-300;
+			return 2 * Math.Abs(FOld - FNew) <= Tol * (Math.Abs(FOld) + Math.Abs(FNew) + 1e-10);
 		}
 
 		public static int Simplex(TRealFunction Fun, ref double[] Pars, double[] Consts, object[] OConsts, out double FMin,

@@ -1,0 +1,184 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using WinDarab;
+
+namespace WinDarabNet
+{
+    /// <summary>
+    /// Wrapper half of the host application, in the style of the XxxBase classes: holds the native
+    /// block whose first 8 bytes are the IApplication pointer.
+    /// </summary>
+    public partial class ApplicationWrapper : IDisposable, INotifyPropertyChanged
+    {
+        private PropertyChangedEventHandler propertyChangedEventHandler;
+        internal unsafe ApplicationNative* m_Ptr;
+        internal unsafe ATL.AtlSink* m_Sink;
+
+        public virtual unsafe event PropertyChangedEventHandler PropertyChanged
+        {
+            add
+            {
+                if (propertyChangedEventHandler == null && m_Sink != null)
+                    Module1.AdviseApplicationSink(m_Sink, *(long*)m_Ptr);
+                propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
+            }
+            remove
+            {
+                propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler, value);
+                if (propertyChangedEventHandler == null && m_Sink != null)
+                    Module1.Unadvise(m_Sink);
+            }
+        }
+
+        internal virtual unsafe void FirePropertyChanged(char* propertyName)
+        {
+            try
+            {
+                propertyChangedEventHandler?.Invoke(this, new PropertyChangedEventArgs(propertyName == null ? null : new string(propertyName)));
+            }
+            catch (Exception e)
+            {
+                Globals.LogException(String.Format("{0}.PropertyChanged", GetType().Name), e);
+            }
+        }
+
+        internal unsafe IApplication* Interface
+        {
+            get { return (this == null) ? null : *(IApplication**)m_Ptr; }
+            set { m_Ptr = (ApplicationNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.AtlSink*)(m_Ptr + 1); }
+        }
+
+        internal static unsafe Application CreateWrapper(IApplication* obj)
+        {
+            return new Application();
+        }
+
+        public unsafe void Dispose()
+        {
+            Module1.Free(this, m_Ptr);
+            m_Ptr = null;
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    /// <summary>
+    /// The host application as a plug-in sees it: its data files, overlays, data domain and
+    /// plug-in commands.
+    /// </summary>
+    public class Application : ApplicationWrapper
+    {
+        private DataFileCollection m_DataFiles;
+        private OverlayCollection m_Overlays;
+
+        internal Application()
+        {
+        }
+
+        public unsafe DataFileCollection DataFiles
+        {
+            get { return m_DataFiles ??= Module1.ApplicationGetDataFiles(*(long*)m_Ptr, new DataFileCollection()); }
+        }
+
+        public unsafe OverlayCollection Overlays
+        {
+            get { return m_Overlays ??= Module1.ApplicationGetOverlays(*(long*)m_Ptr, new OverlayCollection()); }
+        }
+
+        public unsafe DataDomain DataDomain
+        {
+            get { return DataDomainBase.GetWrapper(Module1.ApplicationGetDataDomain(*(long*)m_Ptr)); }
+        }
+
+        public unsafe DataFile OpenDataFile(string path)
+        {
+            return DataFileBase.GetWrapper(Module1.ApplicationOpenDataFile(*(long*)m_Ptr, path));
+        }
+
+        public unsafe TextImport CreateTextImport()
+        {
+            return TextImport.GetWrapper(Module1.ApplicationCreateTextImport(*(long*)m_Ptr));
+        }
+
+        public unsafe PluginCommand CreatePluginCommand(string name, bool withButton)
+        {
+            return PluginCommandBase.GetWrapper((IPluginCommand*)Module1.ApplicationCreatePluginCommand(*(long*)m_Ptr, name, withButton));
+        }
+
+        public unsafe void AddPluginCommand(PluginCommand command)
+        {
+            Module1.ApplicationAddPluginCommand(*(long*)m_Ptr, *(long*)command.m_Ptr);
+        }
+    }
+
+    public partial class EventCategoryWrapper : IDisposable, INotifyPropertyChanged
+    {
+        internal unsafe EventCategoryNative* m_Ptr;
+        public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
+
+        internal unsafe IEventCategory* Interface
+        {
+            get { return (this == null) ? null : *(IEventCategory**)m_Ptr; }
+            set { m_Ptr = (EventCategoryNative*)Module1.Bind(this, m_Ptr, value); }
+        }
+
+        internal static unsafe EventCategory CreateWrapper(IEventCategory* obj)
+        {
+            return new EventCategory();
+        }
+
+        public unsafe void Dispose()
+        {
+            Module1.Free(this, m_Ptr);
+            m_Ptr = null;
+        }
+    }
+
+    /// <summary>
+    /// A category that user events are filed under.
+    /// </summary>
+    public class EventCategory : EventCategoryWrapper
+    {
+        internal EventCategory()
+        {
+        }
+
+        public unsafe string Name
+        {
+            get { return Module1.GetText(*(long*)m_Ptr, "Name"); }
+        }
+    }
+
+    public partial class EventRuleWrapper : IDisposable, INotifyPropertyChanged
+    {
+        internal unsafe EventRuleNative* m_Ptr;
+        public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
+
+        internal unsafe IEventRule* Interface
+        {
+            get { return (this == null) ? null : *(IEventRule**)m_Ptr; }
+            set { m_Ptr = (EventRuleNative*)Module1.Bind(this, m_Ptr, value); }
+        }
+
+        internal static unsafe EventRule CreateWrapper(IEventRule* obj)
+        {
+            return new EventRule();
+        }
+
+        public unsafe void Dispose()
+        {
+            Module1.Free(this, m_Ptr);
+            m_Ptr = null;
+        }
+    }
+
+    /// <summary>
+    /// A rule that raises events; nothing in the API reaches one yet.
+    /// </summary>
+    public class EventRule : EventRuleWrapper
+    {
+        internal EventRule()
+        {
+        }
+    }
+}
