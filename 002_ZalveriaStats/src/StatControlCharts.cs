@@ -1,7 +1,7 @@
 using System ;
 using System . Runtime . InteropServices ;
-using Zalveria . Math ;
-using Zalveria . Math . Units ;
+using JalraVik ;
+using JalraVik . Units ;
 namespace Zalveria . Stats . Units
  {
 
@@ -476,15 +476,15 @@ public sealed class StatControlCharts
         // 2 sigma, 4 = two in a row beyond 2 sigma on the same side, 8 = two in a row beyond 2
         // sigma on either side, 16 = four in a row beyond 1 sigma on one side, 32 = ten in a row
         // on one side of the mean. A point 3.5 sigma above the mean alone gives 1 + 2 = 3.
-        if (System.Math.Abs(Data . Values . get_Items(j) - mean) > 3 * sigma) v++;
+        if (System.Math.Abs(Data . Values [j] - mean) > 3 * sigma) v++;
         
-        if (System.Math.Abs(Data . Values . get_Items(j) - mean) > 2 * sigma) v += 2;
+        if (System.Math.Abs(Data . Values [j] - mean) > 2 * sigma) v += 2;
         
         
         if (j > 0)
         {
           b = true;
-          for (i = 0; i < 2; ++i) b = b && (Data . Values . get_Items(j - i) - mean > 2 * sigma);
+          for (i = 0; i < 2; ++i) b = b && (Data . Values [j - i] - mean > 2 * sigma);
           
           if (b) v += 4;
           
@@ -493,12 +493,12 @@ public sealed class StatControlCharts
           if (!b)
           {
             b = true;
-            for (i = 0; i < 2; ++i) b = b && (mean - Data . Values . get_Items(j - i) > 2 * sigma);
+            for (i = 0; i < 2; ++i) b = b && (mean - Data . Values [j - i] > 2 * sigma);
             
             if (b) v += 4;
           }
           
-          if ((System.Math.Abs(Data . Values . get_Items(j) - mean) > 2 * sigma) && (System.Math.Abs(Data . Values . get_Items(j - 1) - mean) > 2 * sigma)) v += 8;
+          if ((System.Math.Abs(Data . Values [j] - mean) > 2 * sigma) && (System.Math.Abs(Data . Values [j - 1] - mean) > 2 * sigma)) v += 8;
         }
         
         // j > 2 guarantees indexes j-3..j exist for the four-point window; likewise j > 8 covers
@@ -506,14 +506,14 @@ public sealed class StatControlCharts
         if (j > 2)
         {
           b = true;
-          for (i = 0; i < 4; ++i) b = b && (Data . Values . get_Items(j - i) - mean > sigma);
+          for (i = 0; i < 4; ++i) b = b && (Data . Values [j - i] - mean > sigma);
           
           if (b) v += 16;
           
           if (!b)
           {
             b = true;
-            for (i = 0; i < 4; ++i) b = b && (mean - Data . Values . get_Items(j - i) > sigma);
+            for (i = 0; i < 4; ++i) b = b && (mean - Data . Values [j - i] > sigma);
             
             if (b) v += 16;
           }
@@ -522,20 +522,20 @@ public sealed class StatControlCharts
         if (j > 8)
         {
           b = true;
-          for (i = 0; i < 10; ++i) b = b && (Data . Values . get_Items(j - i) > mean);
+          for (i = 0; i < 10; ++i) b = b && (Data . Values [j - i] > mean);
           
           if (b) v += 32;
           
           if (!b)
           {
             b = true;
-            for (i = 0; i < 10; ++i) b = b && (Data . Values . get_Items(j - i) < mean);
+            for (i = 0; i < 10; ++i) b = b && (Data . Values [j - i] < mean);
             
             if (b) v += 32;
           }
         }
         
-        OutControl . Values . set_Items(j, v);
+        OutControl . Values [j] = v;
       }
     }
     catch (Exception Ex)
@@ -614,13 +614,13 @@ public sealed class StatControlCharts
           
           // Each side restarts at zero instead of going negative, so a sum only grows while
           // deviations beyond the slack k persist.
-          SHigh . Values . set_Items(0, Math387 . Max(0, mr . Values . get_Items(0) - k));
-          SLow . Values . set_Items(0, Math387 . Max(0, -k - mr . Values . get_Items(0)));
+          SHigh . Values [0] = Math387 . Max(0, mr . Values [0] - k);
+          SLow . Values [0] = Math387 . Max(0, -k - mr . Values [0]);
           
           for (i = 1; i <= SHigh . Length - 1; ++i)
           {
-            SHigh . Values . set_Items(i, Math387 . Max(0, SHigh . Values . get_Items(i - 1) + mr . Values . get_Items(i) - k)) ;
-            SLow . Values . set_Items(i, Math387 . Max(0, SLow . Values . get_Items(i - 1) - k - mr . Values . get_Items(i))) ;
+            SHigh . Values [i] = Math387 . Max(0, SHigh . Values [i - 1] + mr . Values [i] - k) ;
+            SLow . Values [i] = Math387 . Max(0, SLow . Values [i - 1] - k - mr . Values [i]) ;
           }
         }
       }

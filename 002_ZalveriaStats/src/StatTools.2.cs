@@ -5,8 +5,7 @@ using System.Drawing;
 namespace Zalveria.Stats {
 using JalraVik;
 
-[ToolboxBitmap(typeof(TMtxMDScaling), "TMtxMDScaling.bmp"), ToolboxItem(true)]
-public class TMtxMDScaling : TMtxComponent {
+public partial class TMtxMDScaling : TMtxComponent {
     internal bool FDirty;
     internal TMDScalingMethod FScalingMethod;
     internal bool FAutoUpdate;
@@ -191,8 +190,7 @@ public class TMtxMDScaling : TMtxComponent {
     }
 }
 
-[ToolboxBitmap(typeof(TMtxStepwiseReg), "TMtxStepwiseReg.bmp"), ToolboxItem(true)]
-public class TMtxStepwiseReg : TMtxMulLinReg {
+public partial class TMtxStepwiseReg : TMtxMulLinReg {
   internal TStepwiseModel FModel;
   internal void SetModel(TStepwiseModel Value) {
     // Changing Model only sets Dirty unless AutoUpdate is on and the component is not loading.

@@ -10,8 +10,7 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 namespace Zalveria.Stats {
 /// <summary>Component for one-way and two-way ANOVA.</summary>
-[ToolboxBitmap(typeof(TMtxAnova),"TMtxAnova.bmp"),ToolboxItem(true),TUnitName("Zalveria.Stats.StatTools")]
-public class TMtxAnova : TMtxComponent {
+public partial class TMtxAnova : TMtxComponent {
 	internal bool FDirty;
 	internal bool FIsAnova1;
 	internal bool FAutoUpdate;
@@ -271,8 +270,7 @@ public string FmtString {
 
 } // class TMtxAnova
 /// <summary>Component for non-linear regression.</summary>
-[ToolboxItem(true),TUnitName("Zalveria.Stats.StatTools"),ToolboxBitmap(typeof(TMtxNonLinReg),"TMtxNonLinReg.bmp")]
-public class TMtxNonLinReg : TMtxComponent {
+public partial class TMtxNonLinReg : TMtxComponent {
 	internal TStrings FVerbose;
 	internal TOptMethod FOptMethod;
 	internal TVec FX;
@@ -704,8 +702,7 @@ public int Iterations;
 
 } // class TMtxNonLinReg
 /// <summary>Component for multiple linear regression.</summary>
-[DesignerCategory("Component"),Designer("Zalveria.Stats.TMulLinRegEditor,Zalveria.Stats"),ToolboxItem(true),TUnitName("Zalveria.Stats.StatTools"),ToolboxBitmap(typeof(TMtxMulLinReg),"TMtxMulLinReg.bmp")]
-public class TMtxMulLinReg : TMtxComponent {
+public partial class TMtxMulLinReg : TMtxComponent {
 	internal TVec FY;
 	internal TMtx FA;
 	internal TVec FWeights;
@@ -993,7 +990,7 @@ public class TMtxMulLinReg : TMtxComponent {
 	}
 
 	/// <summary>Regression equation solve method.</summary>
-	[Description("Regression equation solve method."),DefaultValue(TRegSolveMethod.rsmCholesky),Browsable(true),Category("Data")]
+	[Description("Regression equation solve method."),DefaultValue(TRegSolveMethod.regSolveLQR),Browsable(true),Category("Data")]
 	public TRegSolveMethod SolveMethod {
 	 get {
 	   TRegSolveMethod result = default(TRegSolveMethod);

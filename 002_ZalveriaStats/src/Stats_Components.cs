@@ -19,10 +19,7 @@ namespace Zalveria.Stats
   //  TMtxPCA
   // -----------------------------------------------------------------------------  
     
-  [Borland.Delphi.TUnitName("Zalveria.Stats.StatTools")]
-  [System.Drawing.ToolboxBitmap(typeof(TMtxPCA), "TMtxPCA.bmp")]
-  [ToolboxItem(true)]
-  public class TMtxPCA : TMtxComponent
+  public partial class TMtxPCA : TMtxComponent
   
   {
     #region Variables...
@@ -126,9 +123,9 @@ namespace Zalveria.Stats
       {
         switch (FPCAMode)
         {
-          // The SVD mode and the correlation-matrix mode share the overload without z-scores and
+          // The covariance-matrix mode and the correlation-matrix mode share the overload without z-scores and
           // without a mode argument. Only raw-data mode fills ZScores.
-          case TPCAMode.PCASVD:
+          case TPCAMode.PCACovMat:
           case TPCAMode.PCACorrMat:
             {
               Statistics.PCA(FData, FPC, FEigValues, FTotalVarPct);
@@ -348,10 +345,7 @@ namespace Zalveria.Stats
   //  TMtxLogistReg
   // -----------------------------------------------------------------------------  
     
-  [Borland.Delphi.TUnitName("Zalveria.Stats.StatTools")]
-  [System.Drawing.ToolboxBitmap(typeof(TMtxLogistReg), "TMtxLogistReg.bmp")]
-  [ToolboxItem(true)]
-  public class TMtxLogistReg : TMtxComponent
+  public partial class TMtxLogistReg : TMtxComponent
   
   {
     #region Variables...
@@ -820,9 +814,7 @@ namespace Zalveria.Stats
   //  TBinaryTestTable
   // -----------------------------------------------------------------------------  
     
-  [Borland.Delphi.TUnitName("Zalveria.Stats.StatTools")]
-  [TypeConverterAttribute(typeof(ExpandableObjectConverter))]
-  public class TBinaryTestTable : MarshalByRefObject
+  public partial class TBinaryTestTable : MarshalByRefObject
   {
     #region Variables...
 
@@ -1301,10 +1293,7 @@ namespace Zalveria.Stats
   //  TMtxBinaryTest
   // -----------------------------------------------------------------------------
 
-  [System.Drawing.ToolboxBitmap(typeof(TMtxBinaryTest), "TMtxBinaryTest.bmp")]
-  [Borland.Delphi.TUnitName("Zalveria.Stats.StatTools")]
-  [ToolboxItem(true)]
-  public class TMtxBinaryTest : TMtxComponent
+  public partial class TMtxBinaryTest : TMtxComponent
   {
     #region Variables...
 

@@ -215,6 +215,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : Borland.Delphi.TClass
         {
+            internal static volatile TRegStatsClass.__Class Instance;
             /// <summary>
             /// The instance type handle ties this metaclass to the concrete type it creates. A
             /// metaclass copied for a new type must change both this handle and the factory bodies,
@@ -261,6 +262,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : Borland.Delphi.TClass
         {
+            internal static volatile TRegResultClass.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TRegResultClass).TypeHandle;
@@ -293,6 +295,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxHypothesisTest.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxHypothesisTest).TypeHandle;
@@ -349,6 +352,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxAnova.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxAnova).TypeHandle;
@@ -390,6 +394,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxNonLinReg.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxNonLinReg).TypeHandle;
@@ -433,6 +438,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxMulLinReg.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxMulLinReg).TypeHandle;
@@ -474,6 +480,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxPCA.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxPCA).TypeHandle;
@@ -515,6 +522,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxLogistReg.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxLogistReg).TypeHandle;
@@ -555,6 +563,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : Borland.Delphi.TClass
         {
+            internal static volatile TBinaryTestTable.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TBinaryTestTable).TypeHandle;
@@ -585,6 +594,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxBinaryTest.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxBinaryTest).TypeHandle;
@@ -626,6 +636,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public partial class __Class : TMtxComponent.__Class
         {
+            internal static new volatile TMtxMDScaling.__Class Instance;
             public __Class()
             {
                 FInstanceTypeHandle = typeof(TMtxMDScaling).TypeHandle;
@@ -667,6 +678,7 @@ namespace Zalveria.Stats
         [CLSCompliant(false), ComVisible(false)]
         public new partial class __Class : TMtxMulLinReg.__Class
         {
+            internal static new volatile TMtxStepwiseReg.__Class Instance;
             /// <summary>
             /// Declared with new because it hides TMtxMulLinReg.__Class while deriving from it.
             /// Code that names TMtxStepwiseReg.__Class gets this metaclass, and code holding the
@@ -700,12 +712,12 @@ namespace Zalveria.Stats
                 object result = new TMtxStepwiseReg(AOwner);
                 return result;
             }
-            public virtual object ObjectFactory(IContainer aContainer)
+            public override object ObjectFactory(IContainer aContainer)
             {
                 object result = new TMtxStepwiseReg(aContainer);
                 return result;
             }
-            public virtual object ObjectFactory()
+            public override object ObjectFactory()
             {
                 object result = new TMtxStepwiseReg();
                 return result;

@@ -293,15 +293,14 @@ namespace Zalveria.Stats
                         Result = W1;
                         double pw;
                         // Small-sample branch. It uses a different normalising transform of 1 - W,
-                        // with mean, spread and offset given as polynomials in ln n. For n = 3 the
+                        // with mean, spread and offset given as polynomials in n. For n = 3 the
                         // other branch is taken.
                         if (n > 3 && n < 12)
                         {
-                            mu = -2.273 + 0.459 * u;
-                            sig2 = 0.544 - 0.39978 * u + 0.025054 * JalraVik.Units.Math387.Sqr(u) - 0.0006714 * JalraVik.Units.Math387.IntPower(u, 3);
-                            var exponent1 = Borland.Delphi.Units.System.Exp(1.3822 - 0.77857 * u + 0.062767 * JalraVik.Units.Math387.Sqr(u) - 0.0020322 * JalraVik.Units.Math387.IntPower(u, 3));
-                            // u is overwritten here. The ln n value it held is no longer needed
-                            // once mu, sig2 and exponent1 have been computed from it.
+                            mu = -2.273 + 0.459 * n;
+                            sig2 = 0.544 - 0.39978 * n + 0.025054 * JalraVik.Units.Math387.Sqr(n) - 0.0006714 * JalraVik.Units.Math387.IntPower(n, 3);
+                            var exponent1 = Borland.Delphi.Units.System.Exp(1.3822 - 0.77857 * n + 0.062767 * JalraVik.Units.Math387.Sqr(n) - 0.0020322 * JalraVik.Units.Math387.IntPower(n, 3));
+                            // u is overwritten here; it held ln n, which this branch does not use.
                             u = -Borland.Delphi.Units.System.Ln(mu - Borland.Delphi.Units.System.Ln(1.0 - W1));
                             pw = (u - sig2) / exponent1;
                         }

@@ -52,8 +52,8 @@ namespace Zalveria.Stats.Units
                         XDrawVec.SortAscend();
                     MinX = XDrawVec.Values[0];
                     MaxX = XDrawVec.Values[length - 1];
-                    double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                    double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
+                    double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                    double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
                     probs.Size(XDrawVec);
                     // Plotting positions (i + 0.5)/n. For n = 4 this gives 0.125, 0.375, 0.625,
                     // 0.875, so no probability is 0 or 1 and the inverse CDF stays finite.
@@ -64,8 +64,8 @@ namespace Zalveria.Stats.Units
                     // ascending because probs is ascending and the inverse normal CDF is
                     // increasing.
                     Probabilities.NormalCDFInv(probs, 0.0, 1.0, YDrawVec);
-                    double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                    double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
+                    double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                    double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
                     // The line passes through the midpoint of the two quartile pairs. If both x
                     // quartiles are equal, the slope is not finite.
                     double slope = (yHighQuartile - yLowQuartile) / (xHighQuartile - xLowQuartile);
@@ -129,10 +129,10 @@ namespace Zalveria.Stats.Units
             {
                 MinX = XDrawVec.Values[0];
                 MaxX = XDrawVec.Values[length - 1];
-                double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
-                double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
+                double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
+                double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
                 double slope = (yHighQuartile - yLowQuartile) / (xHighQuartile - xLowQuartile);
                 double xMid = (xLowQuartile + xHighQuartile) * 0.5;
                 double yMid = (yLowQuartile + yHighQuartile) * 0.5;
@@ -188,16 +188,16 @@ namespace Zalveria.Stats.Units
             {
                 MinX = XDrawVec.Values[0];
                 MaxX = XDrawVec.Values[length - 1];
-                double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
+                double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
                 // Descending q = 1 - (i + 0.5)/n, so after 1/q and two logarithms the values come
                 // out ascending. For q = 0.875 this is ln(ln(1/0.875)) = ln(0.1335) ≈ -2.01.
                 YDrawVec.Ramp(1.0 - 0.5 * step, -step);
                 YDrawVec.Inv();
                 YDrawVec.Ln();
                 YDrawVec.Ln();
-                double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
+                double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
                 // The x axis is used on a log scale here, so the data must be positive. Equal x
                 // quartiles make the denominator zero and give a non-finite slope, without raising
                 // an exception.
@@ -233,15 +233,15 @@ namespace Zalveria.Stats.Units
             {
                 MinX = XDrawVec.Values[0];
                 MaxX = XDrawVec.Values[length - 1];
-                double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
+                double xLowQuartile = Statistics.Percentile(XDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                double xHighQuartile = Statistics.Percentile(XDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
                 YDrawVec.Ramp(1.0 - 0.5 * step, -step);
                 // Logarithm of the descending survival probabilities 1 - (i + 0.5)/n; the Sign
                 // step then yields the y positions used for the quartiles.
                 YDrawVec.Ln();
                 YDrawVec.Sign();
-                double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus1);
-                double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus1);
+                double yLowQuartile = Statistics.Percentile(YDrawVec, 0.25, TPercentileMethod.pctMethodNPlus);
+                double yHighQuartile = Statistics.Percentile(YDrawVec, 0.75, TPercentileMethod.pctMethodNPlus);
                 double xMid = (xLowQuartile + xHighQuartile) * 0.5;
                 double yMid = (yLowQuartile + yHighQuartile) * 0.5;
                 double slope = (yHighQuartile - yLowQuartile) / (xHighQuartile - xLowQuartile);

@@ -66,18 +66,18 @@ namespace Zalveria.Stats.Units
 				Vxx.TriangleForm = TTriangleForm.tfLower;
 				// Solves L*res = [x-mux, Vyx'] with the lower Cholesky factor L. The whitened data
 				// go to column 0 and the whitened cross-covariances to the rest.
-				Vxx.LUSolve(v1, res, TMtxType.mtTriangle, TMtxOperation.moDirect);
+				Vxx.LUSolve(v1, res, TMtxType.mtTriangle, TMtxOperation.opNone);
 				zhv2v3.GetCol(res, 0);
 				v1.Size(res.Rows, res.Cols - 1);
 				v1.Copy(res, 0, 1, 0, 0, res.Rows, res.Cols - 1, false);
 				zh.Copy(muy);
 				v1.Transp();
-				v2.TensorProd(v1, zhv2v3, TMtxType.mtGeneral, TMtxOperation.moDirect);
+				v2.TensorProd(v1, zhv2v3, TMtxType.mtGeneral, TMtxOperation.opNone);
 
 				zh.Add(v2);
 				// The quadratic form is computed positive, and Sign then negates it, so Vp = Vyy -
 				// (L^-1 Vyx')'(L^-1 Vyx').
-				Vp.Mul(v1, v1, TMtxOperation.moDirect, TMtxOperation.moTransp);
+				Vp.Mul(v1, v1, TMtxOperation.opNone, TMtxOperation.opTrans);
 				Vp.Sign();
 				Vp.Add(Vyy);
 			}
@@ -135,7 +135,7 @@ namespace Zalveria.Stats.Units
 					AtA.TriangleForm = TTriangleForm.tfUpper;
 					// The transposed triangular solve whitens y (column 0) and a column of ones
 					// (column 1).
-					AtA.LUSolve(RHS, Sol, TMtxType.mtTriangle, TMtxOperation.moTransp);
+					AtA.LUSolve(RHS, Sol, TMtxType.mtTriangle, TMtxOperation.opTrans);
 
 					p.GetCol(Sol, 0);
 					t.GetCol(Sol, 1);
@@ -1473,7 +1473,7 @@ namespace Zalveria.Stats.Units
 						polytheta1.Length - 1, 0);
 
 					mA.RefineSolution = true;
-					mA.LUSolve(result, ResultACF, TMtxType.mtGeneral, TMtxOperation.moDirect);
+					mA.LUSolve(result, ResultACF, TMtxType.mtGeneral, TMtxOperation.opNone);
 					ResultACF.Resize(n + 1, true);
 					// Lags beyond q follow gamma_k = sum of phi_i*gamma_{k-i}.
 					if (MaxPQ1 <= n && p > 0)
@@ -1826,9 +1826,9 @@ namespace Zalveria.Stats.Units
 					// Propagates the covariance through the summation, S*V*S'. The ResultStdDev in
 					// this branch is not scaled by DiffSD.
 					v1.Mul(v2, V, TMtxType.mtTriangle, TMtxType.mtGeneral,
-						TMtxOperation.moDirect, TMtxOperation.moDirect);
+						TMtxOperation.opNone, TMtxOperation.opNone);
 					V.Mul(v1, v2, TMtxType.mtGeneral, TMtxType.mtTriangle,
-						TMtxOperation.moDirect, TMtxOperation.moTransp);
+						TMtxOperation.opNone, TMtxOperation.opTrans);
 					ResultStdDev.Diag(V, 0);
 					ResultStdDev.Sqrt();
 					TimeSeriesIntInit(Data, f, d, true);
@@ -2360,7 +2360,7 @@ namespace Zalveria.Stats.Units
 						AMtx.SetCol(vRes, k);
 					}
 					vRes.SetSubRange(q, p);
-					AMtx.LUSolve(vRes, Phi, TMtxType.mtGeneral, TMtxOperation.moDirect);
+					AMtx.LUSolve(vRes, Phi, TMtxType.mtGeneral, TMtxOperation.opNone);
 					if (PhiSE != null) PhiSE.Size(p, false);
 					vRes.SetSubRange();
 					vRes.Resize(p + q + 1, false);
@@ -2460,9 +2460,9 @@ namespace Zalveria.Stats.Units
                     // The regression target starts at orderlag+tsize, which leaves room for the
                     // longest residual lag.
                     Data.SetSubRange(orderlag + tsize, Xmtx.Rows);
-                    vRtr.TensorProd(Xmtx, Data, TMtxType.mtGeneral, TMtxOperation.moTransp);
-                    XtX.Mul(Xmtx, Xmtx, TMtxOperation.moTransp, TMtxOperation.moDirect);
-					XtX.LQRSolve(vRtr, vDataTmp, null, TMtxOperation.moDirect);
+                    vRtr.TensorProd(Xmtx, Data, TMtxType.mtGeneral, TMtxOperation.opTrans);
+                    XtX.Mul(Xmtx, Xmtx, TMtxOperation.opTrans, TMtxOperation.opNone);
+					XtX.LQRSolve(vRtr, vDataTmp, null, TMtxOperation.opNone);
 					vDataTmp.Split(new TVec[] { Phi, Theta });
                 }
                 finally
@@ -2540,7 +2540,7 @@ namespace Zalveria.Stats.Units
 									1 });
 								v2.SetIt(false, new double[4] { aux.Values[1], aux.Values[k], aux.Values[i],
 														aux.Values[j] });
-								A.LUSolve(v2, v3, TMtxType.mtSymmetric, TMtxOperation.moDirect);
+								A.LUSolve(v2, v3, TMtxType.mtSymmetric, TMtxOperation.opNone);
 								// Error variance = var*(1 - a'r).
 								TMSE = var * (1 - v3.DotProd(v2));
 								if (TMSE < Sigma2)

@@ -118,7 +118,7 @@ public sealed partial class Statistics
                 // z-scored projections; the roles are swapped relative to the names.
                 PCA(Data, Z, V, m);
                 V.Resize(cnt, NumPC);
-                Z.Resize(cnt, NumPC);
+                Z.Resize(vCnt, NumPC);
                 Data.MeanCols(means);
                 Xm.Size(Data);
                 for (i = 0; i <= cnt - 1; i++)
@@ -282,7 +282,7 @@ public sealed partial class Statistics
                     X.MeanCols(vct);
                     diffM.TensorProd(a, vct);
                     Covariance(X, SR, false);
-                    b.Mul(SR, a, TMtxOperation.opNone, TMtxOperation.opTran);
+                    b.Mul(SR, a, TMtxOperation.opNone, TMtxOperation.opTrans);
                     SR.Mul(a, b);
                     SR.Inv();
                     vct.TensorProd(SR, diffM);

@@ -31,7 +31,7 @@ namespace Zalveria.Stats.Units
 		/// Linear interpolation between order statistics k and k+1 (1-based) with weight d; a rank
 		/// below 1 or beyond n-1 is clamped to the first or last sorted value.
 		/// </summary>
-		internal static Double InterpolatePercentile([System.Runtime.InteropServices.In]ref PercentileFrame frame)
+		internal static Double InterpolatePercentile([System.Runtime.InteropServices.In]ref SortState frame)
 			{
 			Double _return;
 			if (frame.k < 1)
@@ -55,7 +55,7 @@ namespace Zalveria.Stats.Units
 		/// </summary>
 		internal static Double IntPercentile(TVec XSort, Double P, TPercentileMethod Method)
 			{
-			PercentileFrame frame = default(PercentileFrame);
+			SortState frame = default(SortState);
 			Double _return = 0;
 			frame.XSort = XSort;
 			_return = 0.0;
@@ -263,10 +263,10 @@ namespace Zalveria.Stats.Units
 						}
 					
 					percentile = Zalveria.Stats.Units.Statistics.Percentile((TVec)stats, (Double)(1.0 * (1.0 - Alpha)), TPercentileMethod.pctMethodNPlus);
-					// FindAndGather fills sample with a 0/1 mask of stats > KSStat, so its sum
+					// FindAndGather gathers the stats > KSStat into sample, so its length
 					// counts the exceedances in this batch.
 					sample.FindAndGather((TMtxVec)stats, ">", KSStat, (TVec)null);
-					fraction = (Double)(((TMtxVec)sample).Sum() / batch);
+					fraction = (Double)(((TMtxVecBase)sample).Length / batch);
 					total = (Double)(batch + previous);
 					Crit = (Double)((Crit * previous + percentile * batch) / total);
 					Signif = (Double)((Signif * previous + fraction * batch) / total);
@@ -293,47 +293,47 @@ namespace Zalveria.Stats.Units
 		/// Writes the pdf of the selected distribution at x into rVM, with parameters taken from
 		/// pVec in order; for F and Student the degrees of freedom are converted to integers first.
 		/// </summary>
-		internal static void EvaluatePdf([System.Runtime.InteropServices.In]ref DistributionFrame frame, TVec x, TVec pVec, TDenseMtxVec rVM)
+		internal static void EvaluatePdf([System.Runtime.InteropServices.In]ref DistributionState frame, TVec x, TVec pVec, TDenseMtxVec rVM)
 			{
 			switch (frame.dist)
 				{
-				case TDistribution.BetaDist:
+				case TDistribution.dtBeta:
 					{
 					JalraVik.Units.Probabilities.BetaPDF((TDenseMtxVec)x, (Double)(((TMtxVec)pVec).get_DefaultArray(0)), (Double)(((TMtxVec)pVec).get_DefaultArray(1)), rVM);
 					break;
 					}
 				
-				case TDistribution.CauchyDist:
+				case TDistribution.dtCauchy:
 					{
 					JalraVik.Units.Probabilities.CauchyPDF((TDenseMtxVec)x, (Double)(((TMtxVec)pVec).get_DefaultArray(0)), (Double)(((TMtxVec)pVec).get_DefaultArray(1)), rVM);
 					break;
 					}
 				
-				case TDistribution.FDist:
+				case TDistribution.dtF:
 					{
 					JalraVik.Units.Probabilities.FPDF((TDenseMtxVec)x, (Int32)(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((Double)(((TMtxVec)pVec).get_DefaultArray(0)))), (Int32)(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((Double)(((TMtxVec)pVec).get_DefaultArray(1)))), rVM);
 					break;
 					}
 				
-				case TDistribution.GammaDist:
+				case TDistribution.dtGamma:
 					{
 					JalraVik.Units.Probabilities.GammaPDF((TDenseMtxVec)x, (Double)(((TMtxVec)pVec).get_DefaultArray(0)), (Double)(((TMtxVec)pVec).get_DefaultArray(1)), rVM);
 					break;
 					}
 				
-				case TDistribution.StudentDist:
+				case TDistribution.dtStudent:
 					{
 					JalraVik.Units.Probabilities.StudentPDF((TDenseMtxVec)x, (Int32)(Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((Double)(((TMtxVec)pVec).get_DefaultArray(0)))), rVM);
 					break;
 					}
 				
-				case TDistribution.TriangularDist:
+				case TDistribution.dtTriangular:
 					{
 					JalraVik.Units.Probabilities.TriangularPDF((TDenseMtxVec)x, (Double)(((TMtxVec)pVec).get_DefaultArray(0)), (Double)(((TMtxVec)pVec).get_DefaultArray(1)), (Double)(((TMtxVec)pVec).get_DefaultArray(2)), rVM);
 					break;
 					}
 				
-				case TDistribution.WeibullDist:
+				case TDistribution.dtWeibull:
 					{
 					JalraVik.Units.Probabilities.WeibullPDF((TDenseMtxVec)x, (Double)(((TMtxVec)pVec).get_DefaultArray(0)), (Double)(((TMtxVec)pVec).get_DefaultArray(1)), rVM);
 					break;
@@ -345,7 +345,7 @@ namespace Zalveria.Stats.Units
 		internal static void LikeCI(TVec Pars, [System.Runtime.InteropServices.In]Double[] Con, [System.Runtime.InteropServices.In]System.Object[] PConst, TDistribution dist, ref Double[] Sigma)
 			{
 			// frame gets only its dist field, which is the only field EvaluatePdf reads.
-			DistributionFrame frame;
+			DistributionState frame;
 			Double saved;
 			Int32 i, count;
 			frame.dist = dist;
@@ -388,7 +388,7 @@ namespace Zalveria.Stats.Units
 					// covariance.
 					upper.LQR(factorQ, covariance, factorR, true);
 					factorR.Inv();
-					covariance.Mul(factorR, factorR, TMtxOperation.opNone, TMtxOperation.opTran);
+					covariance.Mul(factorR, factorR, TMtxOperation.opNone, TMtxOperation.opTrans);
 					// Only the first two standard errors are written, read from the diagonal of a
 					// 2x2 layout (flat indices 0 and 3), so Sigma must hold at least two entries
 					// and a fit with three or more parameters gets no more than two.
@@ -424,7 +424,7 @@ namespace Zalveria.Stats.Units
 			{
 			Double _return = 0;
 			_return = Zalveria.Stats.Units.Statistics.BetaLike(Pars, Con, PConst);
-			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.BetaDist, ref Sigma);
+			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.dtBeta, ref Sigma);
 			return _return;
 			}
 		
@@ -443,7 +443,7 @@ namespace Zalveria.Stats.Units
 			{
 			Double _return = 0;
 			_return = Zalveria.Stats.Units.Statistics.CauchyLike(Pars, Con, PConst);
-			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.CauchyDist, ref Sigma);
+			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.dtCauchy, ref Sigma);
 			return _return;
 			}
 		
@@ -473,7 +473,7 @@ namespace Zalveria.Stats.Units
 			{
 			Double _return = 0;
 			_return = Zalveria.Stats.Units.Statistics.GammaLike(Pars, Con, PConst);
-			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.GammaDist, ref Sigma);
+			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.dtGamma, ref Sigma);
 			return _return;
 			}
 		
@@ -515,7 +515,7 @@ namespace Zalveria.Stats.Units
 			{
 			Double _return = 0;
 			_return = Zalveria.Stats.Units.Statistics.WeibullLike(Pars, Con, PConst);
-			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.WeibullDist, ref Sigma);
+			Zalveria.Stats.Units.Statistics.LikeCI(Pars, Con, PConst, TDistribution.dtWeibull, ref Sigma);
 			return _return;
 			}
 		

@@ -255,11 +255,11 @@ public sealed partial class Statistics {
                         // into M.
                         Lambda.Mul(X.Rows);
                         ((TDenseMtxVec)M).Add((TMtxVec)Theta, (TMtxVec)Lambda);
-                        Theta.Mul(Z, M, JalraVik.TMtxOperation.moTranspose, JalraVik.TMtxOperation.moNotTransposed);
+                        Theta.Mul(Z, M, JalraVik.TMtxOperation.opTrans, JalraVik.TMtxOperation.opNone);
                         Theta.SVD(M, d, Lambda, true);
                         // R is set to the polar factor U*V' of Z'M, which is the orthogonal matrix
                         // closest to the gradient.
-                        R.Mul(M, Lambda, JalraVik.TMtxOperation.moNotTransposed, JalraVik.TMtxOperation.moTranspose);
+                        R.Mul(M, Lambda, JalraVik.TMtxOperation.opNone, JalraVik.TMtxOperation.opTrans);
                         val=d.Sum();
                         Y.Mul(Z, R);
                         // This is the relative change in the sum of singular values between

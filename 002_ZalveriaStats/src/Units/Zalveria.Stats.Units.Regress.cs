@@ -59,7 +59,7 @@ namespace Zalveria.Stats.Units
             {
                 // PCA on the correlation matrix: proj holds the component scores and Eigvec the
                 // loadings.
-                Statistics.PCA(A, Eigvec, proj, Eigval, null, TPCAMode.pcaCorrelation);
+                Statistics.PCA(A, Eigvec, proj, Eigval, null, TPCAMode.PCACorrMat);
                 // With no YCalc, sres stays 1, so bse scales by 1/eigenvalue alone instead of by
                 // the residual variance.
                 double sres = 1;
