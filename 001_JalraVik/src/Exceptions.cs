@@ -5,9 +5,9 @@ namespace JalraVik
 	public partial class EMtxVecException
 	{
 		/// <summary>
-		/// Kind of the message given to CreateFmt.
+		/// Kind of the message given to CreateFmt. Not public: 004 declares its own hc.
 		/// </summary>
-		public enum hc
+		internal enum hc
 		{
 		}
 
@@ -26,7 +26,7 @@ namespace JalraVik
 		/// <summary>
 		/// The message is Msg with Args formatted into it.
 		/// </summary>
-		public EMtxVecException(string Msg, object[] Args, hc AKind) : base(string.Format(Msg, Args))
+		internal EMtxVecException(string Msg, object[] Args, hc AKind) : base(string.Format(Msg, Args))
 		{
 		}
 	}
@@ -60,7 +60,7 @@ namespace JalraVik
 		{
 		}
 
-		public EMtxVecRangeError(string Msg, object[] Args, hc AKind) : base(Msg, Args, AKind)
+		internal EMtxVecRangeError(string Msg, object[] Args, hc AKind) : base(Msg, Args, AKind)
 		{
 		}
 	}
@@ -79,7 +79,7 @@ namespace JalraVik
 		{
 		}
 
-		public EMtxVecInvalidArgument(string Msg, object[] Args, hc AKind) : base(Msg, Args, AKind)
+		internal EMtxVecInvalidArgument(string Msg, object[] Args, hc AKind) : base(Msg, Args, AKind)
 		{
 		}
 	}

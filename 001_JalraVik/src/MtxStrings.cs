@@ -13,11 +13,6 @@ namespace JalraVik
 	{
 		internal ArrayList FList = new ArrayList();
 
-		public int Count
-		{
-			get { return FList.Count; }
-		}
-
 		[System.Runtime.CompilerServices.IndexerName("Items")]
 		public object this[int Index]
 		{
@@ -28,11 +23,6 @@ namespace JalraVik
 		public int Add(object Item)
 		{
 			return FList.Add(Item);
-		}
-
-		public virtual void Clear()
-		{
-			FList.Clear();
 		}
 
 		/// <summary>
@@ -67,7 +57,7 @@ namespace JalraVik
 	public partial class TObjectList
 	{
 		/// <summary>
-		/// When true, Clear frees the objects the list holds.
+		/// Whether the list owns the objects it holds, as the constructor was told.
 		/// </summary>
 		public bool OwnsObjects = true;
 
@@ -79,13 +69,6 @@ namespace JalraVik
 		{
 			OwnsObjects = AOwnsObjects;
 		}
-
-		public override void Clear()
-		{
-			if (OwnsObjects)
-				foreach (object Item in FList) TObjectHelper.Free(Item);
-			base.Clear();
-		}
 	}
 
 	public partial class TMtxList
@@ -96,7 +79,7 @@ namespace JalraVik
 		public void Dispose()
 		{
 			foreach (object Item in FList) TObjectHelper.Free(Item);
-			Clear();
+			FList.Clear();
 		}
 	}
 
@@ -108,7 +91,7 @@ namespace JalraVik
 		public void Dispose()
 		{
 			foreach (object Item in FList) TObjectHelper.Free(Item);
-			Clear();
+			FList.Clear();
 		}
 	}
 }

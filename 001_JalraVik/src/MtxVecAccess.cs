@@ -68,11 +68,5 @@ namespace JalraVik
 		{
 			FOwner = AOwner;
 		}
-
-		public TCplx this[int row, int col]
-		{
-			get { return FOwner.GetCplx(FOwner.CheckedElem(row, col)); }
-			set { FOwner.PutCplx(FOwner.CheckedElem(row, col), value.Re, value.Im); }
-		}
 	}
 }

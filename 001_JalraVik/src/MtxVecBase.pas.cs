@@ -289,7 +289,7 @@ namespace JalraVik
 			/// AKind defaults to default(hc) when omitted, and all three arguments go straight to
 			/// the exception constructor.
 			/// </summary>
-			public virtual Object CreateFmt([In] String Msg, [In] Object[] Args, [In][DefaultParameterValue(default(hc))] hc AKind)
+			internal virtual Object CreateFmt([In] String Msg, [In] Object[] Args, [In][DefaultParameterValue(default(hc))] hc AKind)
 			{
 				Object Result = null;
 				Result = new EMtxVecException(Msg, Args, AKind);
@@ -394,7 +394,7 @@ namespace JalraVik
 			/// a base-typed EMtxVecException_Class reference therefore run the base version and
 			/// build an EMtxVecException.
 			/// </summary>
-			public virtual Object CreateFmt([In] String Msg, [In] Object[] Args, [In][DefaultParameterValue(default(hc))] hc AKind)
+			internal virtual Object CreateFmt([In] String Msg, [In] Object[] Args, [In][DefaultParameterValue(default(hc))] hc AKind)
 			{
 				Object Result = null;
 				Result = new EMtxVecRangeError(Msg, Args, AKind);
@@ -445,7 +445,7 @@ namespace JalraVik
 				RuntimeHelpers.RunClassConstructor(typeof(EMtxVecInvalidArgument).TypeHandle);
 			}
 			
-			public virtual Object CreateFmt([In] String Msg, [In] Object[] Args, [In][DefaultParameterValue(default(hc))] hc AKind)
+			internal virtual Object CreateFmt([In] String Msg, [In] Object[] Args, [In][DefaultParameterValue(default(hc))] hc AKind)
 			{
 				Object Result = null;
 				Result = new EMtxVecInvalidArgument(Msg, Args, AKind);

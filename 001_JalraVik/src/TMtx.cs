@@ -25,8 +25,8 @@ namespace JalraVik
 
 		public virtual void GetObjectData(SerializationInfo Info, StreamingContext Context)
 		{
-			double[] v = new double[FComplex ? 2 * fLength : fLength];
-			Array.Copy(FValues, FComplex ? 2 * FOffset : FOffset, v, 0, v.Length);
+			double[] v = null;
+			JalraVik.Units.MtxVec.Enlist(this, ref v);
 			Info.AddValue("Rows", FRows);
 			Info.AddValue("Cols", FCols);
 			Info.AddValue("Complex", FComplex);
@@ -51,11 +51,6 @@ namespace JalraVik
 		public new TSample2DAccess Values
 		{
 			get { return new TSample2DAccess(this); }
-		}
-
-		public new TCplx2DAccess CValues
-		{
-			get { return new TCplx2DAccess(this); }
 		}
 
 		public double this[int Row, int Col]

@@ -59,21 +59,6 @@ namespace JalraVik
 		}
 
 		/// <summary>
-		/// Integer view of the window: the indexes written by SortAscend, FindIndexes and the
-		/// like, read by GatherByIndex.
-		/// </summary>
-		public TIValues1DAccess IValues
-		{
-			get
-			{
-				TIValues1DAccess Result = new TIValues1DAccess(this);
-				Result.Values = FIValues;
-				Result.Offset = FOffset;
-				return Result;
-			}
-		}
-
-		/// <summary>
 		/// The elements as text, one per item: "[1, 2]" or "[1+2i, 3-4i]".
 		/// </summary>
 		public string ComplexValues
@@ -148,11 +133,6 @@ namespace JalraVik
 			FOffset = 0;
 			fLength = FFullLength;
 			FSubRanged = false;
-		}
-
-		public virtual void Destroy()
-		{
-			Dispose();
 		}
 
 		public void Assign(TMtxVec Src)
@@ -256,15 +236,12 @@ namespace JalraVik
 		public TMtxVec Mul(double Value, int Index, int Len) { Apply(Index, Len, x => x * Value, x => x * Value); return this; }
 		public TMtxVec Mul(TMtxVec Vec) { Apply2(Vec, (a, b) => a * b, (a, b) => a * b); return this; }
 		public TMtxVec Mul(TMtxVec A, TMtxVec B) { Apply2(A, B, (a, b) => a * b, (a, b) => a * b); return this; }
-		public TMtxVec Mul(TMtxVec Vec, double Value) { ApplyFrom(Vec, x => x * Value, x => x * Value); return this; }
 		public TMtxVec Mul(TMtxVec Vec, int VecIndex, int Index, int Len) { Apply2(this, Index, Vec, VecIndex, Index, Len, (a, b) => a * b, (a, b) => a * b); return this; }
 
 		public TMtxVec Scale(double Factor) { Mul(Factor); return this; }
 
-		public TMtxVec Divide(double Value) { Apply(x => x / Value, x => x / Value); return this; }
 		public TMtxVec Divide(TMtxVec Vec) { Apply2(Vec, (a, b) => a / b, (a, b) => a / b); return this; }
 		public TMtxVec Divide(TMtxVec Num, TMtxVec Den) { Apply2(Num, Den, (a, b) => a / b, (a, b) => a / b); return this; }
-		public TMtxVec Divide(TMtxVec Vec, double Value) { ApplyFrom(Vec, x => x / Value, x => x / Value); return this; }
 
 		/// <summary>
 		/// this = this + Factor*Vec.

@@ -104,6 +104,26 @@ namespace JalraVik
 			else FValues[FOffset + i] = ARe;
 		}
 
+		/// <summary>
+		/// Integer view of the window: the indexes written by SortAscend, FindIndexes and the
+		/// like, read by GatherByIndex (and the elements of a TVecInt).
+		/// </summary>
+		public TIValues1DAccess IValues
+		{
+			get
+			{
+				TIValues1DAccess Result = new TIValues1DAccess(this);
+				Result.Values = FIValues;
+				Result.Offset = FOffset;
+				return Result;
+			}
+		}
+
+		public virtual void Destroy()
+		{
+			Dispose();
+		}
+
 		public void Dispose()
 		{
 			FValues = new double[0];

@@ -20,8 +20,8 @@ namespace JalraVik
 
 		public virtual void GetObjectData(SerializationInfo Info, StreamingContext Context)
 		{
-			double[] v = new double[FComplex ? 2 * fLength : fLength];
-			Array.Copy(FValues, FComplex ? 2 * FOffset : FOffset, v, 0, v.Length);
+			double[] v = null;
+			JalraVik.Units.MtxVec.Enlist(this, ref v);
 			Info.AddValue("Length", fLength);
 			Info.AddValue("Complex", FComplex);
 			Info.AddValue("Values", v);
@@ -79,11 +79,6 @@ namespace JalraVik
 		}
 
 		public void CopyFromArray(double[] Src, int SrcIndex, int Index, int Len)
-		{
-			for (int i = 0; i < Len; i++) PutRe(Index + i, Src[SrcIndex + i]);
-		}
-
-		public void CopyFromArray(int[] Src, int SrcIndex, int Index, int Len)
 		{
 			for (int i = 0; i < Len; i++) PutRe(Index + i, Src[SrcIndex + i]);
 		}

@@ -13,17 +13,6 @@ namespace JalraVik
 		{
 		}
 
-		public TIValues1DAccess IValues
-		{
-			get
-			{
-				TIValues1DAccess Result = new TIValues1DAccess(this);
-				Result.Values = FIValues;
-				Result.Offset = FOffset;
-				return Result;
-			}
-		}
-
 		/// <summary>
 		/// Sets Length; every precision is stored as 32-bit integers.
 		/// </summary>
@@ -31,11 +20,6 @@ namespace JalraVik
 		{
 			Alloc(ALength, false);
 			if (FIValues.Length != ALength) FIValues = new int[ALength];
-		}
-
-		public void Destroy()
-		{
-			Dispose();
 		}
 	}
 }

@@ -6,8 +6,7 @@ using System.Runtime.Serialization;
 using JalraVik;
 
 // The constructors the class-reference factories call, and the IDisposable / ISerializable members
-// the classes declare. Components pass owner and container on to TMtxComponent; objects that belong
-// to another one keep it in FOwner.
+// the classes declare. Components pass owner and container on to TMtxComponent.
 
 public partial class TStringStreamList
 {
@@ -242,22 +241,15 @@ public partial class TStreamedList
 
 public partial class TStreamTemplates
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal Component FOwner;
-
   public TStreamTemplates(Component AOwner) : base()
   {
-    FOwner = AOwner;
   }
 
   /// <summary>
-  /// Releases the link to the owner; the object holds no other resources.
+  /// The object holds no resources of its own to release.
   /// </summary>
   public void Dispose()
   {
-    FOwner = null;
   }
 }
 
@@ -345,14 +337,8 @@ public partial class TBandFilterRecord
 
 public partial class TBandFilterList
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSignalFilter FOwner;
-
   public TBandFilterList(TSignalFilter AOwner) : base()
   {
-    FOwner = AOwner;
   }
 }
 
@@ -423,22 +409,15 @@ public partial class TSignalAnalyzer
 
 public partial class TBiAnalyzer
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrumAnalyzer FOwner;
-
   public TBiAnalyzer(TSpectrumAnalyzer AOwner) : base()
   {
-    FOwner = AOwner;
   }
 
   /// <summary>
-  /// Releases the link to the owner; the object holds no other resources.
+  /// The object holds no resources of its own to release.
   /// </summary>
   public void Dispose()
   {
-    FOwner = null;
   }
 }
 
@@ -466,22 +445,15 @@ public partial class TCrossAnalysisSet
 
 public partial class TCrossAnalyzer
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrumAnalyzer FOwner;
-
   public TCrossAnalyzer(TSpectrumAnalyzer AOwner) : base()
   {
-    FOwner = AOwner;
   }
 
   /// <summary>
-  /// Releases the link to the owner; the object holds no other resources.
+  /// The object holds no resources of its own to release.
   /// </summary>
   public void Dispose()
   {
-    FOwner = null;
   }
 }
 
@@ -586,7 +558,6 @@ public partial class TTraceItem
   /// </summary>
   public void Dispose()
   {
-    GC.SuppressFinalize(this);
   }
 }
 
@@ -601,7 +572,6 @@ public partial class TTraceList
   /// </summary>
   public void Dispose()
   {
-    GC.SuppressFinalize(this);
   }
 }
 
@@ -1281,14 +1251,8 @@ public partial class TBandRecord
 
 public partial class TSpectrumBands
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrumBandsAnalyzer FOwner;
-
   public TSpectrumBands(TSpectrumBandsAnalyzer AOwner) : base()
   {
-    FOwner = AOwner;
   }
 }
 
@@ -1316,22 +1280,15 @@ public partial class TStaticSpectrumAnalyzer
 
 public partial class TSpectrumPeaksAnalyzer
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrum FOwner;
-
   public TSpectrumPeaksAnalyzer(TSpectrum AOwner) : base()
   {
-    FOwner = AOwner;
   }
 
   /// <summary>
-  /// Releases the link to the owner; the object holds no other resources.
+  /// The object holds no resources of its own to release.
   /// </summary>
   public void Dispose()
   {
-    FOwner = null;
   }
 }
 
@@ -1344,27 +1301,15 @@ public partial class TSpectrumPeakInterpolation
 
 public partial class TNormalizedFreq
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrum FOwner;
-
   public TNormalizedFreq(TSpectrum AOwner) : base()
   {
-    FOwner = AOwner;
   }
 }
 
 public partial class TNormalizedAmplt
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrum FOwner;
-
   public TNormalizedAmplt(TSpectrum AOwner) : base()
   {
-    FOwner = AOwner;
   }
 }
 
@@ -1400,35 +1345,22 @@ public partial class TCustomSpectrumAnalyzer
 
 public partial class TSpectrumStats
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrumAnalyzer FOwner;
-
   public TSpectrumStats(TSpectrumAnalyzer AOwner) : base()
   {
-    FOwner = AOwner;
   }
 
   /// <summary>
-  /// Releases the link to the owner; the object holds no other resources.
+  /// The object holds no resources of its own to release.
   /// </summary>
   public void Dispose()
   {
-    FOwner = null;
   }
 }
 
 public partial class TSpectrumCZT
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSpectrumAnalyzer FOwner;
-
   public TSpectrumCZT(TSpectrumAnalyzer AOwner) : base()
   {
-    FOwner = AOwner;
   }
 }
 
@@ -1441,22 +1373,15 @@ public partial class TSpectrumDescriptor
 
 public partial class TSpectrumReport
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TStaticSpectrumAnalyzer FOwner;
-
   public TSpectrumReport(TStaticSpectrumAnalyzer AOwner) : base()
   {
-    FOwner = AOwner;
   }
 
   /// <summary>
-  /// Releases the link to the owner; the object holds no other resources.
+  /// The object holds no resources of its own to release.
   /// </summary>
   public void Dispose()
   {
-    FOwner = null;
   }
 }
 
@@ -1506,22 +1431,15 @@ public partial class TSignalReportSet
 
 public partial class TSignalReport
 {
-  /// <summary>
-  /// The object this one belongs to.
-  /// </summary>
-  internal TSignalAnalyzer FOwner;
-
   public TSignalReport(TSignalAnalyzer AOwner) : base()
   {
-    FOwner = AOwner;
   }
 
   /// <summary>
-  /// Releases the link to the owner; the object holds no other resources.
+  /// The object holds no resources of its own to release.
   /// </summary>
   public void Dispose()
   {
-    FOwner = null;
   }
 }
 
@@ -1611,7 +1529,6 @@ public partial class TBaseKalmanFilter
   /// </summary>
   public void Dispose()
   {
-    GC.SuppressFinalize(this);
   }
 }
 

@@ -11,42 +11,13 @@ namespace WinDarabNet
     /// </summary>
     public partial class ApplicationWrapper : IDisposable, INotifyPropertyChanged
     {
-        private PropertyChangedEventHandler propertyChangedEventHandler;
         internal unsafe ApplicationNative* m_Ptr;
-        internal unsafe ATL.AtlSink* m_Sink;
-
-        public virtual unsafe event PropertyChangedEventHandler PropertyChanged
-        {
-            add
-            {
-                if (propertyChangedEventHandler == null && m_Sink != null)
-                    Module1.AdviseApplicationSink(m_Sink, *(long*)m_Ptr);
-                propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
-            }
-            remove
-            {
-                propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler, value);
-                if (propertyChangedEventHandler == null && m_Sink != null)
-                    Module1.Unadvise(m_Sink);
-            }
-        }
-
-        internal virtual unsafe void FirePropertyChanged(char* propertyName)
-        {
-            try
-            {
-                propertyChangedEventHandler?.Invoke(this, new PropertyChangedEventArgs(propertyName == null ? null : new string(propertyName)));
-            }
-            catch (Exception e)
-            {
-                Globals.LogException(String.Format("{0}.PropertyChanged", GetType().Name), e);
-            }
-        }
+        public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
 
         internal unsafe IApplication* Interface
         {
             get { return (this == null) ? null : *(IApplication**)m_Ptr; }
-            set { m_Ptr = (ApplicationNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.AtlSink*)(m_Ptr + 1); }
+            set { m_Ptr = (ApplicationNative*)Module1.Bind(this, m_Ptr, value); }
         }
 
         internal static unsafe Application CreateWrapper(IApplication* obj)
@@ -88,11 +59,6 @@ namespace WinDarabNet
         public unsafe DataDomain DataDomain
         {
             get { return DataDomainBase.GetWrapper(Module1.ApplicationGetDataDomain(*(long*)m_Ptr)); }
-        }
-
-        public unsafe DataFile OpenDataFile(string path)
-        {
-            return DataFileBase.GetWrapper(Module1.ApplicationOpenDataFile(*(long*)m_Ptr, path));
         }
 
         public unsafe TextImport CreateTextImport()

@@ -93,12 +93,10 @@ internal unsafe partial class Module1
   }
 
   // Application
-  internal static void AdviseApplicationSink(void* s, long p) => Advise(s, p, ((ApplicationWrapper)W(p)).FirePropertyChanged);
   internal static DataFileCollection ApplicationGetDataFiles(long p, DataFileCollection l) => Listen(l, ((HostApplication)H(p)).DataFiles, (a, i) => l.Changed(a, (DataFileNativeItem*)&i));
   internal static OverlayCollection ApplicationGetOverlays(long p, OverlayCollection l) => Listen(l, ((HostApplication)H(p)).Overlays, (a, i) => l.Changed(a, (OverlayNative*)&i));
   internal static long ApplicationGetDataDomain(long p) => P(((HostApplication)H(p)).DataDomain);
-  internal static long ApplicationOpenDataFile(long p, string path) => P(((HostApplication)H(p)).OpenDataFile(path));
-  internal static long ApplicationCreateTextImport(long p) { var i = new HostTextImport(); i.Set("Application", H(p)); return P(i); }
+  internal static long ApplicationCreateTextImport(long p) => P(new HostTextImport());
   internal static long ApplicationCreatePluginCommand(long p, string name, bool withButton) { var c = new HostPluginCommand(name); c.Set("Kind", withButton ? 1 : 0); return P(c); }
   internal static void ApplicationAddPluginCommand(long p, long command) => ((HostApplication)H(p)).Commands.Add((HostPluginCommand)H(command));
 
@@ -301,13 +299,6 @@ internal unsafe partial class Module1
   internal static void csp(long p) => ((HostTextImport)H(p)).ScanSourceFile(G<string>(p, "FileName"));
   internal static void TextImportSetFileName(long p, string path) => S(p, "FileName", path);
   internal static long TextImportGetSettings(long p) => P(((HostTextImport)H(p)).Settings);
-  internal static long TextImportRun(long p)
-  {
-    var file = ((HostTextImport)H(p)).Run(G<string>(p, "FileName"));
-    file.Set("Application", G<HostApplication>(p, "Application"));
-    G<HostApplication>(p, "Application").DataFiles.Add(file);
-    return P(file);
-  }
   internal static ushort crq(void* p) => G<ushort>(p, "ColumnSeparator");
   internal static void crr(void* p, ushort v) => S(p, "ColumnSeparator", v);
   internal static int crs(void* p) => G<int>(p, "ChannelNamesLine");

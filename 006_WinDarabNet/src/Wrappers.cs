@@ -228,10 +228,8 @@ namespace WinDarabNet
         internal static unsafe TextImport GetWrapper(long p) { var w = ComWrapperMap.Lookup((IUnknown*)p) as TextImport; if (w == null && p != 0) (w = new TextImport()).Interface = (ITextImport*)p; return w; }
 
         /// <summary>The text file of columns to import.</summary>
-        public unsafe string FileName { get => Module1.GetText(*(long*)m_Ptr, "FileName"); set => Module1.TextImportSetFileName(*(long*)m_Ptr, value); }
+        public unsafe string FileName { set => Module1.TextImportSetFileName(*(long*)m_Ptr, value); }
         public unsafe TextImportSettings Settings => TextImportSettingsBase.GetWrapper((ITextImportSettings*)Module1.TextImportGetSettings(*(long*)m_Ptr));
-        /// <summary>Imports FileName with the settings into a new data file of the application.</summary>
-        public unsafe DataFile Run() => DataFileBase.GetWrapper(Module1.TextImportRun(*(long*)m_Ptr));
     }
 
     internal unsafe partial class NativePointerHolder { internal void op_Assign(void* p) => m_Ptr = (IDataFileProperty*)p; }

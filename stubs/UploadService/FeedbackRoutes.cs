@@ -11,17 +11,13 @@ namespace UploadService
         string FeedbackFolder => Path.Combine(Folder, "Feedback");
 
         /// <summary>
-        /// Answers the offset already held for the Id, as JSON or, without JsonResponse: True, as
-        /// the older "Key: value" lines.
+        /// Answers, as JSON, the offset already held for the Id.
         /// </summary>
         [Route("GET", "Feedback/BeginUpload")]
         void FeedbackBeginUpload(HttpListenerContext context)
         {
             var startOffset = BeginPart(FeedbackFolder, context.Request.Headers["Id"]);
-            if (bool.TryParse(context.Request.Headers["JsonResponse"], out var json) && json)
-                Respond(context, 200, $"{{\"startOffset\":{startOffset},\"maxTransmissionSize\":{MaxTransmissionSize},\"feedbacks\":null}}", "application/json");
-            else
-                Respond(context, 200, $"StartOffset: {startOffset}\r\nMaxTransmissionSize: {MaxTransmissionSize}\r\n");
+            Respond(context, 200, $"{{\"startOffset\":{startOffset},\"maxTransmissionSize\":{MaxTransmissionSize},\"feedbacks\":null}}", "application/json");
         }
 
         [Route("POST", "Feedback/DoUpload/v2")]

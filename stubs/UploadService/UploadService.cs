@@ -37,7 +37,7 @@ namespace UploadService
         public string Folder { get; private set; }
         public string TeamName { get; private set; }
         public string TeamToken { get; private set; }
-        public int MaxTransmissionSize { get; set; } = 0x80000;
+        const int MaxTransmissionSize = 0x80000;
 
         /// <summary>
         /// Raised with the route's path before its handler runs.

@@ -43,7 +43,8 @@ namespace WinDarabNet.Tests
             Assert.Same(app, ApplicationWrapper.GetWrapper((IApplication*)host.Ptr));
             Assert.Equal(Path.GetFileNameWithoutExtension(path), file.Name);
             Assert.Equal(new[] { 0.0, 6.0 }, new[] { file.TimeBegin, file.TimeLast });
-            DataFile second = app.OpenDataFile(path);
+            host.OpenDataFile(path);
+            DataFile second = app.DataFiles.Last();
             Assert.Equal(new[] { file, second }, app.DataFiles);
             file.Close();
             Assert.Same(second, app.DataFiles.Single());
@@ -155,12 +156,6 @@ namespace WinDarabNet.Tests
             import.ScanSourceFile();
             TextImportSettings settings = import.Settings;
             Assert.Equal(new[] { ';', 1, 2, 3 }, new[] { settings.ColumnSeparator, settings.ChannelNamesLine, settings.ChannelUnitsLine, settings.DataLine });
-            settings.ChannelUnitsLine = 0;
-            settings.DataLine = 2;
-            DataFile imported = import.Run();
-            Assert.Equal(2, app.DataFiles.Count);
-            Assert.Equal(new[] { "Speed", "" }, new[] { imported.Channels.Single().Name, imported.Channels.Single().Unit });
-            Assert.Equal(3, imported.Channels.Single().Samples);
         }
 
         [Fact]

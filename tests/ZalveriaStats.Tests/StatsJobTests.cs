@@ -172,6 +172,20 @@ namespace ZalveriaStats.Tests
         }
 
         [Fact]
+        public void NonLinRegComponentDefaultFit()
+        {
+            // y = 2 exp(x / 2) exactly; the default method (quasi-Newton) with numerical derivatives.
+            TMtxNonLinReg reg = new TMtxNonLinReg();
+            reg.RegressFunction += (b, x) => b.Values[0] * Math.Exp(b.Values[1] * x);
+            reg.X = V(0, 1, 2, 3, 4);
+            reg.Y = V(2, 2 * Math.Exp(0.5), 2 * Math.E, 2 * Math.Exp(1.5), 2 * Math.Exp(2));
+            reg.B = V(1, 0.1);
+            reg.Recalc();
+            Assert.Equal(2, reg.B.Values[0], 4);
+            Assert.Equal(0.5, reg.B.Values[1], 4);
+        }
+
+        [Fact]
         public void Anova1GivesKnownF()
         {
             // Groups (columns) 1..3, 4..6, 7..9: SS between 54 (2 dof), within 6 (6 dof), F = 27,

@@ -15,33 +15,24 @@ namespace JalraVik.Units
 		internal static readonly TVecCache VecCache = new TVecCache();
 		internal static readonly TMtxCache MtxCache = new TMtxCache();
 
-		public static void CreateIt(out TVec a) { a = (TVec)VecCache.Get(); }
-		public static void CreateIt(out TVec a, out TVec b) { CreateIt(out a); CreateIt(out b); }
-		public static void CreateIt(out TVec a, out TVec b, out TVec c) { CreateIt(out a, out b); CreateIt(out c); }
-		public static void CreateIt(out TVec a, out TVec b, out TVec c, out TVec d) { CreateIt(out a, out b, out c); CreateIt(out d); }
+		/// <summary>
+		/// The pool of the objects of type T: matrices or vectors.
+		/// </summary>
+		static TAbstractMtxVecCache Cache<T>() { return typeof(T) == typeof(TMtx) ? (TAbstractMtxVecCache)MtxCache : VecCache; }
 
-		public static void CreateIt(out TMtx a) { a = (TMtx)MtxCache.Get(); }
-		public static void CreateIt(out TMtx a, out TMtx b) { CreateIt(out a); CreateIt(out b); }
-		public static void CreateIt(out TMtx a, out TMtx b, out TMtx c) { CreateIt(out a, out b); CreateIt(out c); }
-		public static void CreateIt(out TMtx a, out TMtx b, out TMtx c, out TMtx d) { CreateIt(out a, out b, out c); CreateIt(out d); }
+		public static void CreateIt<T>(out T a) where T : TMtxVec { a = (T)Cache<T>().Get(); }
+		public static void CreateIt<T>(out T a, out T b) where T : TMtxVec { CreateIt(out a); CreateIt(out b); }
+		public static void CreateIt<T>(out T a, out T b, out T c) where T : TMtxVec { CreateIt(out a, out b); CreateIt(out c); }
+		public static void CreateIt<T>(out T a, out T b, out T c, out T d) where T : TMtxVec { CreateIt(out a, out b, out c); CreateIt(out d); }
 
-		public static void FreeIt(ref TVec a)
+		public static void FreeIt<T>(ref T a) where T : TMtxVec
 		{
-			if (a != null) VecCache.Put(a);
+			if (a != null) Cache<T>().Put(a);
 			a = null;
 		}
-		public static void FreeIt(ref TVec a, ref TVec b) { FreeIt(ref a); FreeIt(ref b); }
-		public static void FreeIt(ref TVec a, ref TVec b, ref TVec c) { FreeIt(ref a, ref b); FreeIt(ref c); }
-		public static void FreeIt(ref TVec a, ref TVec b, ref TVec c, ref TVec d) { FreeIt(ref a, ref b, ref c); FreeIt(ref d); }
-
-		public static void FreeIt(ref TMtx a)
-		{
-			if (a != null) MtxCache.Put(a);
-			a = null;
-		}
-		public static void FreeIt(ref TMtx a, ref TMtx b) { FreeIt(ref a); FreeIt(ref b); }
-		public static void FreeIt(ref TMtx a, ref TMtx b, ref TMtx c) { FreeIt(ref a, ref b); FreeIt(ref c); }
-		public static void FreeIt(ref TMtx a, ref TMtx b, ref TMtx c, ref TMtx d) { FreeIt(ref a, ref b, ref c); FreeIt(ref d); }
+		public static void FreeIt<T>(ref T a, ref T b) where T : TMtxVec { FreeIt(ref a); FreeIt(ref b); }
+		public static void FreeIt<T>(ref T a, ref T b, ref T c) where T : TMtxVec { FreeIt(ref a, ref b); FreeIt(ref c); }
+		public static void FreeIt<T>(ref T a, ref T b, ref T c, ref T d) where T : TMtxVec { FreeIt(ref a, ref b, ref c); FreeIt(ref d); }
 
 		static int RawStart(TMtxVec a) { return a.FComplex ? 2 * a.FOffset : a.FOffset; }
 		static int RawLength(TMtxVec a) { return a.FComplex ? 2 * a.fLength : a.fLength; }

@@ -124,6 +124,18 @@ namespace JalraVik.Units
 			return 2 * Math.Abs(FOld - FNew) <= Tol * (Math.Abs(FOld) + Math.Abs(FNew) + 1e-10);
 		}
 
+		/// <summary>
+		/// Logs the iteration; true (and StopReason smallGrad) when the gradient G has fallen
+		/// below GradTol.
+		/// </summary>
+		private static bool SmallGrad(TStrings Verbose, int Iter, double F, Vector<double> G, double GradTol, ref TOptStopReason StopReason)
+		{
+			Log(Verbose, Iter, F);
+			if (G.AbsoluteMaximum() > GradTol) return false;
+			StopReason = TOptStopReason.smallGrad;
+			return true;
+		}
+
 		public static int Simplex(TRealFunction Fun, ref double[] Pars, double[] Consts, object[] OConsts, out double FMin,
 			out TOptStopReason StopReason, int MaxIter = 500, double Tol = 1e-8, TStrings Verbose = null)
 		{
@@ -229,12 +241,7 @@ namespace JalraVik.Units
 			StopReason = TOptStopReason.maxIterReached;
 			while (iter < MaxIter)
 			{
-				Log(Verbose, iter, f);
-				if (g.AbsoluteMaximum() <= GradTol)
-				{
-					StopReason = TOptStopReason.smallGrad;
-					break;
-				}
+				if (SmallGrad(Verbose, iter, f, g, GradTol, ref StopReason)) break;
 				iter++;
 				double[] xn = null;
 				double fn = f;
@@ -327,12 +334,12 @@ namespace JalraVik.Units
 		}
 
 		/// <summary>
-		/// Quasi-Newton method with the BFGS (or, when DFP, the Davidon-Fletcher-Powell) update of
-		/// the inverse Hessian, which InvHess gets at the end.
+		/// Descent along the direction Direction(g) gives from the gradient g, with a line search
+		/// each step; Update(iter, s, g, gn) then takes the step s and the new gradient gn.
 		/// </summary>
-		public static int BFGS(TRealFunction Fun, TGrad Grad, ref double[] Pars, double[] Consts, object[] OConsts,
-			out double FMin, TMtx InvHess, out TOptStopReason StopReason, bool DFP, bool SoftSearch, int MaxIter, double Tol,
-			double GradTol, TStrings Verbose)
+		private static int Descent(TRealFunction Fun, TGrad Grad, ref double[] Pars, double[] Consts, object[] OConsts,
+			out double FMin, out TOptStopReason StopReason, bool SoftSearch, int MaxIter, double Tol, double GradTol, TStrings Verbose,
+			Func<Vector<double>, Vector<double>> Direction, Action<int, Vector<double>, Vector<double>, Vector<double>> Update)
 		{
 			int n = Pars.Length;
 			FMin = double.NaN;
@@ -342,44 +349,17 @@ namespace JalraVik.Units
 			double[] x = (double[])Pars.Clone();
 			double f = obj.F(x);
 			Vector<double> g = obj.Grad(Grad, x);
-			Matrix<double> Hi = Matrix<double>.Build.DenseIdentity(n);
 			int iter = 0;
 			StopReason = TOptStopReason.maxIterReached;
 			while (iter < MaxIter)
 			{
-				Log(Verbose, iter, f);
-				if (g.AbsoluteMaximum() <= GradTol)
-				{
-					StopReason = TOptStopReason.smallGrad;
-					break;
-				}
+				if (SmallGrad(Verbose, iter, f, g, GradTol, ref StopReason)) break;
 				iter++;
-				Vector<double> d = -(Hi * g);
-				if (g.DotProduct(d) >= 0)
-				{
-					Hi = Matrix<double>.Build.DenseIdentity(n);
-					d = -g;
-				}
 				double fn;
-				double[] xn = LineSearch(obj, x, f, g, d, SoftSearch, out fn);
+				double[] xn = LineSearch(obj, x, f, g, Direction(g), SoftSearch, out fn);
 				obj.F(xn);
 				Vector<double> gn = obj.Grad(Grad, xn);
-				Vector<double> s = Vector<double>.Build.Dense(n, i => xn[i] - x[i]);
-				Vector<double> y = gn - g;
-				double sy = s.DotProduct(y);
-				if (sy > 0)
-				{
-					if (DFP)
-					{
-						Vector<double> Hy = Hi * y;
-						Hi = Hi + s.OuterProduct(s) / sy - Hy.OuterProduct(Hy) / y.DotProduct(Hy);
-					}
-					else
-					{
-						Matrix<double> V = Matrix<double>.Build.DenseIdentity(n) - y.OuterProduct(s) / sy;
-						Hi = V.Transpose() * Hi * V + s.OuterProduct(s) / sy;
-					}
-				}
+				Update(iter, Vector<double>.Build.Dense(n, i => xn[i] - x[i]), g, gn);
 				bool done = Converged(f, fn, Tol);
 				x = xn;
 				f = fn;
@@ -390,9 +370,47 @@ namespace JalraVik.Units
 					break;
 				}
 			}
-			ToMtx(Hi, InvHess);
 			Pars = x;
 			FMin = f;
+			return iter;
+		}
+
+		/// <summary>
+		/// Quasi-Newton method with the BFGS (or, when DFP, the Davidon-Fletcher-Powell) update of
+		/// the inverse Hessian, which InvHess gets at the end.
+		/// </summary>
+		public static int BFGS(TRealFunction Fun, TGrad Grad, ref double[] Pars, double[] Consts, object[] OConsts,
+			out double FMin, TMtx InvHess, out TOptStopReason StopReason, bool DFP, bool SoftSearch, int MaxIter, double Tol,
+			double GradTol, TStrings Verbose)
+		{
+			int n = Pars.Length;
+			if (n == 0) return Descent(Fun, Grad, ref Pars, Consts, OConsts, out FMin, out StopReason, SoftSearch, MaxIter, Tol, GradTol, Verbose, null, null);
+			Matrix<double> Hi = Matrix<double>.Build.DenseIdentity(n);
+			int iter = Descent(Fun, Grad, ref Pars, Consts, OConsts, out FMin, out StopReason, SoftSearch, MaxIter, Tol, GradTol, Verbose,
+				g =>
+				{
+					Vector<double> d = -(Hi * g);
+					if (g.DotProduct(d) < 0) return d;
+					Hi = Matrix<double>.Build.DenseIdentity(n);
+					return -g;
+				},
+				(k, s, g, gn) =>
+				{
+					Vector<double> y = gn - g;
+					double sy = s.DotProduct(y);
+					if (sy <= 0) return;
+					if (DFP)
+					{
+						Vector<double> Hy = Hi * y;
+						Hi = Hi + s.OuterProduct(s) / sy - Hy.OuterProduct(Hy) / y.DotProduct(Hy);
+					}
+					else
+					{
+						Matrix<double> V = Matrix<double>.Build.DenseIdentity(n) - y.OuterProduct(s) / sy;
+						Hi = V.Transpose() * Hi * V + s.OuterProduct(s) / sy;
+					}
+				});
+			ToMtx(Hi, InvHess);
 			return iter;
 		}
 
@@ -405,45 +423,14 @@ namespace JalraVik.Units
 			TStrings Verbose)
 		{
 			int n = Pars.Length;
-			FMin = double.NaN;
-			StopReason = TOptStopReason.badArguments;
-			if (n == 0) return 0;
-			TObjective obj = new TObjective(Fun, Consts, OConsts);
-			double[] x = (double[])Pars.Clone();
-			double f = obj.F(x);
-			Vector<double> g = obj.Grad(Grad, x);
-			Vector<double> d = -g;
-			int iter = 0;
-			StopReason = TOptStopReason.maxIterReached;
-			while (iter < MaxIter)
-			{
-				Log(Verbose, iter, f);
-				if (g.AbsoluteMaximum() <= GradTol)
+			Vector<double> d = null;
+			return Descent(Fun, Grad, ref Pars, Consts, OConsts, out FMin, out StopReason, SoftSearch, MaxIter, Tol, GradTol, Verbose,
+				g => d == null || g.DotProduct(d) >= 0 ? (d = -g) : d,
+				(k, s, g, gn) =>
 				{
-					StopReason = TOptStopReason.smallGrad;
-					break;
-				}
-				iter++;
-				if (g.DotProduct(d) >= 0) d = -g;
-				double fn;
-				double[] xn = LineSearch(obj, x, f, g, d, SoftSearch, out fn);
-				obj.F(xn);
-				Vector<double> gn = obj.Grad(Grad, xn);
-				double beta = FR ? gn.DotProduct(gn) / g.DotProduct(g) : Math.Max(0, gn.DotProduct(gn - g) / g.DotProduct(g));
-				d = iter % n == 0 ? -gn : -gn + beta * d;
-				bool done = Converged(f, fn, Tol);
-				x = xn;
-				f = fn;
-				g = gn;
-				if (done)
-				{
-					StopReason = TOptStopReason.smallTolerance;
-					break;
-				}
-			}
-			Pars = x;
-			FMin = f;
-			return iter;
+					double beta = FR ? gn.DotProduct(gn) / g.DotProduct(g) : Math.Max(0, gn.DotProduct(gn - g) / g.DotProduct(g));
+					d = k % n == 0 ? -gn : -gn + beta * d;
+				});
 		}
 	}
 }
