@@ -40,25 +40,6 @@ namespace JalraVik
 		{
 			FOwner = AOwner;
 		}
-
-		/// <summary>
-		/// The component the collection belongs to.
-		/// </summary>
-		public Component Owner
-		{
-			get { return FOwner; }
-		}
-
-		public int Count
-		{
-			get { return FItems.Count; }
-		}
-
-		[IndexerName("Items")]
-		public TMtxCollectionItem this[int Index]
-		{
-			get { return (TMtxCollectionItem)FItems[Index]; }
-		}
 	}
 
 	/// <summary>
