@@ -34,7 +34,7 @@ namespace JalraVik
 			get { return Rows == Cols; }
 		}
 
-		private static Matrix<double> ToMatrix(TMtx A)
+		internal static Matrix<double> ToMatrix(TMtx A)
 		{
 			Matrix<double> M = Matrix<double>.Build.Dense(A.Rows, A.Cols);
 			for (int i = 0; i < A.Rows; i++)
@@ -43,7 +43,7 @@ namespace JalraVik
 			return M;
 		}
 
-		private static void FromMatrix(TMtx A, Matrix<double> M)
+		internal static void FromMatrix(TMtx A, Matrix<double> M)
 		{
 			A.Size(M.RowCount, M.ColumnCount, false);
 			for (int i = 0; i < M.RowCount; i++)
@@ -51,11 +51,11 @@ namespace JalraVik
 					A.Values[i, j] = M[i, j];
 		}
 
-		private static Matrix<double> ToColumn(TVec V)
+		internal static Vector<double> ToVector(TVec V)
 		{
-			Matrix<double> M = Matrix<double>.Build.Dense(V.Length, 1);
+			Vector<double> M = Vector<double>.Build.Dense(V.Length);
 			for (int i = 0; i < V.Length; i++)
-				M[i, 0] = V.Values[i];
+				M[i] = V.Values[i];
 			return M;
 		}
 
@@ -82,7 +82,7 @@ namespace JalraVik
 		/// </summary>
 		public void LUSolve(TVec B, TVec X, TMtxType MtxType = TMtxType.mtGeneral, TMtxOperation Operation = TMtxOperation.opNone)
 		{
-			FromVector(X, Solve(ToColumn(B), MtxType, Operation).Column(0));
+			FromVector(X, Solve(ToVector(B).ToColumnMatrix(), MtxType, Operation).Column(0));
 		}
 
 		/// <summary>
@@ -135,7 +135,7 @@ namespace JalraVik
 		{
 			Matrix<double> A = Operand(Operation);
 			if (A.RowCount != B.Length) Math387.ERaise("LQRSolve: B.Length <> Rows");
-			Matrix<double> b = ToColumn(B);
+			Matrix<double> b = ToVector(B).ToColumnMatrix();
 			if (A.RowCount >= A.ColumnCount)
 			{
 				QR<double> qr = A.QR(QRMethod.Thin);
@@ -203,7 +203,7 @@ namespace JalraVik
 		{
 			if (Rows != B.Length) Math387.ERaise("SVDSolve: B.Length <> Rows");
 			Svd<double> svd = ToMatrix(this).Svd(true);
-			Vector<double> c = svd.U.Transpose() * ToColumn(B).Column(0);
+			Vector<double> c = svd.U.Transpose() * ToVector(B);
 			Vector<double> y = Vector<double>.Build.Dense(Cols);
 			for (int i = 0; i < svd.S.Count; i++)
 				if (svd.S[i] >= Threshold) y[i] = c[i] / svd.S[i];

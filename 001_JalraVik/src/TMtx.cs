@@ -408,16 +408,5 @@ namespace JalraVik
 			t.Copy(B, 0, 0, A.FRows, 0, B.FRows, B.FCols);
 			Copy(t);
 		}
-
-		/// <summary>
-		/// Uniformly distributed random values in [0, 1).
-		/// </summary>
-		public void RandUniform()
-		{
-			TVec t = new TVec();
-			t.Size(fLength);
-			t.RandUniform();
-			for (int i = 0; i < fLength; i++) PutRe(i, t.GetRe(i));
-		}
 	}
 }

@@ -471,8 +471,18 @@ namespace JalraVik
 
 	public partial class TDenseMtxVec
 	{
+		internal static readonly Random FRandom = new Random();
+
 		public TDenseMtxVec()
 		{
+		}
+
+		/// <summary>
+		/// Uniformly distributed random values in [0, 1).
+		/// </summary>
+		public void RandUniform()
+		{
+			for (int i = 0; i < fLength; i++) PutRe(i, FRandom.NextDouble());
 		}
 
 		/// <summary>

@@ -6,8 +6,6 @@ namespace JalraVik
 {
 	public partial class TVec
 	{
-		private static readonly Random FRandom = new Random();
-
 		public TVec()
 		{
 		}
@@ -240,7 +238,7 @@ namespace JalraVik
 		/// <summary>
 		/// this[i] = Src[Indexes.IValues[i]].
 		/// </summary>
-		public void GatherByIndex(TVec Src, TVec Indexes)
+		public void GatherByIndex(TMtxVec Src, TVec Indexes)
 		{
 			TCplx[] c = new TCplx[Indexes.fLength];
 			for (int i = 0; i < c.Length; i++) c[i] = Src.GetCplx(Indexes.FIValues[Indexes.FOffset + i]);
@@ -266,7 +264,7 @@ namespace JalraVik
 		/// Stores in this vector the indexes of the elements of Src for which "Src[i] Op Value"
 		/// holds (Op: &lt;, &lt;=, &gt;, &gt;=, =, &lt;&gt;), and returns their count.
 		/// </summary>
-		public int FindIndexes(TVec Src, string Op, double Value)
+		public int FindIndexes(TMtxVec Src, string Op, double Value)
 		{
 			List<int> l = new List<int>();
 			for (int i = 0; i < Src.fLength; i++) if (Compare(Src.GetRe(i), Op, Value)) l.Add(i);
@@ -281,14 +279,9 @@ namespace JalraVik
 		public int FindAndGather(TMtxVec Src, string Op, double Value, TVec Indexes)
 		{
 			TVec idx = Indexes ?? new TVec();
-			List<int> l = new List<int>();
-			for (int i = 0; i < Src.fLength; i++) if (Compare(Src.GetRe(i), Op, Value)) l.Add(i);
-			idx.PutIndexes(l.ToArray(), l.Count);
-			TCplx[] c = new TCplx[l.Count];
-			for (int i = 0; i < c.Length; i++) c[i] = Src.GetCplx(l[i]);
-			Alloc(c.Length, Src.FComplex);
-			for (int i = 0; i < c.Length; i++) PutCplx(i, c[i].Re, c[i].Im);
-			return l.Count;
+			int Result = idx.FindIndexes(Src, Op, Value);
+			GatherByIndex(Src, idx);
+			return Result;
 		}
 
 		/// <summary>
@@ -351,14 +344,6 @@ namespace JalraVik
 				double u1 = 1.0 - FRandom.NextDouble(), u2 = FRandom.NextDouble();
 				PutRe(i, AMean + AStdDev * System.Math.Sqrt(-2.0 * System.Math.Log(u1)) * System.Math.Cos(2 * System.Math.PI * u2));
 			}
-		}
-
-		/// <summary>
-		/// Uniformly distributed random values in [0, 1).
-		/// </summary>
-		public void RandUniform()
-		{
-			for (int i = 0; i < fLength; i++) PutRe(i, FRandom.NextDouble());
 		}
 
 		/// <summary>

@@ -20,13 +20,6 @@ namespace JalraVikExample
             return Array.ConvertAll(p, x => double.Parse(x, ic));
         }
 
-        static string Text(TVec v)
-        {
-            string[] s = new string[v.Length];
-            for (int i = 0; i < v.Length; i++) s[i] = v[i].ToString("G6", ic);
-            return "[" + string.Join(", ", s) + "]";
-        }
-
         static int Main(string[] args)
         {
             if (args.Length != 3)
@@ -49,17 +42,17 @@ namespace JalraVikExample
             try
             {
                 sum.Add(a, b);
-                Console.WriteLine("a + b      " + Text(sum));
+                Console.WriteLine("a + b      " + sum.ComplexValues);
                 Console.WriteLine(string.Format(ic, "mean       a: {0:G6}  b: {1:G6}  M: {2:G6}", a.Mean(), b.Mean(), m.Mean()));
                 Console.WriteLine(string.Format(ic, "a.b        {0:G6}", a.DotProd(b)));
                 ma.TensorProd(m, a);
-                Console.WriteLine("M*a        " + Text(ma));
+                Console.WriteLine("M*a        " + ma.ComplexValues);
                 mtm.Mul(m, m, TMtxOperation.opTrans, TMtxOperation.opNone);
                 for (int i = 0; i < mtm.Rows; i++)
                 {
                     TVec row = new TVec();
                     row.GetRow(mtm, i);
-                    Console.WriteLine((i == 0 ? "M'*M       " : "           ") + Text(row));
+                    Console.WriteLine((i == 0 ? "M'*M       " : "           ") + row.ComplexValues);
                 }
             }
             catch (EMtxVecException e)

@@ -26,8 +26,7 @@ namespace ZalveriaStatsExample
                 numbers.Add(double.Parse(s, CultureInfo.InvariantCulture));
 
             TVec x = new TVec();
-            x.Size(numbers.Count);
-            for (int i = 0; i < numbers.Count; i++) x.Values[i] = numbers[i];
+            x.SetIt(false, numbers.ToArray());
 
             CultureInfo ic = CultureInfo.InvariantCulture;
             Console.WriteLine(string.Format(ic, "n            {0}", x.Length));

@@ -13,8 +13,7 @@ namespace ZalveriaStats.Tests
         static TVec V(params double[] a)
         {
             TVec v = new TVec();
-            v.Size(a.Length);
-            for (int i = 0; i < a.Length; i++) v.Values[i] = a[i];
+            v.SetIt(false, a);
             return v;
         }
 
@@ -28,9 +27,7 @@ namespace ZalveriaStats.Tests
         static TMtx M(int rows, int cols, params double[] a)
         {
             TMtx m = new TMtx();
-            m.Size(rows, cols);
-            for (int i = 0; i < rows; i++)
-                for (int j = 0; j < cols; j++) m.Values[i, j] = a[i * cols + j];
+            m.SetIt(rows, cols, false, a);
             return m;
         }
 

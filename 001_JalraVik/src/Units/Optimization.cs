@@ -69,17 +69,9 @@ namespace JalraVik.Units
 
 			private void Put(double[] x)
 			{
-				P.Size(x.Length, false);
-				for (int i = 0; i < x.Length; i++) P.Values[i] = x[i];
+				P.SetIt(false, x);
 				G.Size(x.Length, false);
 				G.SetZero();
-			}
-
-			private Vector<double> Gradient()
-			{
-				Vector<double> g = Vector<double>.Build.Dense(G.Length);
-				for (int i = 0; i < G.Length; i++) g[i] = G.Values[i];
-				return g;
 			}
 
 			internal double F(double[] x)
@@ -92,7 +84,7 @@ namespace JalraVik.Units
 			{
 				Put(x);
 				GradProc(Fun, P, Consts, OConsts, G);
-				return Gradient();
+				return TMtx.ToVector(G);
 			}
 
 			internal Vector<double> GradHess(TGradHess GradHessProc, double[] x, out Matrix<double> Hess)
@@ -101,22 +93,14 @@ namespace JalraVik.Units
 				H.Size(x.Length, x.Length, false);
 				H.SetZero();
 				GradHessProc(Fun, P, Consts, OConsts, G, H);
-				Hess = Matrix<double>.Build.Dense(x.Length, x.Length, (i, j) => H.Values[i, j]);
-				return Gradient();
+				Hess = TMtx.ToMatrix(H);
+				return TMtx.ToVector(G);
 			}
 		}
 
 		private static void Log(TStrings Verbose, int Iter, double F)
 		{
 			if (Verbose != null) Verbose.Add("Iteration " + Iter + ": F = " + F);
-		}
-
-		private static void ToMtx(Matrix<double> M, TMtx Dst)
-		{
-			if (Dst == null) return;
-			Dst.Size(M.RowCount, M.ColumnCount, false);
-			for (int i = 0; i < M.RowCount; i++)
-				for (int j = 0; j < M.ColumnCount; j++) Dst.Values[i, j] = M[i, j];
 		}
 
 		private static bool Converged(double FOld, double FNew, double Tol)
@@ -273,7 +257,7 @@ namespace JalraVik.Units
 					break;
 				}
 			}
-			if (VarCovar != null) ToMtx(H.Inverse(), VarCovar);
+			if (VarCovar != null) TMtx.FromMatrix(VarCovar, H.Inverse());
 			Pars = x;
 			FMin = f;
 			return iter;
@@ -410,7 +394,7 @@ namespace JalraVik.Units
 						Hi = V.Transpose() * Hi * V + s.OuterProduct(s) / sy;
 					}
 				});
-			ToMtx(Hi, InvHess);
+			if (InvHess != null) TMtx.FromMatrix(InvHess, Hi);
 			return iter;
 		}
 

@@ -52,8 +52,7 @@ namespace JalraVik
 				piece = FindPiece(X.Values[k], piece);
 				y[k] = EvaluatePiece(piece, X.Values[k]);
 			}
-			Y.Size(X.Length, false);
-			for (int k = 0; k < y.Length; k++) Y.Values[k] = y[k];
+			Y.SetIt(false, y);
 		}
 
 		public void Evaluate(double X, ref double Y)
