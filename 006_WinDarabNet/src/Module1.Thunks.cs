@@ -19,12 +19,12 @@ internal unsafe partial class Module1
 
   internal static HostObject H(long p) => HostObject.From(p);
   internal static HostObject H(void* p) => HostObject.From(p);
-  static T G<T>(long p, string name) => H(p).Get<T>(name);
+  internal static T G<T>(long p, string name) => H(p).Get<T>(name);
   static T G<T>(void* p, string name) => H(p).Get<T>(name);
-  static void S(long p, string name, object value) => H(p).Set(name, value);
+  internal static void S(long p, string name, object value) => H(p).Set(name, value);
   static void S(void* p, string name, object value) => H(p).Set(name, value);
   static short B(bool value) => (short)(value ? 1 : 0);
-  static HostChannel C(long p) => (HostChannel)H(p);
+  internal static HostChannel C(long p) => (HostChannel)H(p);
   internal static long P(HostObject o) => o == null ? 0 : (long)o.Ptr;
   internal static object W(long p) => ComWrapperMap.Lookup((IUnknown*)p);
 
@@ -189,9 +189,9 @@ internal unsafe partial class Module1
   internal static double cnw(long p, long i) => A(p).Times[i];
   internal static double cnx(long p, double t, __MIDL___MIDL_itf_WinDarab_0000_0025_0003 kind) => A(p).ValueAt(t, kind);
   internal static double cny(long p, double t) => A(p).Times[Math.Max(0, A(p).Before(t))];
-  internal static long cnz(long p, double t) => A(p).Behind(t) + (Array.IndexOf(A(p).Times, t) >= 0 ? 1 : 0);
+  internal static long cnz(long p, double t) => A(p).Before(t) + 1;
   internal static long coa(long p, double t) => A(p).Behind(t);
-  internal static long cob(long p, double t) => A(p).Before(t) - (Array.IndexOf(A(p).Times, t) >= 0 ? 1 : 0);
+  internal static long cob(long p, double t) => A(p).Behind(t) - 1;
   internal static long coc(long p, double t) => A(p).Before(t);
   internal static double cof(long p, double v) => A(p).ToPhysical(v);
   internal static double cog(long p, double v) => A(p).ToInternal(v);
@@ -249,7 +249,8 @@ internal unsafe partial class Module1
   internal static double[] DataAccessorGetValues(long p, long channel)
   {
     bool raw = G<HostObject>(p, "Config").Get<bool>("InternalValues");
-    return G<double[]>(p, "Times").Select(t => C(channel).ValueAt(t, __MIDL___MIDL_itf_WinDarab_0000_0025_0003.Step)).Select(v => raw ? C(channel).ToInternal(v) : v).ToArray();
+    HostChannel c = C(channel);
+    return G<double[]>(p, "Times").Select(t => c.ValueAt(t, __MIDL___MIDL_itf_WinDarab_0000_0025_0003.Step)).Select(v => raw ? c.ToInternal(v) : v).ToArray();
   }
 
   // Export

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using WinDarab;
+using static Module1;
 
 namespace WinDarabNet
 {
@@ -10,10 +11,6 @@ namespace WinDarabNet
     /// </summary>
     internal static unsafe class NativeMethods
     {
-        static HostObject H(long p) => Module1.H(p);
-        static HostChannel C(long p) => (HostChannel)Module1.H(p);
-        static T G<T>(long p, string name) => Module1.H(p).Get<T>(name);
-        static void S(long p, string name, object value) => Module1.H(p).Set(name, value);
         static int B(bool value) => value ? 1 : 0;
 
         internal static void AdviseChannelSink(NativeBlock11* s, long p) => Module1.Advise(s, p, ((ChannelBase)Module1.W(p)).FirePropertyChanged);
@@ -68,7 +65,8 @@ namespace WinDarabNet
         internal static eTimeLineRasterKind GetChannelRasterKind(long p)
         {
             double[] t = C(p).Times;
-            return Enumerable.Range(1, Math.Max(0, t.Length - 1)).All(i => Math.Abs(t[i] - t[i - 1] - GetChannelRaster(p)) < 1e-9) ? eTimeLineRasterKind.Periodic : eTimeLineRasterKind.Aperiodic;
+            double raster = GetChannelRaster(p);
+            return Enumerable.Range(1, Math.Max(0, t.Length - 1)).All(i => Math.Abs(t[i] - t[i - 1] - raster) < 1e-9) ? eTimeLineRasterKind.Periodic : eTimeLineRasterKind.Aperiodic;
         }
 
         internal static double GetChannelRaster(long p) => C(p).Samples > 1 ? C(p).Times[1] - C(p).Times[0] : 0;
