@@ -69,7 +69,7 @@ namespace DumpUtil
 		[JsonIgnore]
 		public FileInfo ZipFileInfo => new FileInfo(ZipArchivePath);
 		[JsonIgnore]
-		public long ZipFileSize => ZipFileInfo.Exists ? ZipFileInfo.Length : 0;
+		public long ZipFileSize => ZipFileInfo is { Exists: true } zipFileInfo ? zipFileInfo.Length : 0;
 		#endregion
 
 		#region Report loading
