@@ -8,7 +8,7 @@ using Zalveria.Stats.Units;
 namespace ZalveriaStats.Tests
 {
     /// <summary>One short test a job of 002, on data whose answer is worked out by hand.</summary>
-    public class StatsJobTests
+    public partial class StatsJobTests
     {
         static TVec V(params double[] a)
         {
