@@ -29,17 +29,25 @@ namespace ZalveriaStatsExample
             x.SetIt(false, numbers.ToArray());
 
             CultureInfo ic = CultureInfo.InvariantCulture;
-            Console.WriteLine(string.Format(ic, "n            {0}", x.Length));
-            Console.WriteLine(string.Format(ic, "min / max    {0:G6} / {1:G6}", x.Min(), x.Max()));
-            Console.WriteLine(string.Format(ic, "mean         {0:G6}", x.Mean()));
-            Console.WriteLine(string.Format(ic, "median       {0:G6}", Statistics.Percentile(x, 0.5, TPercentileMethod.pctMethodNPlus)));
-            Console.WriteLine(string.Format(ic, "quartiles    {0:G6} / {1:G6}", Statistics.Percentile(x, 0.25, TPercentileMethod.pctMethodNPlus), Statistics.Percentile(x, 0.75, TPercentileMethod.pctMethodNPlus)));
+            try
+            {
+                Console.WriteLine(string.Format(ic, "n            {0}", x.Length));
+                Console.WriteLine(string.Format(ic, "min / max    {0:G6} / {1:G6}", x.Min(), x.Max()));
+                Console.WriteLine(string.Format(ic, "mean         {0:G6}", x.Mean()));
+                Console.WriteLine(string.Format(ic, "median       {0:G6}", Statistics.Percentile(x, 0.5, TPercentileMethod.pctMethodNPlus)));
+                Console.WriteLine(string.Format(ic, "quartiles    {0:G6} / {1:G6}", Statistics.Percentile(x, 0.25, TPercentileMethod.pctMethodNPlus), Statistics.Percentile(x, 0.75, TPercentileMethod.pctMethodNPlus)));
 
-            double mu, sigma;
-            double[] ciMu, ciSigma;
-            Statistics.NormalFit(x, out mu, out sigma, out ciMu, out ciSigma, 0.05);
-            Console.WriteLine(string.Format(ic, "normal fit   mu = {0:G6} (95% CI {1:G6} .. {2:G6})", mu, ciMu[0], ciMu[1]));
-            Console.WriteLine(string.Format(ic, "             sigma = {0:G6} (95% CI {1:G6} .. {2:G6})", sigma, ciSigma[0], ciSigma[1]));
+                double mu, sigma;
+                double[] ciMu, ciSigma;
+                Statistics.NormalFit(x, out mu, out sigma, out ciMu, out ciSigma, 0.05);
+                Console.WriteLine(string.Format(ic, "normal fit   mu = {0:G6} (95% CI {1:G6} .. {2:G6})", mu, ciMu[0], ciMu[1]));
+                Console.WriteLine(string.Format(ic, "             sigma = {0:G6} (95% CI {1:G6} .. {2:G6})", sigma, ciSigma[0], ciSigma[1]));
+            }
+            catch (EMtxVecException e)
+            {
+                Console.Error.WriteLine(e.Message);
+                return 1;
+            }
             return 0;
         }
     }

@@ -1798,6 +1798,8 @@ namespace Zalveria.Stats.Units
 				// Conditional mean and covariance of the future given the past, with zero means
 				// because the data were centered.
 				Blip(v9, v10, v12, V, v8, v7, v3, v5);
+				// The mean taken off the (differenced) data is added back, before any integration.
+				v5.Add(DiffMean);
 				if (d < 1)
 				{
 					Result.Copy(v5);
@@ -1805,7 +1807,6 @@ namespace Zalveria.Stats.Units
 					ResultStdDev.Sqrt();
 					// The normalized covariance is scaled back by the data RMS.
 					ResultStdDev.Scale(DiffSD);
-					Result.Add(DiffMean);
 				}
 				else
 				{
@@ -1823,14 +1824,15 @@ namespace Zalveria.Stats.Units
 					v2.Toeplitz(v6, f);
 					v2.TriangleUnit = true;
 					v2.TriangleForm = TTriangleForm.tfLower;
-					// Propagates the covariance through the summation, S*V*S'. The ResultStdDev in
-					// this branch is not scaled by DiffSD.
+					// Propagates the covariance through the summation, S*V*S', and scales it back
+					// by the RMS of the differences.
 					v1.Mul(v2, V, TMtxType.mtTriangle, TMtxType.mtGeneral,
 						TMtxOperation.opNone, TMtxOperation.opNone);
 					V.Mul(v1, v2, TMtxType.mtGeneral, TMtxType.mtTriangle,
 						TMtxOperation.opNone, TMtxOperation.opTrans);
 					ResultStdDev.Diag(V, 0);
 					ResultStdDev.Sqrt();
+					ResultStdDev.Scale(DiffSD);
 					TimeSeriesIntInit(Data, f, d, true);
 					Result.Integrate(v5, f);
 				}

@@ -110,8 +110,8 @@ public sealed partial class Statistics
         {
             TMtx Z, V, Xm;
             MtxVec.CreateIt(out Z, out V, out Xm);
-            TVec m, means;
-            MtxVec.CreateIt(out m, out means);
+            TVec m, means, sd;
+            MtxVec.CreateIt(out m, out means, out sd);
             try
             {
                 // PCA is called in its default correlation mode, so Z holds the loadings and V the
@@ -119,6 +119,11 @@ public sealed partial class Statistics
                 PCA(Data, Z, V, m);
                 V.Resize(cnt, NumPC);
                 Z.Resize(vCnt, NumPC);
+                // The scores are z-scores: row j of the loadings takes the standard deviation of
+                // variable j, so the rebuilt data come back in data units.
+                Data.StdDevCols(sd);
+                for (i = 0; i <= vCnt - 1; i++)
+                    Z.Mul(sd.Values[i], i * NumPC, NumPC);
                 Data.MeanCols(means);
                 Xm.Size(Data);
                 for (i = 0; i <= cnt - 1; i++)
@@ -128,13 +133,14 @@ public sealed partial class Statistics
                 // end up in Residuals.
                 Residuals.Mul(V, Z, TMtxOperation.opNone, TMtxOperation.opHerm);
                 Residuals.Add(Xm);
-                // Residuals are formed as Data - (scores times loadings transposed + column
-                // means): the reconstruction is built first, negated by Sign, then Data is added.
+                // Residuals are formed as Data - (scores times loadings transposed, times the
+                // column standard deviations, + column means): the reconstruction is built first,
+                // negated by Sign, then Data is added.
                 Residuals.Sign();
                 Residuals.Add(Data);
             }
             finally {MtxVec.FreeIt(ref Z, ref V, ref Xm);
-                MtxVec.FreeIt(ref m, ref means);}
+                MtxVec.FreeIt(ref m, ref means, ref sd);}
         }
         catch (System.Exception _e)
         {
@@ -649,6 +655,7 @@ public sealed partial class Statistics
                 }
                 break;
             case TPWDistMethod.pwdistCityBlock :
+            case TPWDistMethod.pwdistChebychev :
                 for ( i = 0; i<= D.Rows-1; i++)
                 {
                     D.Values[i, i] = 0.0;
@@ -656,7 +663,8 @@ public sealed partial class Statistics
                     {
                         Dsum = 0;
                         for (n = 0; n <= p - 1; n++)
-                            Dsum += System.Math.Abs(X.Values[i, n] - X.Values[j, n]);
+                            // City block sums the absolute differences, Chebychev takes the largest.
+                            Dsum = Method == TPWDistMethod.pwdistChebychev ? System.Math.Max(Dsum, System.Math.Abs(X.Values[i, n] - X.Values[j, n])) : Dsum + System.Math.Abs(X.Values[i, n] - X.Values[j, n]);
                         D.Values[i, j] = Dsum;
                         D.Values[j, i] = D.Values[i, j];
                     }

@@ -336,7 +336,7 @@ public sealed partial class Statistics {
                 // now we need to restore the matrix
                 if (Normalize) {
                     for(i=0;i<=(Y.Rows-1);i++) {
-                        Y.Mul(1.0 / Norms.Values[i], i * Y.Cols, Y.Cols);
+                        Y.Mul(Norms.Values[i], i * Y.Cols, Y.Cols);
                     };
                 };
             } finally {
