@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using MathNet.Numerics.LinearAlgebra;
 using MathNet.Numerics.LinearAlgebra.Factorization;
 using JalraVik.Units;
@@ -7,7 +8,8 @@ namespace JalraVik
 {
 	/// <summary>
 	/// Linear algebra of the matrix class: solves, decompositions, inverse and the special
-	/// matrices. The decompositions are handed on to MathNet.Numerics; data are real.
+	/// matrices. The decompositions are handed on to MathNet.Numerics; data are real, and complex
+	/// data raise an exception naming the routine.
 	/// </summary>
 	public partial class TMtx
 	{
@@ -34,8 +36,9 @@ namespace JalraVik
 			get { return Rows == Cols; }
 		}
 
-		internal static Matrix<double> ToMatrix(TMtx A)
+		internal static Matrix<double> ToMatrix(TMtx A, [CallerMemberName] string Routine = "")
 		{
+			if (A.Complex) Math387.ERaise(Routine + ": complex matrices are not supported");
 			Matrix<double> M = Matrix<double>.Build.Dense(A.Rows, A.Cols);
 			for (int i = 0; i < A.Rows; i++)
 				for (int j = 0; j < A.Cols; j++)
@@ -51,8 +54,9 @@ namespace JalraVik
 					A.Values[i, j] = M[i, j];
 		}
 
-		internal static Vector<double> ToVector(TVec V)
+		internal static Vector<double> ToVector(TVec V, [CallerMemberName] string Routine = "")
 		{
+			if (V.Complex) Math387.ERaise(Routine + ": complex vectors are not supported");
 			Vector<double> M = Vector<double>.Build.Dense(V.Length);
 			for (int i = 0; i < V.Length; i++)
 				M[i] = V.Values[i];
@@ -69,9 +73,9 @@ namespace JalraVik
 		/// <summary>
 		/// The matrix as the operation sees it; the Hermitian transpose of real data is the transpose.
 		/// </summary>
-		private Matrix<double> Operand(TMtxOperation Operation)
+		private Matrix<double> Operand(TMtxOperation Operation, [CallerMemberName] string Routine = "")
 		{
-			Matrix<double> A = ToMatrix(this);
+			Matrix<double> A = ToMatrix(this, Routine);
 			return Operation == TMtxOperation.opNone ? A : A.Transpose();
 		}
 
@@ -97,7 +101,7 @@ namespace JalraVik
 		{
 			if (!Quadratic) Math387.ERaise("LUSolve: matrix is not quadratic");
 			if (Rows != B.RowCount) Math387.ERaise("LUSolve: B.Length <> Rows");
-			Matrix<double> A = Operand(Operation);
+			Matrix<double> A = Operand(Operation, "LUSolve");
 			if (MtxType == TMtxType.mtTriangle)
 				return TriangleSolve(A, B, (TriangleForm == TTriangleForm.tfLower) == (Operation == TMtxOperation.opNone));
 			LU<double> lu = A.LU();

@@ -76,6 +76,19 @@ namespace JalraVik.Tests
 		}
 
 		[Fact]
+		public void ComplexDataRaiseNamingTheRoutine()
+		{
+			// [[1+i, 2], [i, 3]] would lose its imaginary part (Inv [1, -0.667, 0, 0.333] instead of
+			// [0.9-0.3i, -0.6+0.2i, -0.1-0.3i, 0.4+0.2i]); complex B likewise.
+			TMtx a = new TMtx();
+			a.SetIt(2, 2, true, 1, 1, 2, 0, 0, 1, 3, 0);
+			Assert.Equal("Inv: complex matrices are not supported", Assert.Throws<EMtxVecException>(() => a.Inv()).Message);
+			TVec b = new TVec();
+			b.SetIt(true, 1, 1, 2, 0);
+			Assert.Equal("LUSolve: complex vectors are not supported", Assert.Throws<EMtxVecException>(() => Mtx(2, 2, 1, 0, 0, 1).LUSolve(b, new TVec())).Message);
+		}
+
+		[Fact]
 		public void PolyRootsOfQuadratic()
 		{
 			TVec roots = new TVec();
