@@ -203,8 +203,8 @@ public sealed class StatControlCharts
       
       
       k = Probabilities . NormalCDFInv(Confidence, 0, 1);
-      // This result is overwritten two lines later and DrawVec is never filled by this overload.
-      CL . Divide(DrawVec, SampleSize);
+      // DrawVec holds the defect counts, as in the overload with one sample size.
+      DrawVec . Copy(Data);
       
       CLP = Data . Sum() / SampleSize . Sum();
       

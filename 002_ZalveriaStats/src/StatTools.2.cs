@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 
 namespace Zalveria.Stats {
 using JalraVik;
@@ -201,7 +202,69 @@ public partial class TMtxStepwiseReg : TMtxMulLinReg {
         Recalc();
     }
   }
-  public void Recalc() {
+  /// <summary>
+  /// Chooses the columns of A by Model, with Alpha as the level to enter and to stay: swForward
+  /// adds, swBackward removes, swStepwise does both, by the coefficients' t-test p-values; swMSE
+  /// keeps the subset with the lowest residual mean square. The chosen columns are fitted as in
+  /// TMtxMulLinReg, and B holds one entry per column of A (after the intercept), 0 for a column
+  /// left out.
+  /// </summary>
+  public override void Recalc() {
+    TMtx full = FA;
+    int m = full.Cols, c0 = FConstant ? 1 : 0;
+    bool[] inModel = new bool[m];
+    void Fit() {
+      FA.Size(full.Rows, inModel.Count(x => x));
+      for(int i = 0, k = 0; i < m; i++)
+        if(inModel[i]) FA.Copy(full, 0, i, 0, k++, full.Rows, 1);
+      base.Recalc();
+    }
+    double P(int j) => FRegressResult.BSignif.Values[c0 + inModel.Take(j).Count(x => x)];
+    JalraVik.Units.MtxVec.CreateIt(out FA);
+    try {
+      if(FModel == TStepwiseModel.swMSE) {
+        double best = double.MaxValue;
+        int bestSet = 0;
+        for(int set = 1; set < 1 << m; set++) {
+          for(int i = 0; i < m; i++) inModel[i] = (set >> i & 1) != 0;
+          Fit();
+          if(FRegressStatistics.ResidualVar < best) { best = FRegressStatistics.ResidualVar; bestSet = set; }
+        }
+        for(int i = 0; i < m; i++) inModel[i] = (bestSet >> i & 1) != 0;
+      } else {
+        if(FModel == TStepwiseModel.swBackward)
+          for(int i = 0; i < m; i++) inModel[i] = true;
+        bool changed = true;
+        // Entering and staying at the same level could cycle in swStepwise, so the steps are bounded.
+        for(int step = 0; changed && step < m * m; step++) {
+          int add = -1, remove = -1;
+          double pAdd = FAlpha, pRemove = FAlpha;
+          for(int i = 0; i < m && FModel != TStepwiseModel.swBackward; i++)
+            if(!inModel[i]) {
+              inModel[i] = true;
+              Fit();
+              if(P(i) < pAdd) { pAdd = P(i); add = i; }
+              inModel[i] = false;
+            }
+          if(add >= 0) inModel[add] = true;
+          if(FModel != TStepwiseModel.swForward && inModel.Contains(true)) {
+            Fit();
+            for(int i = 0; i < m; i++)
+              if(inModel[i] && P(i) > pRemove) { pRemove = P(i); remove = i; }
+          }
+          if(remove >= 0) inModel[remove] = false;
+          changed = add >= 0 || remove >= 0;
+        }
+      }
+      Fit();
+      double[] b = new double[c0 + m];
+      for(int i = 0, k = 0; i < c0 + m; i++)
+        if(i < c0 || inModel[i - c0]) b[i] = FRegressResult.B.Values[k++];
+      FRegressResult.B.SetIt(false, b);
+    } finally {
+      JalraVik.Units.MtxVec.FreeIt(ref FA);
+      FA = full;
+    }
   }
 
   public TMtxStepwiseReg(Component AOwner) : base(AOwner) {

@@ -780,7 +780,7 @@ public partial class TMtxMulLinReg : TMtxComponent {
 		result = "TMulLinRegressEditor";
 		return result;
 	}
-	public  void Recalc() {
+	public virtual void Recalc() {
 		try {
 		   // Recalc does not call ValidSystem. Callers should check it first, because mismatched
 		   // sizes reach Regress.MulLinRegress as they are.

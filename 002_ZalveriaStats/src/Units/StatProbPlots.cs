@@ -77,15 +77,14 @@ namespace Zalveria.Stats.Units
                     MaxY = yMid + slope * (MaxX - xMid);
                     if (StdErrs != null)
                     {
-                        // probs is reused as scratch, built from each plotted normal quantile; the
-                        // result is multiplied elementwise into StdErrs together with the fitted
-                        // slope.
-                        probs.Inv(YDrawVec);
-                        probs.Sqr();
-                        probs.Mul(-0.5);
+                        // probs is reused as scratch for 1/phi(z) = sqrt(2 pi) exp(z^2/2) of each
+                        // plotted quantile z, so StdErrs becomes sqrt(p(1-p)/n)/(slope*phi(z)),
+                        // in data units.
+                        probs.Sqr(YDrawVec);
+                        probs.Mul(0.5);
                         probs.Exp();
                         probs.Mul(Math387.SQRT2PI);
-                        StdErrs.Mul(slope);
+                        StdErrs.Mul(1.0 / slope);
                         StdErrs.Mul(probs);
                     }
                 }
