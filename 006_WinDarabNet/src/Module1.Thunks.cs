@@ -107,7 +107,20 @@ internal unsafe partial class Module1
   internal static void chs(long p, double v) => S(p, "TimeBegin", v);
   internal static double cht(long p) => G<double>(p, "TimeLast");
   internal static void chu(long p, double v) => S(p, "TimeLast", v);
-  internal static void chk(long p) => G<HostApplication>(p, "Application")?.DataFiles.Remove((HostDataFile)H(p));
+
+  /// <summary>Closes the data file with its overlays; the data domain moves to a remaining overlay (or none).</summary>
+  internal static void chk(long p)
+  {
+    HostApplication app = G<HostApplication>(p, "Application");
+    if (app == null)
+      return;
+    app.DataFiles.Remove((HostDataFile)H(p));
+    foreach (HostOverlay o in app.Overlays.Items.Where(o => o.DataFile == H(p)).ToArray())
+      app.Overlays.Remove(o);
+    if (!app.Overlays.Items.Contains(app.DataDomain.CurrentOverlay))
+      app.DataDomain.Set("CurrentOverlay", app.Overlays.Items.FirstOrDefault());
+  }
+
   internal static void chl(long p, void* c) { ((HostDataFile)H(p)).Channels.Add((HostChannel)H(c)); H(c).Set("DataFile", H(p)); }
   internal static void chm(long p, void* c) => ((HostDataFile)H(p)).Channels.Remove((HostChannel)H(c));
   internal static void cho(long p, void* o) => ((HostDataFile)H(p)).Properties.Remove(H(o));
@@ -171,7 +184,7 @@ internal unsafe partial class Module1
   internal static double cjv(long p) => T(p).LastOrDefault();
   internal static double cke(long p) => cjv(p) + cjz(p);
   internal static int cjw(long p) => T(p).Length;
-  internal static int cjx(long p, double t) => Array.IndexOf(T(p), t);
+  internal static int cjx(long p, double t) => Array.FindIndex(T(p), x => Math.Abs(x - t) <= TimeLine.TimestampEpsilon);
   internal static eTimeLineRasterKind cjy(long p) => G<eTimeLineRasterKind>(p, "RasterKind");
   internal static double cjz(long p) => G<double>(p, "Raster");
   internal static double cka(long p) => cjz(p);
@@ -188,7 +201,19 @@ internal unsafe partial class Module1
   internal static double cnv(long p, long i) => A(p).Values[i];
   internal static double cnw(long p, long i) => A(p).Times[i];
   internal static double cnx(long p, double t, __MIDL___MIDL_itf_WinDarab_0000_0025_0003 kind) => A(p).ValueAt(t, kind);
-  internal static double cny(long p, double t) => A(p).Times[Math.Max(0, A(p).Before(t))];
+
+  /// <summary>The time the channel first reaches the physical value, linear between the samples around it (NaN if never).</summary>
+  internal static double cny(long p, double v)
+  {
+    HostChannel c = A(p);
+    for (int i = 0; i < c.Samples; i++)
+      if (c.Values[i] == v)
+        return c.Times[i];
+      else if (i + 1 < c.Samples && (c.Values[i] - v) * (c.Values[i + 1] - v) < 0)
+        return c.Times[i] + (v - c.Values[i]) / (c.Values[i + 1] - c.Values[i]) * (c.Times[i + 1] - c.Times[i]);
+    return double.NaN;
+  }
+
   internal static long cnz(long p, double t) => A(p).Before(t) + 1;
   internal static long coa(long p, double t) => A(p).Behind(t);
   internal static long cob(long p, double t) => A(p).Behind(t) - 1;

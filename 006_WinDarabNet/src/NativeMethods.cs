@@ -34,7 +34,16 @@ namespace WinDarabNet
         internal static double GetChannelViewMax(long p) => G<double>(p, "ViewMax");
         internal static __MIDL___MIDL_itf_WinDarab_0000_0025_0003 GetChannelSignalKind(long p) => G<__MIDL___MIDL_itf_WinDarab_0000_0025_0003>(p, "SignalKind");
         internal static void SetChannelSignalKind(long p, __MIDL___MIDL_itf_WinDarab_0000_0025_0003 v) => S(p, "SignalKind", v);
-        internal static void SetChannelTimeLine(long p, ITimeLine* v) => S(p, "TimeLine", Module1.H(v));
+
+        /// <summary>The channel's samples take the time line's time stamps; its values are sized to match.</summary>
+        internal static void SetChannelTimeLine(long p, ITimeLine* v)
+        {
+            HostChannel c = C(p);
+            c.Times = ((HostTimeLine)Module1.H(v))?.Times ?? c.Times;
+            Array.Resize(ref c.Values, c.Samples);
+            S(p, "TimeLine", Module1.H(v));
+        }
+
         internal static int GetChannelIsAvailable(long p) => B(C(p).Samples > 0);
         internal static int GetChannelIsInternal(long p) => B(G<bool>(p, "IsInternal"));
         internal static int GetChannelIsCalculated(long p) => B(G<bool>(p, "IsCalculated"));

@@ -296,8 +296,8 @@ namespace WinDarabNet
             return num;
         }
 
-        /// <summary>Liefert den Zeitpunkt eines Überstrichs des angegebenen
-        /// physikalischen Wertes im Kanal.</summary>
+        /// <summary>Liefert den Zeitpunkt des ersten Überstrichs des angegebenen
+        /// physikalischen Wertes im Kanal (NaN, wenn er nie überstrichen wird).</summary>
         /// <param name="Value">Double - physikalischer Wert.</param>
         public unsafe double GetTimestampAt(double Value)
         {

@@ -16,7 +16,7 @@ namespace WinDarabNet.Tests
         public void Initialize(WinDarabNet.Application application) => Application = application;
     }
 
-    public class PluginApiTests : IDisposable
+    public partial class PluginApiTests : IDisposable
     {
         const string Input = "# Driver: Test Driver\n# Ambient temperature: 21.5\n# Gear ratios: 3.1, 2.2, 1.6\n" +
             "Time\tSpeed\tLap\ns\tkm/h\t\n0\t0\t1\n1\t36\t1\n2\t72\t2\n3\t90\t2\n4\t72\t2\n5\t36\t3\n6\t0\t3\n";
