@@ -389,7 +389,7 @@ namespace Zalveria.Stats
                         // Mean and spread of ln(1 - W') as functions of ln(ln n). This needs n >=
                         // 3, so that ln(u) is defined and positive; there is no length check here.
                         v = -1.2725 + 1.0521 * (Borland.Delphi.Units.System.Ln(u) - u);
-                        sig = 1.0308 - 0.026758 * (Borland.Delphi.Units.System.Ln(u) + 2.0 / u);
+                        sig = 1.0308 - 0.26758 * (Borland.Delphi.Units.System.Ln(u) + 2.0 / u);
                         // u is reused. From here on it holds the normalised statistic, not ln n.
                         u = Borland.Delphi.Units.System.Ln(1.0 - w);
                         u = (u - v) / sig;
@@ -538,8 +538,8 @@ namespace Zalveria.Stats
                         // Maps G back to a t value. The denominator reaches zero as G approaches
                         // its upper bound (n - 1)/sqrt(n).
                         t = Borland.Delphi.Units.System.Sqrt(G * G * n * (n - 2) / ((n - 1) * (n - 1) - G * G * n));
-                        // The significance is the t density times n, capped at 1.
-                        TwoVal2 = JalraVik.Units.Math387.Min(1.0, JalraVik.Units.Probabilities.StudentPDF(t, n - 2) * n);
+                        // The significance is the upper t tail times n (2n when two-tailed), capped at 1.
+                        TwoVal2 = JalraVik.Units.Math387.Min(1.0, (1.0 - JalraVik.Units.Probabilities.StudentCDF(t, n - 2)) * n * (hType == THypothesisType.htTwoTailed ? 2 : 1));
                         Signif = TwoVal2;
                         // The interval reuses the critical G as a half-width around the mean, with
                         // no scaling by the standard deviation.
@@ -678,8 +678,8 @@ namespace Zalveria.Stats
                         // di holds p, p - 1, ..., 2: the number of trailing dimensions tested at
                         // each step.
                         di.Ramp(p, -1.0);
-                        // SignifVec is overwritten with di reversed. It acts as the divisor that
-                        // turns eigenvalue sums into averages, not as a significance output.
+                        // SignifVec first holds di reversed, the divisor that turns eigenvalue sums
+                        // into averages; the significances replace it at the end.
                         SignifVec.Reverse(di);
                         ssm.Size(p - 1);
                         ssm.CumSum(evl, 1, 0, p - 1);
@@ -694,6 +694,16 @@ namespace Zalveria.Stats
                         // ln(eigenvalue)) over the last k eigenvalues.
                         ssm.Sub(sml, 0, 0, p - 1);
                         ssm.Mul(n);
+                        // Chi-square with (k - 1)(k + 2)/2 degrees of freedom for the k = di[i]
+                        // trailing eigenvalues. NumDim is the first step that is not significant.
+                        for (int i = 0; i < p - 1; i++)
+                        {
+                            SignifVec.Values[i] = 1.0 - JalraVik.Units.Probabilities.ChiSquareCDF(ssm.Values[i], (di.Values[i] - 1) * (di.Values[i] + 2) / 2);
+                        }
+                        while (NumDim < p - 1 && SignifVec.Values[NumDim] < Alpha)
+                        {
+                            NumDim++;
+                        }
                     }
                     finally
                     {

@@ -350,7 +350,8 @@ public sealed partial class Statistics
                     m2.TensorProd(Pool, m1);
                     Result = m1.DotProd(m2) * m * n / (m + n);
                     v = m + n - 2.0;
-                    T2Stat((int) v, vDf, Result, out double _, out Signif);
+                    // T2Stat's F scaling takes one more than the covariance's degrees of freedom v.
+                    T2Stat((int) v + 1, vDf, Result, out double _, out Signif);
                 }
                 else
                 {
@@ -376,7 +377,7 @@ public sealed partial class Statistics
                     Pool.Inv();
                     m2.TensorProd(Pool, m1);
                     Result = m1.DotProd(m2);
-                    T2Stat((int) v, vDf, Result, out double _, out Signif);
+                    T2Stat((int) v + 1, vDf, Result, out double _, out Signif);
                 }
                 hRes = THypothesisResult.hrNotReject;
                 if (Math387.IsNanInf(Signif) || Math387.IsNanInf(Result))

@@ -620,104 +620,20 @@ namespace Zalveria.Stats.Units
 			
 			}
 		
-		internal static Double CumulantWeight(Int32 j)
-			{
-			Double _return = 0;
-			_return = (Double)(1.0 / (Double)(j * (j + 1)));
-			return _return;
-			}
-		
 		/// <summary>
-		/// Cumulant generating function K and its first two derivatives, built from the weights
-		/// 1/(j(j+1)). The series stops when all three relative changes are below 1e-5, or after 50
-		/// terms.
-		/// </summary>
-		internal static void ComputeCumulants(Double t, out Double K, out Double K1, out Double K2)
-			{
-			Double prevK, prevK1, prevK2, term;
-			Int32 w;
-			if (JalraVik.Units.Math387.IsNan(t))
-				{
-				K = JalraVik.Units.Math387.NAN;
-				K1 = JalraVik.Units.Math387.NAN;
-				K2 = JalraVik.Units.Math387.NAN;
-				}
-			else
-				{
-				K = 0.0;
-				K1 = 0.0;
-				K2 = 0.0;
-				w = 1;
-				while (true)
-					{
-					prevK = K;
-					prevK1 = K1;
-					prevK2 = K2;
-					K = (Double)(K + Borland.Delphi.Units.System.Ln(1.0 - 2.0 * Zalveria.Stats.Units.Statistics.CumulantWeight(w) * t));
-					K1 = (Double)(K1 + Zalveria.Stats.Units.Statistics.CumulantWeight(w) / (1.0 - 2.0 * Zalveria.Stats.Units.Statistics.CumulantWeight(w) * t));
-					term = Zalveria.Stats.Units.Statistics.CumulantWeight(w) / (1.0 - 2.0 * Zalveria.Stats.Units.Statistics.CumulantWeight(w) * t);
-					K2 = (Double)(K2 + term * term);
-					w = w + 1;
-					if (System.Math.Abs((Double)((K - prevK) / K)) < 1E-5 && System.Math.Abs((Double)((K1 - prevK1) / K1)) < 1E-5 && System.Math.Abs((Double)((K2 - prevK2) / K2)) < 1E-5)
-						{
-						break;
-						}
-					
-					if (w > 50)
-						break;
-					
-					}
-				
-				K = (Double)(-0.5 * K);
-				K2 = (Double)(2.0 * K2);
-				}
-			
-			}
-		
-		/// <summary>
-		/// Saddlepoint approximation: Newton's method solves K'(t)=AD, then a Lugannani-Rice style
-		/// formula turns the saddlepoint into a distribution value. The result is a CDF value, and
-		/// callers take its complement.
+		/// Upper-tail p-value of the normality statistic AD = A2(1 + 0.75/n + 2.25/n^2) when mean
+		/// and standard deviation are estimated from the data (D'Agostino and Stephens).
 		/// </summary>
 		internal static void ADNormalPValue(Double AD, out Double P)
 			{
-			Double root, previous, k0, k1, k2;
-			Int32 iterations;
-			if (JalraVik.Units.Math387.IsNanInf(AD))
-				{
-				P = JalraVik.Units.Math387.NAN;
-				}
-			else 
-				if (AD == 0)
-				{
-				P = 0.0;
-				}
+			if (AD >= 0.6)
+				P = Borland.Delphi.Units.System.Exp(1.2937 - 5.709 * AD + 0.0186 * AD * AD);
+			else if (AD > 0.34)
+				P = Borland.Delphi.Units.System.Exp(0.9177 - 4.279 * AD - 1.38 * AD * AD);
+			else if (AD > 0.2)
+				P = 1.0 - Borland.Delphi.Units.System.Exp(-8.318 + 42.796 * AD - 59.938 * AD * AD);
 			else
-				{
-				iterations = 0;
-				// Starting point for the iteration; t must stay below 1/(2*CumulantWeight(1)) = 1
-				// so that every Ln argument stays positive.
-				root = (Double)(1.0 - (Double)(0.5 / AD));
-				while (true)
-					{
-					previous = root;
-					ComputeCumulants(root, out k0, out k1, out k2);
-					root = (Double)(root - (Double)((k1 - AD) / k2));
-					iterations = iterations + 1;
-					if (System.Math.Abs((Double)((root - previous) / root)) < 1E-5 || iterations > 100)
-						{
-						break;
-						}
-					
-					}
-				
-				Double u = (Double)(root * Borland.Delphi.Units.System.Sqrt(k2));
-				Double w = (Double)(JalraVik.Units.Math387.Sgn(root) * Borland.Delphi.Units.System.Sqrt((Double)(2.0 * (root * AD - k0))));
-				Double density = (Double)(Borland.Delphi.Units.System.Exp((Double)(-0.5 * (w * w))) / JalraVik.Units.Math387.SQRT2PI);
-				Double scaled = (Double)(w / JalraVik.Units.Math387.SQRT2);
-				Double cdf = (Double)(0.5 + 0.5 * JalraVik.Units.Probabilities.Erf(scaled));
-				P = (Double)(cdf - density * (1.0 / u - 1.0 / w));
-				}
+				P = 1.0 - Borland.Delphi.Units.System.Exp(-13.436 + 101.14 * AD - 223.73 * AD * AD);
 			}
 		
 		internal static Double ADNormal(TVec Data, out Double Signif, Double Alpha)
@@ -746,9 +662,8 @@ namespace Zalveria.Stats.Units
 				// example, n=20 multiplies it by 1 + 0.0375 + 0.005625.
 				stat = (Double)(sum * (1.0 + 0.75 / n + 2.25 / ((Double)n * n)));
 				Zalveria.Stats.Units.Statistics.ADNormalPValue((Double)(stat), out Signif);
-				// Converts the CDF into an upper-tail p-value, capped at 1 because the
-				// approximation can undershoot.
-				Signif = JalraVik.Units.Math387.Min(1.0, (Double)(1.0 - Signif));
+				// Capped at 1 because the approximation can overshoot.
+				Signif = JalraVik.Units.Math387.Min(1.0, Signif);
 				result = (Double)(stat);
 				}
 			finally
@@ -828,6 +743,7 @@ namespace Zalveria.Stats.Units
 					Int32 innerLast;
 					while (step <= minSize)
 						{
+						((TMtxVec)work).Values[step - 1] = 0.0;
 						span = span + maxSize;
 						back = span + 2;
 						innerLast = 1 + span / 2;

@@ -522,20 +522,25 @@ namespace Zalveria.Stats.Units
 		}
 
 		/// <summary>
-		/// Data is sorted ascending in place, so the caller's vector is reordered.
+		/// Assigns 1-based ranks in the original order; a sorted copy is used, so Data stays as it is.
 		/// </summary>
 		public static void Ranks(TVec Data, TVec rks)
 		{
-			TVec lSortIndex;
-			CreateIt(out lSortIndex);
+			TVec lSortIndex, lSorted;
+			CreateIt(out lSortIndex, out lSorted);
 			try
 			{
-				Data.SortAscend(lSortIndex);
-				rks.GatherByIndex(Data, lSortIndex);
+				lSorted.Copy(Data);
+				lSorted.SortAscend(lSortIndex);
+				rks.Size(Data);
+				for (int i = 0; i < lSortIndex.Length; i++)
+				{
+					rks.Values[lSortIndex.IValues[i]] = i + 1;
+				}
 			}
 			finally
 			{
-				FreeIt(ref lSortIndex);
+				FreeIt(ref lSortIndex, ref lSorted);
 			}
 		}
 

@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using JalraVik;
+using Xunit;
+using Zalveria.Stats;
+using Zalveria.Stats.Units;
+
+namespace ZalveriaStats.Tests
+{
+    public partial class StatsJobTests
+    {
+        // Expected values from scipy/numpy and the textbook formulas.
+        [Fact]
+        public void TestsRanksAndBartlettGiveTheRightValues()
+        {
+            TVec data = V(3, 1, 2, 5), rks = new TVec();
+            Statistics.Ranks(data, rks);
+            Assert.Equal(new double[] { 3, 1, 2, 4 }, A(rks));
+            Assert.Equal(new double[] { 3, 1, 2, 5 }, A(data));
+
+            // One value of each column in every interval [i/5, (i+1)/5).
+            TMtx lhc = new TMtx();
+            Statistics.LatinHyperCubeDesign(lhc, 5, 2, true, TLHCImprove.lhcImproveMinDist, 4);
+            for (int j = 0; j < 2; j++)
+                Assert.Equal(new double[] { 0, 1, 2, 3, 4 }, Enumerable.Range(0, 5).Select(i => Math.Floor(5 * lhc[i, j])).OrderBy(c => c));
+
+            THypothesisResult h;
+            double p;
+            double[] ci;
+            TVec x = V(5.1, 4.9, 5.6, 5.8, 6.0, 5.3, 5.5, 6.2, 4.7, 5.9), y2 = V(4.6, 5.05, 4.4, 5.35, 4.8, 5.25, 4.1, 4.95, 5.15, 4.5);
+            Statistics.MannWhitneyTest(x, y2, out h, out p, out ci, THypothesisType.htTwoTailed, 0.05, false);
+            Assert.Equal(0.006841455757864427, p, 1e-6);
+            Statistics.MannWhitneyTest(x, y2, out h, out p, out ci);
+            Assert.Equal(0.00815097159350269, p, 1e-6);
+
+            x.SortAscend();
+            Assert.Equal(0.9813504693587828, Statistics.ShapiroFrancia(x, out h, out p, THypothesisType.htRightTailed), 1e-6);
+            Assert.Equal(0.9785, p, 1e-4);
+
+            // s sorted: like the Shapiro tests, AndersonDarling takes the data in ascending order.
+            Assert.Equal(1.7408343824850472, Statistics.AndersonDarling(V(1.1, 1.2, 1.2, 1.3, 1.3, 1.4, 1.5, 1.6, 2.0, 2.2, 3.5, 5.8), TDistribution.dtNormal, out h, out p), 1e-6);
+            Assert.Equal(0.000186, p, 0.01);
+
+            Assert.Equal(2.042302680766412, Statistics.GrubbsTest(V(5.1, 4.9, 5.6, 5.8, 6.0, 5.3, 5.5, 6.2, 4.7, 7.0), out h, out p, out ci), 1e-6);
+            Assert.Equal(0.19462488702564845, p, 1e-6);
+
+            TMtx x1 = M(6, 2, 2.1, 3.0, 2.5, 3.4, 1.9, 2.8, 2.8, 3.9, 2.2, 3.1, 2.6, 3.3), x2 = M(5, 2, 1.6, 2.6, 1.8, 2.9, 1.5, 2.2, 2.0, 2.7, 1.7, 2.5);
+            double v;
+            Assert.Equal(13.487091530609815, Statistics.HotellingT2Two(x1, x2, out p, out h, out v), 1e-6);
+            Assert.Equal(0.025658832235825272, p, 1e-6);
+            // Unequal covariances: T2 ~ v p/(v-p+1) F(p, v-p+1), v = 8.37 taken as 8.
+            Statistics.HotellingT2Two(x1, x2, out p, out h, out v, null, false);
+            Assert.Equal(0.02494764311885831, p, 1e-6);
+            Assert.Equal(12.39864864864867, Statistics.HotellingT2One(x1, V(2, 3), out p, out h), 1e-6);
+            Assert.Equal(0.08258648317466281, p, 1e-6);
+
+            // Steps test the last 3 and the last 2 eigenvalues equal: p 6.767e-5 and 0.12527.
+            TVec signif = new TVec();
+            int numDim;
+            Statistics.BarlettTest(M(6, 3, 2.5, 2.4, 1.2, 0.5, 0.7, 0.3, 2.2, 2.9, 1.1, 1.9, 2.2, 0.8, 3.1, 3.0, 1.6, 2.3, 2.7, 0.9), out numDim, signif);
+            Assert.Equal(2, signif.Length);
+            Assert.Equal(6.766977423400267e-05, signif[0], 1e-6);
+            Assert.Equal(0.12527356193174333, signif[1], 1e-6);
+            Assert.Equal(1, numDim);
+        }
+    }
+}
