@@ -45,6 +45,9 @@ namespace UploadTool {
                 AppMutex.Dispose();
                 AppMutex = null;
 
+                // Shutdown is only queued, so StartupUri is cleared to keep WPF from opening the
+                // main window, whose UploadManager this copy never initialised.
+                StartupUri = null;
                 Application.Current.Shutdown();
                 return;
             }

@@ -275,8 +275,7 @@ namespace UploadTool
                         // Clearing both bits marks the file as sent, which a restart reads back as
                         // the Sent state.
                         fileInfo.Attributes &= ~(FileAttributes.ReadOnly | FileAttributes.Archive);
-                        // Progress is a fraction elsewhere; this sets 100, not 1.
-                        _UploadProgress = 100;
+                        _UploadProgress = 1;
                         SendState = eSendState.Sent;
                         SendTime = DateTime.Now;
                         File.SetLastWriteTime(FilePath + UploadManager.MetaFileExtension, SendTime);

@@ -101,13 +101,7 @@ namespace UploadTool
 				// If the queue is now empty, then requeue all badly handled items.
 				if (Queue.Count == 0)
 				{
-					foreach (var item in FailedQueue)
-					{
-						item.SendState = UploadItem.eSendState.Queued;
-					}
-
-					Queue.AddRange(FailedQueue);
-					FailedQueue.Clear();
+					RequeueFailed();
 				}
 
 				CancellationSource = new CancellationTokenSource();
@@ -115,7 +109,22 @@ namespace UploadTool
 			}
 		}
 
-		public void Send(UploadItem item)
+		/// <summary>
+		/// Moves the failed items back to Queue, set to Queued, which SendInternal requires. The
+		/// caller holds the lock on Queue.
+		/// </summary>
+		private void RequeueFailed()
+		{
+			foreach (var item in FailedQueue)
+			{
+				item.SendState = UploadItem.eSendState.Queued;
+			}
+
+			Queue.AddRange(FailedQueue);
+			FailedQueue.Clear();
+		}
+
+		public async void Send(UploadItem item)
 		{
 			bool isFirstItem = false;
 			lock (Queue)
@@ -133,9 +142,9 @@ namespace UploadTool
 
 			if (isFirstItem)
 			{
-				// Blocks the caller until any earlier loop has finished, so TryConnect does not
-				// return early on a running task.
-				SendTask.Wait();
+				// Waits, without blocking the caller's thread, until any earlier loop has finished,
+				// so TryConnect does not return early on a running task.
+				await SendTask;
 				TryConnect();
 			}
 		}
@@ -216,8 +225,7 @@ namespace UploadTool
 						FilesTransferred++;
 
 						// If we completed a transfer, retry failed ones.
-						Queue.AddRange(FailedQueue);
-						FailedQueue.Clear();
+						RequeueFailed();
 					}
 					else
 					{

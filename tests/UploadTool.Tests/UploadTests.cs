@@ -13,13 +13,14 @@ namespace UploadTool.Tests
     /// The upload job through UploadManager, UploadQueue and UploadItem against the upload service
     /// stand-in on a free loopback port.
     /// </summary>
-    public class UploadTests : IDisposable
+    public partial class UploadTests : IDisposable
     {
         const int Size = 300000;
         readonly string Folder = Path.Combine(Path.GetTempPath(), "UploadTests-" + Guid.NewGuid());
         readonly Service Service = new Service();
         readonly UploadManager Manager = new UploadManager();
         readonly int Port;
+        int Chunks;
 
         public UploadTests()
         {
@@ -60,6 +61,22 @@ namespace UploadTool.Tests
             return item;
         }
 
+        /// <summary>
+        /// Queues a file and stops the queue at the third chunk; Chunks counts every chunk sent.
+        /// </summary>
+        async Task<UploadItem> QueueStopped(string name)
+        {
+            Service.Requested += route =>
+            {
+                if (route == "Upload/DoUpload" && ++Chunks == 3)
+                    Manager.UploadQueue.Stop();
+            };
+            var item = Queue(name, Size);
+            await WaitFor(() => item.SendState == UploadItem.eSendState.SendingFault);
+            await Manager.UploadQueue.Stop();
+            return item;
+        }
+
         static async Task WaitFor(Func<bool> done)
         {
             for (int i = 0; i < 400 && !done(); i++)
@@ -80,6 +97,7 @@ namespace UploadTool.Tests
             foreach (var item in items)
             {
                 Assert.Equal(UploadItem.eSendState.Sent, item.SendState);
+                Assert.Equal(1, item.UploadProgress);
                 Assert.Equal(File.ReadAllBytes(item.FilePath), File.ReadAllBytes(Stored(item)));
                 Assert.Contains(item.Id.ToString(), File.ReadAllText(Stored(item) + ".json"));
             }
@@ -89,24 +107,16 @@ namespace UploadTool.Tests
         public async Task StoppedUploadResumesAtServiceOffset()
         {
             Connect("token");
-            int chunks = 0;
-            Service.Requested += route =>
-            {
-                if (route == "Upload/DoUpload" && ++chunks == 3)
-                    Manager.UploadQueue.Stop();
-            };
-            var item = Queue("c.bin", Size);
-            await WaitFor(() => item.SendState == UploadItem.eSendState.SendingFault);
-            await Manager.UploadQueue.Stop();
+            var item = await QueueStopped("c.bin");
             Assert.False(File.Exists(Stored(item)));
 
-            chunks = 100;
+            Chunks = 100;
             Manager.UploadQueue.TryConnect();
             await WaitFor(() => item.SendState == UploadItem.eSendState.Sent);
             Assert.Equal(File.ReadAllBytes(item.FilePath), File.ReadAllBytes(Stored(item)));
             // 300000 bytes go in 16 KB chunks: 19 from the start; the service held at least the
             // two chunks sent before the stop.
-            Assert.InRange(chunks - 100, 1, 17);
+            Assert.InRange(Chunks - 100, 1, 17);
         }
 
         [Fact]
