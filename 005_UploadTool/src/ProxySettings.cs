@@ -102,8 +102,10 @@ namespace UploadTool
 
         public HttpClient CreateHttpClient(string url)
         {
+            // Proxy null alone means the system's default proxy, so UseProxy says whether there is one.
+            var proxy = GetProxy(url);
             return new HttpClient(new HttpClientHandler() 
-                {   Proxy = GetProxy(url)
+                {   Proxy = proxy, UseProxy = proxy != null
                 },
                 true);
         }

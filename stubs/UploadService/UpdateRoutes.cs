@@ -1,5 +1,6 @@
 // A stand-in for the update service that 003_DumpUtil's updater mode (-Updater) asks
-// (DumpUtil.Updater.Settings): requests to {UriUpdate}/Update/Check and {UriUpdate}/Update/Download.
+// (DumpUtil.Updater.Settings): requests to {UriUpdate}/Update/Check and {UriUpdate}/Update/Download,
+// and {UriUpdate}/Update, the connection test of its settings dialog.
 // It serves the files kept in <storage folder>/Update/<application>/<branch>/<version>/: the
 // installer and a changelog (a file whose name starts with "ChangeLog").
 using System;
@@ -12,6 +13,15 @@ namespace UploadService
     public partial class UploadService
     {
         string UpdateFolder => Path.Combine(Folder, "Update");
+
+        /// <summary>
+        /// The connection test of the settings dialog (its TestUrl).
+        /// </summary>
+        [Route("GET", "Update")]
+        void UpdateTest(HttpListenerContext context)
+        {
+            Respond(context, 200, "OK");
+        }
 
         /// <summary>
         /// Answers the applications, the branches of the asked application and the newest version of

@@ -12,7 +12,7 @@ namespace DumpUtil.Tests
     /// reading them back, and the proxy settings. Sending cannot be tested here: Report.SendInternal
     /// refers to WPF's MessageBox and Application, so it does not load under Mono.
     /// </summary>
-    public class ReportTests : IDisposable
+    public partial class ReportTests : IDisposable
     {
         readonly string Folder = Path.Combine(Path.GetTempPath(), "DumpUtilTests-" + Guid.NewGuid());
 

@@ -42,7 +42,7 @@ namespace DumpUtil.Updater.Tests
             Directory.Delete(Folder, true);
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -98,13 +98,16 @@ namespace DumpUtil.Updater.Tests
         }
 
         [Theory]
-        [InlineData(InstallMoment.NextDay, -2, null, false)]
-        [InlineData(InstallMoment.NextDay, -25, null, true)]
-        [InlineData(InstallMoment.SkipVersion, 0, "2.0", false)]
-        [InlineData(InstallMoment.SkipVersion, 0, "1.0", true)]
-        public async Task Run_ShowsDialogWhenDue(InstallMoment moment, int hoursSinceDialog, string skippedVersion, bool due)
+        [InlineData(InstallMoment.NextDay, -2, null, "2.0", false)]
+        [InlineData(InstallMoment.NextDay, -25, null, "2.0", true)]
+        [InlineData(InstallMoment.SkipVersion, 0, "2.0", "2.0", false)]
+        [InlineData(InstallMoment.SkipVersion, 0, "1.0", "2.0", true)]
+        [InlineData(InstallMoment.Now, 0, null, "2.0", false)]
+        [InlineData(InstallMoment.Now, 0, null, "2.1", true)]
+        public async Task Run_ShowsDialogWhenDue(InstallMoment moment, int hoursSinceDialog, string skippedVersion, string newest, bool due)
         {
-            var settings = new Settings { InstallMomentMainApp = moment, InstallDialogDate = DateTime.Now.AddHours(hoursSinceDialog), Version = skippedVersion };
+            Directory.CreateDirectory(Path.Combine(Service.Folder, "Update", "TestApp", "Release", newest));
+            var settings = new Settings { InstallMomentMainApp = moment, InstallDialogDate = DateTime.Now.AddHours(hoursSinceDialog), Version = skippedVersion, LastInstalledVersion = "2.0" };
             Assert.Equal(due, await Updater.IsDue(settings));
         }
     }

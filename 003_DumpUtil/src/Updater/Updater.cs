@@ -32,9 +32,10 @@ namespace DumpUtil.Updater
         }
 
         /// <summary>
-        /// Whether the update dialog is due: at every launch for Now, Download and NextLaunch, a day or a
-        /// week after the last dialog for NextDay and NextWeek, for SkipVersion only when the update
-        /// service offers a newer version than the skipped one, and never for Never.
+        /// Whether the update dialog is due: for Now, Download and NextLaunch (and a fresh install) when
+        /// the update service offers a version other than the installed one, a day or a week after the
+        /// last dialog for NextDay and NextWeek, for SkipVersion only when the update service offers a
+        /// newer version than the skipped one, and never for Never.
         /// </summary>
         internal static async Task<bool> IsDue(Settings settings)
         {
@@ -54,7 +55,8 @@ namespace DumpUtil.Updater
                 case InstallMoment.Never:
                     return false;
                 default:
-                    return true;
+                    await settings.DoUpdateCheck();
+                    return settings.UpdateCheckException == null && settings.Version != null && settings.Version != settings.LastInstalledVersion;
             }
         }
     }
