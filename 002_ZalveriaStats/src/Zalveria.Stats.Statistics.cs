@@ -541,10 +541,10 @@ namespace Zalveria.Stats
                         // The significance is the upper t tail times n (2n when two-tailed), capped at 1.
                         TwoVal2 = JalraVik.Units.Math387.Min(1.0, (1.0 - JalraVik.Units.Probabilities.StudentCDF(t, n - 2)) * n * (hType == THypothesisType.htTwoTailed ? 2 : 1));
                         Signif = TwoVal2;
-                        // The interval reuses the critical G as a half-width around the mean, with
-                        // no scaling by the standard deviation.
-                        ConfInt[0] = Mean - TwoVal1;
-                        ConfInt[1] = Mean + TwoVal1;
+                        // The interval is the mean plus and minus the critical G times the sample
+                        // standard deviation: points beyond it are outliers at Alpha.
+                        ConfInt[0] = Mean - TwoVal1 * Data.StdDev(Mean);
+                        ConfInt[1] = Mean + TwoVal1 * Data.StdDev(Mean);
                         hRes = Zalveria.Stats.THypothesisResult.hrNotReject;
                         if (JalraVik.Units.Math387.IsNanInf(G))
                         {

@@ -43,6 +43,12 @@ namespace ZalveriaStats.Tests
 
             Assert.Equal(2.042302680766412, Statistics.GrubbsTest(V(5.1, 4.9, 5.6, 5.8, 6.0, 5.3, 5.5, 6.2, 4.7, 7.0), out h, out p, out ci), 1e-6);
             Assert.Equal(0.19462488702564845, p, 1e-6);
+            // Mean 5.61 plus and minus the critical G times s = 0.6806.
+            Assert.Equal(4.0514473880863955, ci[0], 1e-6);
+            Assert.Equal(7.168552611913605, ci[1], 1e-6);
+            Statistics.GrubbsTest(V(5.1, 4.9, 5.6, 5.8, 6.0, 5.3, 5.5, 6.2, 4.7, 7.0), out h, out p, out ci, THypothesisType.htRightTailed);
+            Assert.Equal(4.12895847935974, ci[0], 1e-6);
+            Assert.Equal(7.09104152064026, ci[1], 1e-6);
 
             TMtx x1 = M(6, 2, 2.1, 3.0, 2.5, 3.4, 1.9, 2.8, 2.8, 3.9, 2.2, 3.1, 2.6, 3.3), x2 = M(5, 2, 1.6, 2.6, 1.8, 2.9, 1.5, 2.2, 2.0, 2.7, 1.7, 2.5);
             double v;
