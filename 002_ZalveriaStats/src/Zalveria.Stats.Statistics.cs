@@ -543,8 +543,9 @@ namespace Zalveria.Stats
                         Signif = TwoVal2;
                         // The interval is the mean plus and minus the critical G times the sample
                         // standard deviation: points beyond it are outliers at Alpha.
-                        ConfInt[0] = Mean - TwoVal1 * Data.StdDev(Mean);
-                        ConfInt[1] = Mean + TwoVal1 * Data.StdDev(Mean);
+                        double HalfWidth = TwoVal1 * Data.StdDev(Mean);
+                        ConfInt[0] = Mean - HalfWidth;
+                        ConfInt[1] = Mean + HalfWidth;
                         hRes = Zalveria.Stats.THypothesisResult.hrNotReject;
                         if (JalraVik.Units.Math387.IsNanInf(G))
                         {
