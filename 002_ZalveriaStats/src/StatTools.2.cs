@@ -26,10 +26,10 @@ public partial class TMtxMDScaling : TMtxComponent {
 
       for(i = 0; i <= S.Rows-1; i++)
         for(j = 0; j <= S.Cols-1; j++) {
-          // Converts a similarity matrix to dissimilarities as sqrt(S[i,i]+S[j,j]-S[i,j]); the
-          // diagonal must be populated. Example: S[i,i]=4, S[j,j]=4, S[i,j]=4 gives D=2. A
+          // Converts a similarity matrix to dissimilarities as sqrt(S[i,i]+S[j,j]-2*S[i,j]); the
+          // diagonal must be populated. Example: S[i,i]=4, S[j,j]=4, S[i,j]=2 gives D=2. A
           // negative sum yields NaN.
-          D[i,j] = System.Math.Sqrt(S[i,i]+S[j,j]-S[i,j]);
+          D[i,j] = System.Math.Sqrt(S[i,i]+S[j,j]-2*S[i,j]);
           // Mirrors the value so D stays symmetric even when S is not.
           D[j,i] = D[i,j];
         }
@@ -159,10 +159,9 @@ public partial class TMtxMDScaling : TMtxComponent {
     [Category("Settings"), Browsable(true), DefaultValue(Zalveria.Stats.TMDScalingMethod.mdScalingMetric), Description("Defines multidimensional scaling algorithm.")]
     public TMDScalingMethod ScalingMethod { get { return FScalingMethod; } set { this.SetScalingMethod(value); } }
     /// <summary>
-    /// The attribute declares raw format as the default, while the constructor sets
-    /// dissimilarities.
+    /// The attribute declares dissimilarities format as the default, matching the constructor.
     /// </summary>
-    [DefaultValue(Zalveria.Stats.TMDDataFormat.mdFormatRaw), Category("Data"), Browsable(true), Description("Defines Data format.")]
+    [DefaultValue(Zalveria.Stats.TMDDataFormat.mdFormatDissimilarities), Category("Data"), Browsable(true), Description("Defines Data format.")]
     public TMDDataFormat DataFormat {
       get { return FDataFormat; } 
       set { this.SetDataFormat(value); }
