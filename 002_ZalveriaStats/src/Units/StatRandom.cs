@@ -183,12 +183,11 @@ namespace Zalveria.Stats.Units {
 				{ 
 					Chi1.Size( Results);
 					Chi2.Size( Results);
-					// Both chi-square draws get the same Seed; when a seed is given, Chi1 and Chi2
-					// come from identical uniform streams and differ only through their degrees of
-					// freedom.
+					// When a seed is given, Chi2 uses the next seed value so that Chi1 and Chi2
+					// come from different uniform streams.
 					RandomChiSquare( ANu1, Chi1, Seed);
 					Chi1.Mul( 1.0 / ANu1);
-					RandomChiSquare( ANu2, Chi2, Seed);
+					RandomChiSquare( ANu2, Chi2, (Seed == -1) ? Seed : Seed + 1);
 					Chi2.Mul( 1.0 / ANu2);
 					// F = (Chi1/ANu1)/(Chi2/ANu2); the two divisions above apply the
 					// degree-of-freedom scaling before this ratio.
@@ -246,11 +245,19 @@ namespace Zalveria.Stats.Units {
 					RandomGenerator.Init( TBasicRandomGenerator.brgMRG32k3a, Seed);
 					// The lower bound is machine epsilon so U is never zero and U^(-k) stays
 					// finite; the next steps give mu + sigma/k*(U^(-k) - 1), the inverse CDF of
-					// the generalized Pareto. k = 0 makes sigma/k divide by zero.
+					// the generalized Pareto. k = 0 uses the limit mu - sigma*ln(U).
 					RandomGenerator[0].RandomUniform( Results, 2.220446049250313e-16, 1.0);
-					Results.Power( -k);
-					Results.Sub( 1.0);
-					Results.Mul( sigma/k);
+					if (k == 0)
+					{ 
+						Results.Ln();
+						Results.Mul( -sigma);
+					}
+					else
+					{ 
+						Results.Power( -k);
+						Results.Sub( 1.0);
+						Results.Mul( sigma/k);
+					}
 					Results.Add( mu);
 				}
 				finally
