@@ -203,7 +203,11 @@ namespace Zalveria.Stats.Units
                 // positive.
                 T = Rs * System.Math.Sqrt((double)(N - 2) / (1.0 - Rs * Rs));
                 Signif = Probabilities.StudentCDF(T, N - 2);
-                if ((hType == THypothesisType.htTwoTailed))
+                if ((hType == THypothesisType.htRightTailed))
+                {
+                    Signif = 1.0 - Signif;
+                }
+                else if ((hType == THypothesisType.htTwoTailed))
                 {
                     // The two-tailed p-value is twice the smaller tail, so it stays within [0, 1].
                     Signif = 2.0 * Math387.Min(Signif, (1.0 - Signif));
@@ -296,7 +300,7 @@ namespace Zalveria.Stats.Units
                         Signif = Probabilities.BinomCDF(PosNright, NNeg, 0.5);
                         if ((hType == THypothesisType.htRightTailed))
                         {
-                            Signif = 1.0 - Signif;
+                            Signif = (PosNright > 0) ? 1.0 - Probabilities.BinomCDF(PosNright - 1, NNeg, 0.5) : 1.0;
                         }
                         else if ((hType == THypothesisType.htTwoTailed))
                         {
