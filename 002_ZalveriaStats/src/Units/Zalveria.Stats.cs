@@ -55,9 +55,9 @@ public sealed partial class Statistics{
                 // Simplex gets X together with a scratch vector for FLike to use, so the
                 // likelihood allocates nothing per call.
                 JalraVik.Units.Optimization.Simplex( tmpF , ref nu , tmpArgF , new object[]{ X , tmpX } , tmpMin , tmpMax , out tmpScale , out tmpStop , MaxIter , Tolerance , null );
-                // Only this stop reason copies the simplex result back. In every other case the
-                // rounded moment estimates are what the caller receives.
-                if ( tmpStop == JalraVik.TOptStopReason.badArguments ) {
+                // Every stop reason except this one copies the simplex result back. On this one
+                // the rounded moment estimates are what the caller receives.
+                if ( tmpStop != JalraVik.TOptStopReason.badArguments ) {
                     Nu1 = (Int32) System.Math.Round( nu[ 1 - 1 ] );
                     Nu2 = (Int32) System.Math.Round( nu[ 2 - 1 ] );
                 }
@@ -520,8 +520,8 @@ public sealed partial class Statistics{
                 double[] tmpMax = new double[ 1 ];
                 tmpMax[ 0 ] = 2 * Nu;
                 JalraVik.Units.Optimization.Simplex( tmpF , ref nu , tmpArgF , tmpArgs , tmpMin , tmpMax , out tmpScale , out tmpStop , MaxIter , Tolerance , null );
-                // Just as in FFit, Nu is replaced only on this stop reason.
-                if ( tmpStop == JalraVik.TOptStopReason.badArguments ) {
+                // Just as in FFit, Nu is replaced on every stop reason except this one.
+                if ( tmpStop != JalraVik.TOptStopReason.badArguments ) {
                     Nu = (Int32) System.Math.Round( nu[ 0 ] );
                 }
             } finally {
@@ -683,9 +683,9 @@ public sealed partial class Statistics{
                 r = new double[ 2 ];
                 Array.Copy( FitLine( jj , ii ) , B1 , 2 );
                 // The first coefficient is the line's slope and becomes the starting shape B. The
-                // scale start is exp(B1[1] / B1[0]), so a zero slope makes this start infinite or
+                // scale start is exp(-B1[1] / B1[0]), so a zero slope makes this start infinite or
                 // undefined.
-                r[ 0 ] = System.Math.Exp( B1[ 1 ] / B1[ 0 ] );
+                r[ 0 ] = System.Math.Exp( -B1[ 1 ] / B1[ 0 ] );
                 r[ 1 ] = B1[ 0 ];
                 JalraVik.TRealFunction tmpF = new JalraVik.TRealFunction( WeibullLike );
                 double tmpScale;
