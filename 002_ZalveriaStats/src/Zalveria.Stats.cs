@@ -149,13 +149,13 @@ namespace Zalveria.Stats
 							// Sorts CDFx and puts the permutation in Data2, so that CDFy is
 							// gathered in the same order before interpolation.
 							CDF2.SortAscend(Data2);
-							SqrOut.GatherByIndex(CDFy, Data2);
+							DataCDF2.GatherByIndex(CDFy, Data2);
 							TPiecePoly pp = new TPiecePoly();
 							try
 							{
-								Polynoms.Linear1D(CDF2, SqrOut, pp);
+								Polynoms.Linear1D(CDF2, DataCDF2, pp);
 								pp.ValuesSorted = true;
-								pp.Evaluate(CDF2, DataCDF2);
+								pp.Evaluate(SqrOut, DataCDF2);
 							}
 							finally { pp.Destroy(); }
 						}
@@ -348,7 +348,7 @@ namespace Zalveria.Stats
 						double h = Union.Max();
 						Result = h;
 						// Effective size n1*n2/(n1+n2); for example 10 and 40 samples give 8.
-						double n1 = (double)(Data1.Length * Data2.Length) / ((double)Data1.Length + (double)Data2.Length);
+						double n1 = ((double)Data1.Length * (double)Data2.Length) / ((double)Data1.Length + (double)Data2.Length);
 						double z = Math387.Max(0.0, (System.Math.Sqrt(n1) + 0.11 / System.Math.Sqrt(n1) + 0.12) * h);
 						double zz = z * z;
 						if (hType == THypothesisType.htTwoTailed)
