@@ -152,7 +152,7 @@ namespace DumpUtil
             var exeInfo = FileVersionInfo.GetVersionInfo(exe);
 
             // set name of application the report was created for
-            if(exeInfo.ProductName.Contains(exeInfo.ProductVersion))
+            if((exeInfo.ProductName ?? "").Contains(exeInfo.ProductVersion ?? ""))
                 AppNameAndVersion = exeInfo.ProductName ?? "";
             else
                 AppNameAndVersion = exeInfo.ProductName + " v" + exeInfo.ProductVersion;
