@@ -48,7 +48,7 @@ namespace DumpUtil
             {
                 // A suffix counts only at the end of the name; IndexOf finds the first occurrence,
                 // so a suffix that also appears earlier in the name is not matched.
-                if (aliasname.IndexOf(type.Key) == aliasname.Length - type.Key.Length)
+                if (aliasname.IndexOf(type.Key) >= 0 && aliasname.IndexOf(type.Key) == aliasname.Length - type.Key.Length)
                 {
                     var additionalInfo = aliasname.Substring(0, aliasname.Length - type.Key.Length);
                     // Example: title "App", file "AppX F.dmp" with key "F.dmp" gives
