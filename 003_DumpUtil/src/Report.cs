@@ -204,6 +204,8 @@ namespace DumpUtil
 
                     cancelToken.ThrowIfCancellationRequested();
 
+                    if (File.Exists(tmpArchivePath))
+                        File.SetAttributes(tmpArchivePath, File.GetAttributes(tmpArchivePath) & ~FileAttributes.ReadOnly);
                     File.Delete(tmpArchivePath);
 
                     // Source files are deleted only after the zip was saved; user-added files are
@@ -375,6 +377,8 @@ namespace DumpUtil
                     if (httpResponse.Content.Headers.ContentType.MediaType != "text/plain")
                     {
                         response = JsonSerializer.Deserialize<BeginUploadResponse>(report, JsonSerializerOptions.Web);
+                        if (!canContinue)
+                            response.StartOffset = 0;
                     }
                     else
                     {
