@@ -92,7 +92,7 @@ namespace UploadTool
                     }
                     else try
                     {
-                        _WebProxy = new WebProxy(new Uri(Url), _BypassLocal, Bypass?.Select(s => ";" + s).ToArray(), cred);
+                        _WebProxy = new WebProxy(new Uri(Url), _BypassLocal, Bypass?.ToArray(), cred);
                     }
                     catch { }
                 }
