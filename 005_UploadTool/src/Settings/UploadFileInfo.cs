@@ -47,10 +47,10 @@ namespace UploadTool.Settings
 			/// <summary>
 			/// Missing keys and null values read as an empty string.
 			/// </summary>
-			public String this[String key] => JsonObject[key]?.AsValue()?.ToString() ?? "";
+			public String this[String key] => JsonObject?[key]?.AsValue()?.ToString() ?? "";
 
 			public IEnumerable<(String key, String value)> Enumerate() =>
-				JsonObject.Select(pair => (pair.Key, pair.Value?.ToString() ?? ""));
+				JsonObject?.Select(pair => (pair.Key, pair.Value?.ToString() ?? "")) ?? Enumerable.Empty<(String key, String value)>();
 		}
 	}
 }
