@@ -29,8 +29,8 @@ namespace WinDarabNet
             {
                 param_propertyName = null;
             }
-            // A null name throws here, just as in Channel.
-            if (param_propertyName.Equals("range"))
+            // A null name is passed on to the base class.
+            if (string.Equals(param_propertyName, "range"))
             {
                 OnPropertyChanged("Begin");
                 OnPropertyChanged("End");
