@@ -26,6 +26,8 @@ namespace WinDarabNet
         }
 
         public static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args) {
+            if (args.RequestingAssembly == null)
+                return null;
             // CodeBase is a URI; its local path is the folder of the requesting assembly.
             var path = Path.GetDirectoryName(new Uri(args.RequestingAssembly.CodeBase).LocalPath);
             // Only the simple name of the requested assembly is used. The DLL must sit next to the
