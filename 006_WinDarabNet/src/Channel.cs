@@ -29,15 +29,14 @@ namespace WinDarabNet
             {
                 param_propertyName = null;
             }
-            // A null notice name reaches Equals here and throws, so the engine is expected to
-            // always pass a name.
-            if (param_propertyName.Equals("Format"))
+            // A null name is passed on to the base class.
+            if (string.Equals(param_propertyName, "Format"))
             {
                 OnPropertyChanged("NumberLength");
                 OnPropertyChanged("NumberDecimals");
                 OnPropertyChanged("NumberFormat");
             }
-            else if (param_propertyName.Equals("ViewRange"))
+            else if (string.Equals(param_propertyName, "ViewRange"))
             {
                 OnPropertyChanged("ViewMin");
                 OnPropertyChanged("ViewMax");
