@@ -540,14 +540,14 @@ public sealed partial class Statistics
                 }
                 // q is the U statistic for Data1 from its rank sum W; the smaller of U and n·p-U
                 // is reported. W2 is not used further.
-                q = n * p + 0.5 * (n + 1) * n - W;
-                Result = Math387.Min(q, n * p - q);
+                q = (double)n * p + 0.5 * (n + 1) * n - W;
+                Result = Math387.Min(q, (double)n * p - q);
                 if (NormalApprox)
                 {
                     double m1 = n * 0.5 * p;
                     // The normal approximation uses mean n·p/2 and variance n·p(n+p+1)/12, with no
                     // tie correction. The two-tailed result doubles the lower tail.
-                    double s = System.Math.Sqrt(n * p * (p1 + 1) / 12.0);
+                    double s = System.Math.Sqrt((double)n * p * (p1 + 1) / 12.0);
                     double z = (Result - m1) / s;
                     Signif = Probabilities.NormalCDF(z, 0.0, 1.0);
                 }
