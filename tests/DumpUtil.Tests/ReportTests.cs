@@ -70,6 +70,14 @@ namespace DumpUtil.Tests
             Assert.Equal(new FileInfo(Path.Combine(Folder, "App 2024 F.zip")).Length, loaded.ZipFileSize);
         }
 
+        [Fact]
+        public void GetAliasname_NameOneShorterThanASuffixMatchesNone()
+        {
+            // ".bmsdwd" has 7 characters, "App.dm" 6.
+            Assert.Null(PredefinedDumpFileType.GetAliasname("App", Path.Combine(Folder, "App.dm")));
+            Assert.Equal("Log file.log", PredefinedDumpFileType.GetAliasname("App", Path.Combine(Folder, "App.log")));
+        }
+
         /// <summary>
         /// UserSettings.Save/Load write this XML to a file under App.GetFullPathData, which needs the
         /// WPF App type; the same serialiser runs here on a file of the test.

@@ -21,6 +21,14 @@ namespace UploadTool.Tests
         }
 
         [Fact]
+        public void ProxyIsBypassedForListedHosts()
+        {
+            var proxy = new ProxySettings { UseSystemProxy = false, Url = "http://127.0.0.1:3128", BypassLocal = false, Bypass = new[] { "bypassed\\.example" } };
+            Assert.Null(proxy.GetProxy("http://bypassed.example/upload"));
+            Assert.NotNull(proxy.GetProxy("http://other.example/upload"));
+        }
+
+        [Fact]
         public void IniFileWritesAndReadsBack()
         {
             var path = Path.GetTempFileName();

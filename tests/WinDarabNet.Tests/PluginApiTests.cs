@@ -203,6 +203,11 @@ namespace WinDarabNet.Tests
             hostSpeed.Raise("Format");
             Assert.Equal(new[] { "NumberDecimals", "NumberLength", "NumberDecimals", "NumberFormat" }, changed);
             Assert.Equal(1, Speed.NumberDecimals);
+            // A null name, the notice that all properties changed, is passed on as it is.
+            file.Laps[0].PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            hostSpeed.Raise(null);
+            host.DataFiles.Items[0].Laps.Items[0].Raise(null);
+            Assert.Equal(new string[] { null, null }, changed.Skip(4));
         }
 
         [Fact]
@@ -216,6 +221,7 @@ namespace WinDarabNet.Tests
         {
             var args = new ResolveEventArgs(typeof(HostObject).Assembly.FullName, typeof(PluginApiTests).Assembly);
             Assert.Equal(typeof(HostObject).Assembly.Location, PluginHelper.OnAssemblyResolve(null, args).Location);
+            Assert.Null(PluginHelper.OnAssemblyResolve(null, new ResolveEventArgs("Missing")));
         }
     }
 }

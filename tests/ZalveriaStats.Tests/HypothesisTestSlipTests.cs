@@ -69,5 +69,38 @@ namespace ZalveriaStats.Tests
             Assert.Equal(0.12527356193174333, signif[1], 1e-6);
             Assert.Equal(1, numDim);
         }
+
+        // Expected values from scipy.stats (spearmanr, binomtest, kstest).
+        [Fact]
+        public void RightTailedAndKolmogorovTestsGiveTheRightValues()
+        {
+            THypothesisResult h = THypothesisResult.hrNan;
+            double rs, p = 0;
+            double[] ci = new double[2];
+            Statistics.SpearmanRankCorr(V(1, 2, 3, 4, 5, 6, 7, 8, 9, 10), V(2, 1, 4, 3, 6, 5, 8, 7, 10, 9), out rs, out h, out p, ref ci, THypothesisType.htRightTailed, 0.05);
+            Assert.Equal(2.7420264992568414e-05, p, 1e-9);
+            // 7 of 10 above the median: P(X >= 7) for X ~ B(10, 0.5).
+            Statistics.SignTest(V(1, 2, 3, 4, 5, 6, 7, -1, -2, -3), 0, ref h, ref p, ref ci, THypothesisType.htRightTailed, 0.05);
+            Assert.Equal(0.171875, p, 1e-9);
+
+            // A reference CDF given on a grid gives the statistic of the standard normal.
+            TVec data = V(-1.2, -0.4, 0.1, 0.5, 1.3, 2.0), cdfx = new TVec(), cdfy = new TVec();
+            cdfx.Size(1001);
+            cdfx.Ramp(-5, 0.01);
+            JalraVik.Units.Probabilities.NormalCDF(cdfx, 0, 1, cdfy);
+            Assert.Equal(0.23653284874772307, Statistics.GOFKolmogorov(data, out h, out p), 1e-9);
+            Assert.Equal(0.23653284874772307, Statistics.GOFKolmogorov(data, out h, out p, cdfx, cdfy), 1e-5);
+
+            // Two samples of 50000 each, half of them apart (D = 0.5): their sizes' product overflows an int.
+            TVec a = new TVec(), b = new TVec();
+            a.Size(50000); b.Size(50000);
+            a.Ramp(0, 1); b.Ramp(25000, 1);
+            Assert.Equal(0.5, Statistics.GOFKolmogorov(a, b, out h, out p), 1e-9);
+            Assert.Equal(THypothesisResult.hrReject, h);
+            Assert.Equal(0, p, 1e-9);
+            // Mann-Whitney on the same samples: U = 312500000 (scipy).
+            Assert.Equal(312500000, Statistics.MannWhitneyTest(a, b, out h, out p, out ci), 1e-3);
+            Assert.Equal(THypothesisResult.hrReject, h);
+        }
     }
 }

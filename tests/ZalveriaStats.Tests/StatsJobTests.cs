@@ -72,6 +72,15 @@ namespace ZalveriaStats.Tests
             for (int i = 0; i < x.Length; i++) meanLn += Math.Log(x.Values[i]) / x.Length;
             Assert.Equal(mean, a * b, 3);
             Assert.Equal(Math.Log(mean) - meanLn, Math.Log(a) - Digamma(a), 3);
+
+            // Quantiles of Student's t with 20 degrees of freedom: the moments start at 22, the
+            // likelihood (scipy) is largest at 36.
+            TVec t = new TVec();
+            t.Size(80);
+            for (int i = 0; i < 80; i++) t.Values[i] = Probabilities.StudentCDFInv((i + 0.5) / 80, 20);
+            int nu;
+            Statistics.StudentFit(t, out nu);
+            Assert.Equal(36, nu);
         }
 
         static double Digamma(double x)
@@ -227,6 +236,14 @@ namespace ZalveriaStats.Tests
             Assert.Equal(100.0 / 9 + 1.0 / 9 + 121.0 / 9, eig.Values[0], 8);
             Assert.Equal(3, Math.Abs(y.Values[1, 0] - y.Values[0, 0]), 8);
             Assert.Equal(4, Math.Abs(y.Values[2, 0] - y.Values[1, 0]), 8);
+
+            // The same points as similarities x_i*x_j: the component turns them back into |x_i - x_j|.
+            TMtxMDScaling mds = new TMtxMDScaling();
+            mds.Data = M(3, 3, 0, 0, 0, 0, 9, 21, 0, 21, 49);
+            mds.DataFormat = TMDDataFormat.mdFormatSimilarities;
+            mds.Recalc();
+            Assert.Equal(new double[] { 0, 4, 7 }, new[] { mds.D[1, 1], mds.D[1, 2], mds.D[2, 0] });
+            Assert.Equal(4, Math.Abs(mds.Y.Values[2, 0] - mds.Y.Values[1, 0]), 8);
         }
 
         [Fact]
@@ -256,6 +273,18 @@ namespace ZalveriaStats.Tests
             Statistics.NormalFit(a, out mu, out sigma);
             Assert.InRange(mu, 9.95, 10.05);
             Assert.InRange(sigma, 1.95, 2.05);
+        }
+
+        [Fact]
+        public void RandomFAndGenParetoWithSeed()
+        {
+            // F(10, 10) has mean 10/8; the generalized Pareto with shape 0 is the exponential, mean sigma.
+            TVec f = new TVec(), gp = new TVec();
+            f.Size(20000); gp.Size(20000);
+            StatRandom.RandomF(10, 10, f, 17);
+            Assert.InRange(f.Mean(), 1.2, 1.3);
+            StatRandom.RandomGenPareto(0, 0, 2, gp, 17);
+            Assert.InRange(gp.Mean(), 1.95, 2.05);
         }
 
         [Fact]
