@@ -19,11 +19,11 @@ public sealed partial class Statistics{
                 m = X.Mean();
                 // This starting value for Nu2 is solved from the F mean m = Nu2 / (Nu2 - 2). A
                 // mean of 1 divides by zero, and a mean of 1.5 gives 6.
-                nu[ 2 - 1 ] = 2 * m / (m - 1);
+                nu[ 1 ] = 2 * m / (m - 1);
                 // The starting Nu2 is clamped to at least 2 before rounding. The variance formula
                 // below divides by Nu2, so it must not be zero.
-                nu[ 2 - 1 ] = JalraVik.Units.Math387.Max( nu[ 2 - 1 ] , 2 );
-                Nu2 = (Int32) System.Math.Round( nu[ 2 - 1 ] );
+                nu[ 1 ] = JalraVik.Units.Math387.Max( nu[ 1 ] , 2 );
+                Nu2 = (Int32) System.Math.Round( nu[ 1 ] );
                 v2 = X.StdDev( m );
                 v = v2 * v2;
                 // The lines down to tmp8 solve the F variance formula for Nu1, given the rounded
@@ -37,9 +37,9 @@ public sealed partial class Statistics{
                 double tmp6 = tmp5 - 1;
                 double tmp7 = 1.0 * ( Nu2 - 2 );
                 double tmp8 = tmp7 / tmp6;
-                nu[ 1 - 1 ] = tmp8;
-                nu[ 1 - 1 ] = JalraVik.Units.Math387.Max( nu[ 1 - 1 ] , 4 );
-                Nu1 = (Int32) System.Math.Round( nu[ 1 - 1 ] );
+                nu[ 0 ] = tmp8;
+                nu[ 0 ] = JalraVik.Units.Math387.Max( nu[ 0 ] , 4 );
+                Nu1 = (Int32) System.Math.Round( nu[ 0 ] );
                 JalraVik.TRealFunction tmpF = new JalraVik.TRealFunction( FLike );
                 double[] tmpArgF = new double[ 0 ];
                 double tmpScale;
@@ -58,8 +58,8 @@ public sealed partial class Statistics{
                 // Every stop reason except this one copies the simplex result back. On this one
                 // the rounded moment estimates are what the caller receives.
                 if ( tmpStop != JalraVik.TOptStopReason.badArguments ) {
-                    Nu1 = (Int32) System.Math.Round( nu[ 1 - 1 ] );
-                    Nu2 = (Int32) System.Math.Round( nu[ 2 - 1 ] );
+                    Nu1 = (Int32) System.Math.Round( nu[ 0 ] );
+                    Nu2 = (Int32) System.Math.Round( nu[ 1 ] );
                 }
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
@@ -92,20 +92,20 @@ public sealed partial class Statistics{
                 // and variance 8 they give B = 2 and A = 2. A zero mean divides by zero.
                 B = v / m;
                 A = m / B;
-                t[ 1 - 1 ] = A;
-                t[ 2 - 1 ] = B;
+                t[ 0 ] = A;
+                t[ 1 ] = B;
                 JalraVik.TRealFunction tmpF = new JalraVik.TRealFunction( GammaLike );
                 double[] tmpArgF = new double[ 0 ];
                 object[] tmpArgs = new object[ 2 ];
-                tmpArgs[ 1 - 1 ] = X;
-                tmpArgs[ 2 - 1 ] = tmpX;
+                tmpArgs[ 0 ] = X;
+                tmpArgs[ 1 ] = tmpX;
                 double tmpScale;
                 JalraVik.TOptStopReason tmpStop;
                 // This overload has no bounds, so the shape and scale are not clamped while the
                 // simplex runs.
                 JalraVik.Units.Optimization.Simplex( tmpF , ref t , tmpArgF , tmpArgs , out tmpScale , out tmpStop , MaxIter , Tolerance , null );
-                A = t[ 1 - 1 ];
-                B = t[ 2 - 1 ];
+                A = t[ 0 ];
+                B = t[ 1 ];
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
             }
@@ -135,8 +135,8 @@ public sealed partial class Statistics{
                 t.set_DefaultArray( 1 , B );
                 double[] tmpArgF = new double[ 0 ];
                 object[] tmpArgs = new object[ 2 ];
-                tmpArgs[ 1 - 1 ] = X;
-                tmpArgs[ 2 - 1 ] = tmpX;
+                tmpArgs[ 0 ] = X;
+                tmpArgs[ 1 ] = tmpX;
                 double[] tmpCI = new double[ 2 ];
                 // Here GammaLike is called with a fourth argument that returns per-parameter
                 // values into tmpCI. Those values are then used as the normal spreads around A and
@@ -144,10 +144,10 @@ public sealed partial class Statistics{
                 GammaLike( t , tmpArgF , tmpArgs , ref tmpCI );
                 // Each interval is symmetric, running from the alpha/2 to the 1 - alpha/2 quantile
                 // of a normal centred on the estimate. Element 0 is the lower bound.
-                PCIA[ 1 - 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 0.5 * alpha , A , tmpCI[ 1 - 1 ] );
-                PCIB[ 1 - 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 0.5 * alpha , B , tmpCI[ 2 - 1 ] );
-                PCIA[ 2 - 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 1 - 0.5 * alpha , A , tmpCI[ 1 - 1 ] );
-                PCIB[ 2 - 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 1 - 0.5 * alpha , B , tmpCI[ 2 - 1 ] );
+                PCIA[ 0 ] = JalraVik.Units.Probabilities.NormalCDFInv( 0.5 * alpha , A , tmpCI[ 0 ] );
+                PCIB[ 0 ] = JalraVik.Units.Probabilities.NormalCDFInv( 0.5 * alpha , B , tmpCI[ 1 ] );
+                PCIA[ 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 1 - 0.5 * alpha , A , tmpCI[ 0 ] );
+                PCIB[ 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 1 - 0.5 * alpha , B , tmpCI[ 1 ] );
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX , ref t );
             }
@@ -190,8 +190,8 @@ public sealed partial class Statistics{
             GeometricFit( X , out P );
             // The negative binomial quantile for n trials at P is divided by n, which puts the
             // bounds on the per-sample scale.
-            PCI[ 1 - 1 ] = JalraVik.Units.Probabilities.NegBinomCDFInv( 0.5 * alpha , n , P ) * invN;
-            PCI[ 2 - 1 ] = JalraVik.Units.Probabilities.NegBinomCDFInv( 1 - 0.5 * alpha , n , P ) * invN;
+            PCI[ 0 ] = JalraVik.Units.Probabilities.NegBinomCDFInv( 0.5 * alpha , n , P ) * invN;
+            PCI[ 1 ] = JalraVik.Units.Probabilities.NegBinomCDFInv( 1 - 0.5 * alpha , n , P ) * invN;
         } catch( Exception ex ) {
             Exception e;
             e = ex;
@@ -275,8 +275,8 @@ public sealed partial class Statistics{
         try {
             // The mean interval is mu + t * sigma / sqrt(n), using Student quantiles with n - 1
             // degrees of freedom. It needs n of at least 2.
-            t[ 1 - 1 ] = JalraVik.Units.Probabilities.StudentCDFInv( 0.5 * alpha , n - 1 );
-            t[ 2 - 1 ] = JalraVik.Units.Probabilities.StudentCDFInv( 1 - 0.5 * alpha , n - 1 );
+            t[ 0 ] = JalraVik.Units.Probabilities.StudentCDFInv( 0.5 * alpha , n - 1 );
+            t[ 1 ] = JalraVik.Units.Probabilities.StudentCDFInv( 1 - 0.5 * alpha , n - 1 );
             i = 1 - 1;
             do {
                 double tmpCI = t[ i ];
@@ -286,8 +286,8 @@ public sealed partial class Statistics{
                 PCIMu[ i ] = r;
                 i++;
             } while ( !(i == 1 + -1 + 2) );
-            t[ 1 - 1 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 0.5 * alpha , n - 1 );
-            t[ 2 - 1 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 1 - 0.5 * alpha , n - 1 );
+            t[ 0 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 0.5 * alpha , n - 1 );
+            t[ 1 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 1 - 0.5 * alpha , n - 1 );
             i = 1 - 1;
             do {
                 // The index 1 - i is reversed on purpose. The upper chi-square quantile gives the
@@ -340,8 +340,8 @@ public sealed partial class Statistics{
         n = X.Length;
         NormalFit( X , out mu , out sigma );
         try {
-            t[ 1 - 1 ] = JalraVik.Units.Probabilities.StudentCDFInv( 0.5 * alpha , n - 1 );
-            t[ 2 - 1 ] = JalraVik.Units.Probabilities.StudentCDFInv( 1 - 0.5 * alpha , n - 1 );
+            t[ 0 ] = JalraVik.Units.Probabilities.StudentCDFInv( 0.5 * alpha , n - 1 );
+            t[ 1 ] = JalraVik.Units.Probabilities.StudentCDFInv( 1 - 0.5 * alpha , n - 1 );
             i = 1 - 1;
             do {
                 double tmpCI = t[ i ];
@@ -351,8 +351,8 @@ public sealed partial class Statistics{
                 PCIMu[ i ] = r;
                 i++;
             } while ( !(i == 1 + -1 + 2) );
-            t[ 1 - 1 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 0.5 * alpha , n - 1 );
-            t[ 2 - 1 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 1 - 0.5 * alpha , n - 1 );
+            t[ 0 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 0.5 * alpha , n - 1 );
+            t[ 1 ] = JalraVik.Units.Probabilities.ChiSquareCDFInv( 1 - 0.5 * alpha , n - 1 );
             i = 1 - 1;
             do {
                 r = System.Math.Sqrt( ( n - 1 ) / t[ 1 - i ] );
@@ -388,11 +388,11 @@ public sealed partial class Statistics{
             // At 100 or more a normal approximation is used, with mean and variance both equal to
             // the total. Either way the result is divided by n to return to the per-sample rate.
             if ( tmpLambda < 100.0F ) {
-                lambdaConfInt[ 1 - 1 ] = JalraVik.Units.Probabilities.PoissonCDFInv( 0.5 * alpha , tmpLambda ) / n;
-                lambdaConfInt[ 2 - 1 ] = JalraVik.Units.Probabilities.PoissonCDFInv( 1 - 0.5 * alpha , tmpLambda ) / n;
+                lambdaConfInt[ 0 ] = JalraVik.Units.Probabilities.PoissonCDFInv( 0.5 * alpha , tmpLambda ) / n;
+                lambdaConfInt[ 1 ] = JalraVik.Units.Probabilities.PoissonCDFInv( 1 - 0.5 * alpha , tmpLambda ) / n;
             } else {
-                lambdaConfInt[ 1 - 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 0.5 * alpha , tmpLambda , System.Math.Sqrt( tmpLambda ) ) / n;
-                lambdaConfInt[ 2 - 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 1 - 0.5 * alpha , tmpLambda , System.Math.Sqrt( tmpLambda ) ) / n;
+                lambdaConfInt[ 0 ] = JalraVik.Units.Probabilities.NormalCDFInv( 0.5 * alpha , tmpLambda , System.Math.Sqrt( tmpLambda ) ) / n;
+                lambdaConfInt[ 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 1 - 0.5 * alpha , tmpLambda , System.Math.Sqrt( tmpLambda ) ) / n;
             }
         } catch( Exception ex ) {
             Exception e;
@@ -464,8 +464,8 @@ public sealed partial class Statistics{
             int n = X.Length;
             // The upper chi-square quantile gives the lower bound, so PCIb[0] is the smaller
             // value.
-            PCIb[ 1 - 1 ] = b * System.Math.Sqrt( 2 * n / JalraVik.Units.Probabilities.ChiSquareCDFInv( 1 - Alpha * 0.5 , 2 * n ) );
-            PCIb[ 2 - 1 ] = b * System.Math.Sqrt( 2 * n / JalraVik.Units.Probabilities.ChiSquareCDFInv( Alpha * 0.5 , 2 * n ) );
+            PCIb[ 0 ] = b * System.Math.Sqrt( 2 * n / JalraVik.Units.Probabilities.ChiSquareCDFInv( 1 - Alpha * 0.5 , 2 * n ) );
+            PCIb[ 1 ] = b * System.Math.Sqrt( 2 * n / JalraVik.Units.Probabilities.ChiSquareCDFInv( Alpha * 0.5 , 2 * n ) );
         } catch( Exception ex ) {
             Exception e;
             e = ex;
@@ -511,8 +511,8 @@ public sealed partial class Statistics{
                 JalraVik.TRealFunction tmpF = new JalraVik.TRealFunction( StudentLike );
                 double[] tmpArgF = new double[ 0 ];
                 object[] tmpArgs = new object[ 2 ];
-                tmpArgs[ 1 - 1 ] = X;
-                tmpArgs[ 2 - 1 ] = tmpX;
+                tmpArgs[ 0 ] = X;
+                tmpArgs[ 1 ] = tmpX;
                 double tmpScale;
                 JalraVik.TOptStopReason tmpStop;
                 double[] tmpMin = new double[ 1 ];
@@ -558,8 +558,8 @@ public sealed partial class Statistics{
                 JalraVik.TRealFunction tmpF = new JalraVik.TRealFunction( TriangularLike );
                 double[] tmpArgF = new double[ 0 ];
                 object[] tmpArgs = new object[ 2 ];
-                tmpArgs[ 1 - 1 ] = X;
-                tmpArgs[ 2 - 1 ] = tmpX;
+                tmpArgs[ 0 ] = X;
+                tmpArgs[ 1 ] = tmpX;
                 double tmpScale;
                 JalraVik.TOptStopReason tmpStop;
                 double[] tmpMin = new double[ 3 ];
@@ -608,8 +608,8 @@ public sealed partial class Statistics{
             tmpX = N * Alpha;
             // The interval is [N * Alpha, N - N * Alpha]. For N = 20 and Alpha = 0.05 that is [1,
             // 19].
-            NConfInt[ 2 - 1 ] = N - tmpX;
-            NConfInt[ 1 - 1 ] = tmpX;
+            NConfInt[ 1 ] = N - tmpX;
+            NConfInt[ 0 ] = tmpX;
         } catch( Exception ex ) {
             Exception e;
             e = ex;
@@ -634,10 +634,10 @@ public sealed partial class Statistics{
             // Each interval is a fraction alpha of the range, taken from the far end. For the
             // range [0, 10] with alpha 0.05, low lies in [0, 9.5] and high lies in [0.5, 10].
             tmp = ( high - low ) * alpha;
-            PCILow[ 2 - 1 ] = high - tmp;
-            PCILow[ 1 - 1 ] = low;
-            PCIHigh[ 2 - 1 ] = high;
-            PCIHigh[ 1 - 1 ] = low + tmp;
+            PCILow[ 1 ] = high - tmp;
+            PCILow[ 0 ] = low;
+            PCIHigh[ 1 ] = high;
+            PCIHigh[ 0 ] = low + tmp;
         } catch( Exception ex ) {
             Exception e;
             e = ex;
@@ -692,8 +692,8 @@ public sealed partial class Statistics{
                 JalraVik.TOptStopReason tmpStop;
                 double[] tmpArgF = new double[ 0 ];
                 object[] tmpArgs = new object[ 2 ];
-                tmpArgs[ 1 - 1 ] = X;
-                tmpArgs[ 2 - 1 ] = jj;
+                tmpArgs[ 0 ] = X;
+                tmpArgs[ 1 ] = jj;
                 JalraVik.Units.Optimization.Simplex( tmpF , ref r , tmpArgF , tmpArgs , out tmpScale , out tmpStop , MaxIter , Tolerance , null );
                 A = r[ 0 ];
                 B = r[ 1 ];
