@@ -16,7 +16,6 @@ public sealed partial class Statistics
     {
          
         int i, cnt;
-        Exception e;
         try
         {
             cnt = Data.Rows;
@@ -89,9 +88,8 @@ public sealed partial class Statistics
                 MtxVec.FreeIt(ref z, ref VP);
             }
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            e = _e;
             Math387.ERaise("PCA : " + e.Message);
         }
     }
@@ -142,9 +140,8 @@ public sealed partial class Statistics
             finally {MtxVec.FreeIt(ref Z, ref V, ref Xm);
                 MtxVec.FreeIt(ref m, ref means, ref sd);}
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("PCAResiduals : " + e.Message);
         }
     }
@@ -188,9 +185,8 @@ public sealed partial class Statistics
             }
             finally { MtxVec.FreeIt(ref m); }
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("FullFactDesign : " + e.Message);
         }
     }
@@ -236,9 +232,8 @@ public sealed partial class Statistics
             }
             finally {MtxVec.FreeIt(ref v);}
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("FullFactDesign : " + e.Message);
         }
     }
@@ -307,9 +302,8 @@ public sealed partial class Statistics
                 MtxVec.FreeIt(ref SR, ref a, ref b);
             }
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("HotellingT2OneSample : " + e.Message);
         }
         return Result;
@@ -397,9 +391,8 @@ public sealed partial class Statistics
                 MtxVec.FreeIt(ref m1, ref m2);
             }
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("HotellingT2TwoSample : " + e.Message);
         }
         return Result;
@@ -488,9 +481,8 @@ public sealed partial class Statistics
             finally {MtxVec.FreeIt(ref S1, ref S2, ref pooled);}
 
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("MBoxTest : " + e.Message);
         }
         return Result;
@@ -575,9 +567,8 @@ public sealed partial class Statistics
             }
             finally {MtxVec.FreeIt(ref vR, ref vC, ref vS);}
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            var e = _e;
             Math387.ERaise("MannWhitneyTest : " + e.Message);
         }
         return Result;
@@ -609,9 +600,8 @@ public sealed partial class Statistics
         {
             MultDimScaleMetricInt(D, Y, EigenValues, NumDim);
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("MDScaleMetric : " + e.Message);
         }
     }
@@ -714,9 +704,8 @@ public sealed partial class Statistics
             // copies zero rows.
             Dst.Copy(Src, Index + 1, 0, Index, 0, Src.Rows - Index - 1, Src.Cols);
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("RemoveRow : " + e.Message);
         }
     }
@@ -733,9 +722,8 @@ public sealed partial class Statistics
             // zero.
             Dst.Copy(Src, 0, Index + 1, 0, Index, Src.Rows, Src.Cols - Index - 1);
         }
-        catch (System.Exception _e)
+        catch (System.Exception e)
         {
-            Exception e = _e;
             Math387.ERaise("RemoveColumn : " + e.Message);
         }
     }

@@ -19,7 +19,6 @@ namespace Zalveria.Stats.Units
                 ERaise("Percentile: High(P)-Low(P)<=0");
             }
 
-            Exception LE;
             // Percentiles must already be allocated with the same length as P, since it is filled
             // in place and never resized.
             if (HighP != ((((Percentiles != null)) ? (Percentiles.Length) : (0)) - 1))
@@ -53,8 +52,7 @@ namespace Zalveria.Stats.Units
             {
                 // Every failure, including IntPercentile errors, is re-raised with a "Percentile :
                 // " prefix.
-                LE = E;
-                ERaise("Percentile : " + LE.Message);
+                ERaise("Percentile : " + E.Message);
             }
 
         }
@@ -66,7 +64,6 @@ namespace Zalveria.Stats.Units
         public static void RangeRows(TMtx Src, TVec Result)
         {
             int I;
-            Exception LE;
             try
             {
                 TVec D;
@@ -102,8 +99,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                LE = E;
-                ERaise("RangeRows : " + LE.Message);
+                ERaise("RangeRows : " + E.Message);
             }
 
         }
@@ -114,7 +110,6 @@ namespace Zalveria.Stats.Units
         public static void RangeCols(TMtx Src, TVec Result)
         {
             int I;
-            Exception LE;
             try
             {
                 TVec D;
@@ -148,8 +143,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                LE = E;
-                ERaise("RangeCols : " + LE.Message);
+                ERaise("RangeCols : " + E.Message);
             }
 
         }
@@ -356,8 +350,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                Exception LE = E;
-                ERaise("SignTest : " + LE.Message);
+                ERaise("SignTest : " + E.Message);
             }
 
             return Result;
@@ -401,8 +394,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                Exception LE = E;
-                ERaise("SignTest : " + LE.Message);
+                ERaise("SignTest : " + E.Message);
             }
 
             return Result;
@@ -487,8 +479,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                Exception LE = E;
-                ERaise("tTest : " + LE.Message);
+                ERaise("tTest : " + E.Message);
             }
 
             return Result;
@@ -598,8 +589,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                Exception LE = E;
-                ERaise("tTest : " + LE.Message);
+                ERaise("tTest : " + E.Message);
             }
 
             return Result;
@@ -673,8 +663,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                Exception LE = E;
-                ERaise("ZTest : " + LE.Message);
+                ERaise("ZTest : " + E.Message);
             }
 
             return Result;
@@ -810,8 +799,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                Exception LE = E;
-                ERaise("WilcoxonSign : " + LE.Message);
+                ERaise("WilcoxonSign : " + E.Message);
             }
 
             return Result;
@@ -854,8 +842,7 @@ namespace Zalveria.Stats.Units
 
             catch (Exception E)
             {
-                Exception LE = E;
-                ERaise("WilcoxonSign : " + LE.Message);
+                ERaise("WilcoxonSign : " + E.Message);
             }
 
             return Result;

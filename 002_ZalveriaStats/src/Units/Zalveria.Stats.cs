@@ -64,9 +64,7 @@ public sealed partial class Statistics{
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "FFit : " + ( e.Message ) );
         }
     }
@@ -109,9 +107,7 @@ public sealed partial class Statistics{
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "GammaFit : " + ( e.Message ) );
         }
     }
@@ -151,9 +147,7 @@ public sealed partial class Statistics{
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX , ref t );
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "GammaFit : " + ( e.Message ) );
         }
     }
@@ -167,9 +161,7 @@ public sealed partial class Statistics{
             // This is the moment estimate for a geometric distribution counting failures, P = 1 /
             // (1 + mean). A mean of 3 gives 0.25.
             P = 1 / (1 + X.Mean());
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "GeometricFit : " + ( e.Message ) );
         }
     }
@@ -192,9 +184,7 @@ public sealed partial class Statistics{
             // bounds on the per-sample scale.
             PCI[ 0 ] = JalraVik.Units.Probabilities.NegBinomCDFInv( 0.5 * alpha , n , P ) * invN;
             PCI[ 1 ] = JalraVik.Units.Probabilities.NegBinomCDFInv( 1 - 0.5 * alpha , n , P ) * invN;
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "GeometricFit : " + ( e.Message ) );
         }
     }
@@ -218,9 +208,7 @@ public sealed partial class Statistics{
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "LaplaceFit : " + ( e.Message ) );
         }
     }
@@ -236,9 +224,7 @@ public sealed partial class Statistics{
             // A logistic distribution has standard deviation b * pi / sqrt(3), so b = sd * sqrt(3)
             // / pi. An sd of 1 gives about 0.551.
             b = X.StdDev( m ) * System.Math.Sqrt( 3 ) / JalraVik.Units.Math387.PI;
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "LogisticFit : " + ( e.Message ) );
         }
     }
@@ -296,9 +282,7 @@ public sealed partial class Statistics{
                 PCISigma[ i ] = r * sigma;
                 i++;
             } while ( !(i == 1 + -1 + 2) );
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "LogNormalFit : " + ( e.Message ) );
         }
     }
@@ -359,9 +343,7 @@ public sealed partial class Statistics{
                 PCISigma[ i ] = r * sigma;
                 i++;
             } while ( !(i == 1 + -1 + 2) );
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "NormalFit : " + ( e.Message ) );
         }
     }
@@ -394,9 +376,7 @@ public sealed partial class Statistics{
                 lambdaConfInt[ 0 ] = JalraVik.Units.Probabilities.NormalCDFInv( 0.5 * alpha , tmpLambda , System.Math.Sqrt( tmpLambda ) ) / n;
                 lambdaConfInt[ 1 ] = JalraVik.Units.Probabilities.NormalCDFInv( 1 - 0.5 * alpha , tmpLambda , System.Math.Sqrt( tmpLambda ) ) / n;
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "PoissonFit : " + ( e.Message ) );
         }
     }
@@ -431,9 +411,7 @@ public sealed partial class Statistics{
         try {
             // Only the point estimates are filled in, so both interval arrays stay at zero.
             InverseGaussianFit( X , out mu , out lambda );
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "InverseGaussianFit : " + ( e.Message ) );
         }
     }
@@ -466,9 +444,7 @@ public sealed partial class Statistics{
             // value.
             PCIb[ 0 ] = b * System.Math.Sqrt( 2 * n / JalraVik.Units.Probabilities.ChiSquareCDFInv( 1 - Alpha * 0.5 , 2 * n ) );
             PCIb[ 1 ] = b * System.Math.Sqrt( 2 * n / JalraVik.Units.Probabilities.ChiSquareCDFInv( Alpha * 0.5 , 2 * n ) );
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "RayleighFit : " + ( e.Message ) );
         }
     }
@@ -527,9 +503,7 @@ public sealed partial class Statistics{
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "StudentFit : " + ( e.Message ) );
         }
     }
@@ -577,9 +551,7 @@ public sealed partial class Statistics{
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "TriangularFit : " + ( e.Message ) );
         }
     }
@@ -593,9 +565,7 @@ public sealed partial class Statistics{
             // N is the sample maximum rounded up. The overload with intervals skips the complex
             // check itself, but it gets it through this call.
             N = (Int32) JalraVik.Units.Math387.Ceil( X.Max() );
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "UniformDFit : " + ( e.Message ) );
         }
     }
@@ -610,9 +580,7 @@ public sealed partial class Statistics{
             // 19].
             NConfInt[ 1 ] = N - tmpX;
             NConfInt[ 0 ] = tmpX;
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "UniformDFit : " + ( e.Message ) );
         }
     }
@@ -638,9 +606,7 @@ public sealed partial class Statistics{
             PCILow[ 0 ] = low;
             PCIHigh[ 1 ] = high;
             PCIHigh[ 0 ] = low + tmp;
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "UniformFit : " + ( e.Message ) );
         }
     }
@@ -700,9 +666,7 @@ public sealed partial class Statistics{
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref ii , ref jj );
             }
-        } catch( Exception ex ) {
-            Exception e;
-            e = ex;
+        } catch( Exception e ) {
             JalraVik.Units.Math387.ERaise( "WeibullFit : " + ( e.Message ) );
         }
     }
