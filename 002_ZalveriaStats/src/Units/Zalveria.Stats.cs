@@ -26,18 +26,10 @@ public sealed partial class Statistics{
                 Nu2 = (Int32) System.Math.Round( nu[ 1 ] );
                 v2 = X.StdDev( m );
                 v = v2 * v2;
-                // The lines down to tmp8 solve the F variance formula for Nu1, given the rounded
-                // Nu2. For Nu2 = 4 the (Nu2 - 4) factor is zero, so tmp6 is -1 and Nu1 starts at
-                // -2 before the clamp to 4 below.
-                double tmp1 = v * ( Nu2 - 4 ) * (Nu2 - 2) * (Nu2 - 2) * 0.5;
-                double tmp2 = 1.0 * Nu2;
-                double tmp3 = tmp2 * Nu2;
-                double tmp4 = tmp1 / tmp3;
-                double tmp5 = 1.0 * tmp4;
-                double tmp6 = tmp5 - 1;
-                double tmp7 = 1.0 * ( Nu2 - 2 );
-                double tmp8 = tmp7 / tmp6;
-                nu[ 0 ] = tmp8;
+                // This solves the F variance formula for Nu1, given the rounded Nu2. For Nu2 = 4 the
+                // (Nu2 - 4) factor is zero, so the divisor is -1 and Nu1 starts at -2 before the clamp
+                // to 4 below.
+                nu[ 0 ] = ( Nu2 - 2.0 ) / ( v * ( Nu2 - 4 ) * (Nu2 - 2) * (Nu2 - 2) * 0.5 / ( (double) Nu2 * Nu2 ) - 1 );
                 nu[ 0 ] = JalraVik.Units.Math387.Max( nu[ 0 ] , 4 );
                 Nu1 = (Int32) System.Math.Round( nu[ 0 ] );
                 JalraVik.TRealFunction tmpF = new JalraVik.TRealFunction( FLike );
