@@ -25,7 +25,7 @@ namespace Zalveria.Stats.Units
             {
                 ERaise("Percentile: High(P)-Low(P)<>High(Percentiles)-Low(Percentiles)");
             }
-            if ((((TMtxVec)X).Complex))
+            if ((X.Complex))
             {
                 ERaise("Percentile: X.Complex");
             }
@@ -72,8 +72,8 @@ namespace Zalveria.Stats.Units
                 {
                     // Result takes one element per row and inherits Src's complexity, so the
                     // complex branch follows Src.
-                    Result.Size(Src.Rows, ((TMtxVec)Src).Complex);
-                    if ((((TMtxVec)Result).Complex))
+                    Result.Size(Src.Rows, Src.Complex);
+                    if ((Result.Complex))
                     {
                         for (I = 0; I <= Src.Rows - 1; I++)
                         {
@@ -116,8 +116,8 @@ namespace Zalveria.Stats.Units
                 MtxVec.CreateIt(out D);
                 try
                 {
-                    Result.Size(Src.Cols, ((TMtxVec)Src).Complex);
-                    if ((((TMtxVec)Result).Complex))
+                    Result.Size(Src.Cols, Src.Complex);
+                    if ((Result.Complex))
                     {
                         for (I = 0; I <= Src.Cols - 1; I++)
                         {
@@ -163,17 +163,17 @@ namespace Zalveria.Stats.Units
             TVec RY;
             TVec D;
             MtxVec.CreateIt(out RX, out RY, out D);
-            if ((((TMtxVec)X).Complex) || (((TMtxVec)Y).Complex))
+            if ((X.Complex) || (Y.Complex))
             {
                 ERaise("SpearmanRankCorr: (X.Complex) or (Y.Complex)");
             }
-            if ((((TMtxVecBase)X).Length != ((TMtxVecBase)Y).Length))
+            if ((X.Length != Y.Length))
             {
                 ERaise("SpearmanRankCorr: X.Length <> Y.Length");
             }
             try
             {
-                N = ((TMtxVecBase)X).Length;
+                N = X.Length;
                 double R;
                 TiedRanks(X, RX, out R);
                 double R2;
@@ -240,7 +240,7 @@ namespace Zalveria.Stats.Units
         {
             double Result = Math387.NAN;
             int I;
-            if ((((TMtxVec)Data).Complex))
+            if ((Data.Complex))
             {
                 ERaise("SignTest: Data.Complex := true");
             }
@@ -259,13 +259,13 @@ namespace Zalveria.Stats.Units
                     int PosNright = 0;
                     // Starts as the full length and loses one for every zero difference. After the
                     // loop it holds the count of non-zero differences, the n of the test.
-                    int NNeg = ((TMtxVecBase)Data).Length;
+                    int NNeg = Data.Length;
                     ((TMtxVec)E).Normalize((TMtxVec)Data, Median, 1.0);
                     double[] E0 = default(double[]);
                     MtxVec.Enlist((TMtxVec)E, ref E0);
                     try
                     {
-                        for (I = 0; I <= ((TMtxVecBase)Data).Length - 1; I++)
+                        for (I = 0; I <= Data.Length - 1; I++)
                         {
                             if ((E0[I] > 0.0))
                             {
@@ -364,11 +364,11 @@ namespace Zalveria.Stats.Units
         public static double SignTest(TVec Data1, TVec Data2, [In, Out] ref THypothesisResult hRes, [In, Out] ref double Signif, [In, Out] ref double[] ConfInt, [DefaultParameterValue(THypothesisType.htTwoTailed)] THypothesisType hType, [DefaultParameterValue((double)0.05)] double Alpha)
         {
             double Result = Math387.NAN;
-            if ((((TMtxVecBase)Data1).Length != ((TMtxVecBase)Data2).Length))
+            if ((Data1.Length != Data2.Length))
             {
                 ERaise("SignTest: (Data1.Length <> Data2.Length)");
             }
-            if ((((TMtxVec)Data1).Complex) || (((TMtxVec)Data2).Complex))
+            if ((Data1.Complex) || (Data2.Complex))
             {
                 ERaise("SignTest: vectors must be real");
             }
@@ -408,7 +408,7 @@ namespace Zalveria.Stats.Units
             int N;
             try
             {
-                if ((((TMtxVec)Data).Complex))
+                if ((Data.Complex))
                 {
                     ERaise("tTest: Data.Complex = true");
                 }
@@ -423,7 +423,7 @@ namespace Zalveria.Stats.Units
                 }
                 else
                 {
-                    N = ((TMtxVecBase)Data).Length;
+                    N = Data.Length;
                     T = ((TDenseMtxVec)Data).Mean();
                     // Standard error of the mean uses the sample standard deviation around the
                     // mean just computed. A single sample or zero spread gives a NaN or infinite
@@ -500,11 +500,11 @@ namespace Zalveria.Stats.Units
             int N2;
             try
             {
-                if ((((TMtxVec)Data1).Complex) || (((TMtxVec)Data2).Complex))
+                if ((Data1.Complex) || (Data2.Complex))
                 {
                     ERaise("tTest: vectors must be real");
                 }
-                if ((Paired) && (((TMtxVecBase)Data1).Length != ((TMtxVecBase)Data2).Length))
+                if ((Paired) && (Data1.Length != Data2.Length))
                 {
                     ERaise("tTest: Data1.Length <> Data2.Length");
                 }
@@ -533,8 +533,8 @@ namespace Zalveria.Stats.Units
                 }
                 else
                 {
-                    N = ((TMtxVecBase)Data1).Length;
-                    N2 = ((TMtxVecBase)Data2).Length;
+                    N = Data1.Length;
+                    N2 = Data2.Length;
                     MS = ((TDenseMtxVec)Data1).Mean() - ((TDenseMtxVec)Data2).Mean();
                     // Sums of squared deviations from (n − 1)·s², pooled over N + N2 − 2 degrees
                     // of freedom.
@@ -601,7 +601,7 @@ namespace Zalveria.Stats.Units
             try
             {
                 double SEmean;
-                if ((((TMtxVec)Data).Complex))
+                if ((Data.Complex))
                 {
                     ERaise("ZTest: Data.Complex = true");
                 }
@@ -615,7 +615,7 @@ namespace Zalveria.Stats.Units
                     ConfInt[1] = Math387.NAN;
                     return Result;
                 }
-                int N = ((TMtxVecBase)Data).Length;
+                int N = Data.Length;
                 double T = ((TDenseMtxVec)Data).Mean();
                 // Known population sigma, so the normal distribution replaces Student t.
                 SEmean = Sigma / System.Math.Sqrt(N);
@@ -679,7 +679,7 @@ namespace Zalveria.Stats.Units
                 double SPlus;
                 double SMinus;
                 int NNeg;
-                if ((((TMtxVec)Data).Complex))
+                if ((Data.Complex))
                 {
                     ERaise("WilcoxonSign: Data.Complex = true");
                 }
@@ -701,7 +701,7 @@ namespace Zalveria.Stats.Units
                     ((TMtxVec)Diff).Normalize((TMtxVec)Data, Median, 1.0);
                     ((TMtxVec)D).Size((TMtxVecBase)Diff);
                     int Count = 0;
-                    for (I = 0; I <= ((TMtxVecBase)Diff).Length - 1; I++)
+                    for (I = 0; I <= Diff.Length - 1; I++)
                     {
                         if ((((TMtxVec)Diff).Values[I] != 0.0))
                         {
@@ -712,13 +712,13 @@ namespace Zalveria.Stats.Units
                     // D keeps only non-zero differences, in their original order. NNeg is their
                     // count, the n of the test.
                     D.Resize(Count, false);
-                    NNeg = ((TMtxVecBase)D).Length;
+                    NNeg = D.Length;
                     ((TMtxVec)AbsD).Abs((TMtxVec)D);
                     double Tied;
                     // Diff is reused to receive the ranks of |D|, so Diff[I] is the rank of D[I].
                     // Tied carries the tie correction.
                     TiedRanks(AbsD, Diff, out Tied);
-                    for (I = 0; I <= ((TMtxVecBase)AbsD).Length - 1; I++)
+                    for (I = 0; I <= AbsD.Length - 1; I++)
                     {
                         if ((((TMtxVec)D).Values[I] > 0.0))
                         {
@@ -812,11 +812,11 @@ namespace Zalveria.Stats.Units
         public static double WilcoxonSign(TVec Data1, TVec Data2, [In, Out] ref THypothesisResult hRes, [In, Out] ref double Signif, [In, Out] ref double[] ConfInt, [DefaultParameterValue(THypothesisType.htTwoTailed)] THypothesisType hType, [DefaultParameterValue((double)0.05)] double Alpha)
         {
             double Result = Math387.NAN;
-            if ((((TMtxVecBase)Data1).Length != ((TMtxVecBase)Data2).Length))
+            if ((Data1.Length != Data2.Length))
             {
                 ERaise("WilcoxonSign: (Data1.Length <> Data2.Length)");
             }
-            if ((((TMtxVec)Data1).Complex) || (((TMtxVec)Data2).Complex))
+            if ((Data1.Complex) || (Data2.Complex))
             {
                 ERaise("WilcoxonSign: vectors must be real");
             }

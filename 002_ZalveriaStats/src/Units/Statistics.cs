@@ -244,7 +244,7 @@ namespace Zalveria.Stats.Units
 					// and i/n - F, so the maximum of their absolute values is the two-sided KS
 					// distance.
 					ramp.Ramp(0.0, 1.0 / n);
-					Int32 last = ((TMtxVecBase)stats).Length - 1;
+					Int32 last = stats.Length - 1;
 					i = 0;
 					while (i <= last)
 						{
@@ -266,7 +266,7 @@ namespace Zalveria.Stats.Units
 					// FindAndGather gathers the stats > KSStat into sample, so its length
 					// counts the exceedances in this batch.
 					sample.FindAndGather((TMtxVec)stats, ">", KSStat, (TVec)null);
-					fraction = (Double)(((TMtxVecBase)sample).Length / batch);
+					fraction = (Double)(sample.Length / batch);
 					total = (Double)(batch + previous);
 					Crit = (Double)((Crit * previous + percentile * batch) / total);
 					Signif = (Double)((Signif * previous + fraction * batch) / total);
@@ -350,8 +350,8 @@ namespace Zalveria.Stats.Units
 			Int32 i, count;
 			frame.dist = dist;
 			TVec data = (TVec)PConst[0];
-			count = ((TMtxVecBase)data).Length;
-			Int32 parCount = ((TMtxVecBase)Pars).Length;
+			count = data.Length;
+			Int32 parCount = Pars.Length;
 			TMtx upper, lower;
 			JalraVik.Units.MtxVec.CreateIt(out upper, out lower);
 			try
@@ -362,7 +362,7 @@ namespace Zalveria.Stats.Units
 					{
 					upper.Size(parCount, count);
 					((TMtxVec)lower).Size((TMtxVecBase)upper);
-					Int32 last = ((TMtxVecBase)Pars).Length - 1;
+					Int32 last = Pars.Length - 1;
 					i = 0;
 					while (i <= last)
 						{
@@ -649,7 +649,7 @@ namespace Zalveria.Stats.Units
 				Double stat = 0;
 				z.ZScore(Data);
 				JalraVik.Units.Probabilities.NormalCDF((TDenseMtxVec)z, (Double)(0.0), (Double)(1.0), (TDenseMtxVec)cdf);
-				n = ((TMtxVecBase)cdf).Length;
+				n = cdf.Length;
 				i = 1;
 				while (i <= n)
 					{
@@ -681,7 +681,7 @@ namespace Zalveria.Stats.Units
 			{
 			Int32 i;
 			Double sum = 0;
-			Int32 n = ((TMtxVecBase)Data).Length;
+			Int32 n = Data.Length;
 			Double result;
 			Double stat = 0;
 			Signif = 0.0;

@@ -224,7 +224,7 @@ public sealed partial class Statistics {
             JalraVik.Units.MtxVec.CreateIt(out Norms, out d, out p, out q);
             try {
                 Z.Copy((TMtxVec)X);
-                Norms.Size(Z.Rows, ((TMtxVec)Z).Complex);
+                Norms.Size(Z.Rows, Z.Complex);
                 // normalize
                 if (Normalize) {
                     for(i=0;i<=(Z.Rows-1);i++) {
