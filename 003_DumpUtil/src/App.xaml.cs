@@ -157,7 +157,7 @@ namespace DumpUtil
             else
                 AppNameAndVersion = exeInfo.ProductName + " v" + exeInfo.ProductVersion;
 
-            // Due to bug #55658, multiple DumpUtil processes can be started in rare cases.
+            // Multiple DumpUtil processes can be started in rare cases.
             //     
             // The check has been moved here from the Updater startup logic. We create a mutex based on the
             // exe file path hash. If an existing mutex can be opened, a semaphore is released
