@@ -17,7 +17,7 @@ namespace WinDarabNet
         internal unsafe IApplication* Interface
         {
             get { return (this == null) ? null : *(IApplication**)m_Ptr; }
-            set { m_Ptr = (ApplicationNative*)Module1.Bind(this, m_Ptr, value); }
+            set { m_Ptr = (ApplicationNative*)Thunks.Bind(this, m_Ptr, value); }
         }
 
         internal static unsafe Application CreateWrapper(IApplication* obj)
@@ -27,7 +27,7 @@ namespace WinDarabNet
 
         public unsafe void Dispose()
         {
-            Module1.Free(this, m_Ptr);
+            Thunks.Free(this, m_Ptr);
             m_Ptr = null;
             GC.SuppressFinalize(this);
         }
@@ -48,32 +48,32 @@ namespace WinDarabNet
 
         public unsafe DataFileCollection DataFiles
         {
-            get { return m_DataFiles ??= Module1.ApplicationGetDataFiles(*(long*)m_Ptr, new DataFileCollection()); }
+            get { return m_DataFiles ??= Thunks.ApplicationGetDataFiles(*(long*)m_Ptr, new DataFileCollection()); }
         }
 
         public unsafe OverlayCollection Overlays
         {
-            get { return m_Overlays ??= Module1.ApplicationGetOverlays(*(long*)m_Ptr, new OverlayCollection()); }
+            get { return m_Overlays ??= Thunks.ApplicationGetOverlays(*(long*)m_Ptr, new OverlayCollection()); }
         }
 
         public unsafe DataDomain DataDomain
         {
-            get { return DataDomainBase.GetWrapper(Module1.ApplicationGetDataDomain(*(long*)m_Ptr)); }
+            get { return DataDomainBase.GetWrapper(Thunks.ApplicationGetDataDomain(*(long*)m_Ptr)); }
         }
 
         public unsafe TextImport CreateTextImport()
         {
-            return TextImport.GetWrapper(Module1.ApplicationCreateTextImport(*(long*)m_Ptr));
+            return TextImport.GetWrapper(Thunks.ApplicationCreateTextImport(*(long*)m_Ptr));
         }
 
         public unsafe PluginCommand CreatePluginCommand(string name, bool withButton)
         {
-            return PluginCommandBase.GetWrapper((IPluginCommand*)Module1.ApplicationCreatePluginCommand(*(long*)m_Ptr, name, withButton));
+            return PluginCommandBase.GetWrapper((IPluginCommand*)Thunks.ApplicationCreatePluginCommand(*(long*)m_Ptr, name, withButton));
         }
 
         public unsafe void AddPluginCommand(PluginCommand command)
         {
-            Module1.ApplicationAddPluginCommand(*(long*)m_Ptr, *(long*)command.m_Ptr);
+            Thunks.ApplicationAddPluginCommand(*(long*)m_Ptr, *(long*)command.m_Ptr);
         }
     }
 
@@ -85,7 +85,7 @@ namespace WinDarabNet
         internal unsafe IEventCategory* Interface
         {
             get { return (this == null) ? null : *(IEventCategory**)m_Ptr; }
-            set { m_Ptr = (EventCategoryNative*)Module1.Bind(this, m_Ptr, value); }
+            set { m_Ptr = (EventCategoryNative*)Thunks.Bind(this, m_Ptr, value); }
         }
 
         internal static unsafe EventCategory CreateWrapper(IEventCategory* obj)
@@ -95,7 +95,7 @@ namespace WinDarabNet
 
         public unsafe void Dispose()
         {
-            Module1.Free(this, m_Ptr);
+            Thunks.Free(this, m_Ptr);
             m_Ptr = null;
         }
     }
@@ -111,7 +111,7 @@ namespace WinDarabNet
 
         public unsafe string Name
         {
-            get { return Module1.GetText(*(long*)m_Ptr, "Name"); }
+            get { return Thunks.GetText(*(long*)m_Ptr, "Name"); }
         }
     }
 
@@ -123,7 +123,7 @@ namespace WinDarabNet
         internal unsafe IEventRule* Interface
         {
             get { return (this == null) ? null : *(IEventRule**)m_Ptr; }
-            set { m_Ptr = (EventRuleNative*)Module1.Bind(this, m_Ptr, value); }
+            set { m_Ptr = (EventRuleNative*)Thunks.Bind(this, m_Ptr, value); }
         }
 
         internal static unsafe EventRule CreateWrapper(IEventRule* obj)
@@ -133,7 +133,7 @@ namespace WinDarabNet
 
         public unsafe void Dispose()
         {
-            Module1.Free(this, m_Ptr);
+            Thunks.Free(this, m_Ptr);
             m_Ptr = null;
         }
     }

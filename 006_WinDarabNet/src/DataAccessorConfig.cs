@@ -21,7 +21,7 @@ namespace WinDarabNet
     {
         set
         {
-            Module1.col(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, value == null ? null : (WinDarab.IDataFile*)*(long*)(value.m_Ptr));
+            Thunks.col(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, value == null ? null : (WinDarab.IDataFile*)*(long*)(value.m_Ptr));
             GC.KeepAlive(this);
         }
     }
@@ -29,7 +29,7 @@ namespace WinDarabNet
     {
         set
         {
-            Module1.con(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, value == null ? null : (WinDarab.IOverlay*)*(long*)(value.m_Ptr));
+            Thunks.con(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, value == null ? null : (WinDarab.IOverlay*)*(long*)(value.m_Ptr));
             GC.KeepAlive(this);
         }
     }
@@ -37,7 +37,7 @@ namespace WinDarabNet
     {
         set
         {
-            Module1.cor(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, value == null ? null : (WinDarab.ITimeLine*)*(long*)(value.m_Ptr));
+            Thunks.cor(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, value == null ? null : (WinDarab.ITimeLine*)*(long*)(value.m_Ptr));
             GC.KeepAlive(this);
         }
     }
@@ -60,7 +60,7 @@ namespace WinDarabNet
         [return: MarshalAs(UnmanagedType.U1)]
         get       {
             // The native value is a BOOL, so any non-zero value reads as true.
-            bool ret /* return value or output */ = Module1.cos(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr) != 0; // BOOL to Boolean
+            bool ret /* return value or output */ = Thunks.cos(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr) != 0; // BOOL to Boolean
             GC.KeepAlive(this);
             return ret;
         }
@@ -73,7 +73,7 @@ namespace WinDarabNet
         if (!value)
             tmp = ~tmp;
          short tmp_ = (short)tmp;
-            Module1.cot(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, tmp_);
+            Thunks.cot(this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr, tmp_);
             GC.KeepAlive(this);
         }
     }

@@ -29,7 +29,7 @@ namespace WinDarabNet
             // Checked before Combine, so the sink is bound once, when the list goes from empty to
             // one handler.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.but((NativeBlock15*)(m_Sink), *(long*)m_Ptr);
+                Thunks.but((NativeBlock15*)(m_Sink), *(long*)m_Ptr);
             propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
             GC.KeepAlive(this);
         }
@@ -39,7 +39,7 @@ namespace WinDarabNet
             // Checked after Remove, so the sink is unbound only when the list is empty. Removing a
             // handler that was never added from an empty list unbinds again.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.bus((NativeBlock15*)(m_Sink));
+                Thunks.bus((NativeBlock15*)(m_Sink));
             GC.KeepAlive(this);
         }
     }
@@ -89,7 +89,7 @@ namespace WinDarabNet
     internal virtual void FirePropertyChanged( /* COM native Unicode C-string */ char* propertyName)
     {  OnPropertyChanged(propertyName == null ? null : new string(propertyName));   GC.KeepAlive(this); }
     /// <summary> pointer to this instance's unmanaged interface </summary>   
-    internal WinDarab.IDataAccessorConfig* Interface { get { return this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr; } set { m_Ptr = (NativeAccessorConfig*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.ir*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
+    internal WinDarab.IDataAccessorConfig* Interface { get { return this == null ? null : (WinDarab.IDataAccessorConfig*)*(long*)m_Ptr; } set { m_Ptr = (NativeAccessorConfig*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.ir*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
     internal virtual void OnInterfaceChanged() { }
 
 

@@ -21,7 +21,7 @@ namespace WinDarabNet
     {
         [return: MarshalAs(UnmanagedType.U1)]
         get       {
-            bool ret /* return value or output */ = Module1.cqk(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr) != 0; // BOOL to Boolean
+            bool ret /* return value or output */ = Thunks.cqk(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr) != 0; // BOOL to Boolean
             GC.KeepAlive(this);
             return ret;
         }
@@ -31,7 +31,7 @@ namespace WinDarabNet
         get       {
             // The native enum value is cast without a range check, so unknown native values pass
             // through unchanged.
-            EventSeverity ret /* return value */ = (EventSeverity)Module1.cqm(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr) /* enum WinDarab.eDataFileEventSeverity */;
+            EventSeverity ret /* return value */ = (EventSeverity)Thunks.cqm(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr) /* enum WinDarab.eDataFileEventSeverity */;
             GC.KeepAlive(this);
             return ret;
         }
@@ -43,7 +43,7 @@ namespace WinDarabNet
     {
         get
         {
-            double ret /* return value or output */ = Module1.cqo(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr);
+            double ret /* return value or output */ = Thunks.cqo(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }
@@ -52,7 +52,7 @@ namespace WinDarabNet
     {
         get
         {
-            double ret /* return value or output */ = Module1.cqq(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr);
+            double ret /* return value or output */ = Thunks.cqq(this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }

@@ -21,7 +21,7 @@ namespace WinDarabNet
             // The first subscriber binds the native sink so the native object can raise property
             // changes.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.bxc((NativeBlock19*)(m_Sink), *(long*)m_Ptr);
+                Thunks.bxc((NativeBlock19*)(m_Sink), *(long*)m_Ptr);
             propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
             GC.KeepAlive(this);
         }
@@ -30,7 +30,7 @@ namespace WinDarabNet
             propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler, value);
             // The native sink is unbound only once the handler list is empty again.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.bxb((NativeBlock19*)(m_Sink));
+                Thunks.bxb((NativeBlock19*)(m_Sink));
             GC.KeepAlive(this);
         }
     }
@@ -77,7 +77,7 @@ namespace WinDarabNet
     internal virtual void FirePropertyChanged( /* COM native Unicode C-string */ char* propertyName)
     {  OnPropertyChanged(propertyName == null ? null : new string(propertyName));   GC.KeepAlive(this); }
     /// <summary> pointer to this instance's unmanaged interface </summary>   
-    internal WinDarab.IDataFileEvent* Interface { get { return this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr; } set { m_Ptr = (NativeEventHandle*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.js*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
+    internal WinDarab.IDataFileEvent* Interface { get { return this == null ? null : (WinDarab.IDataFileEvent*)*(long*)m_Ptr; } set { m_Ptr = (NativeEventHandle*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.js*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
     internal virtual void OnInterfaceChanged() { }
 
 

@@ -22,13 +22,13 @@ namespace WinDarabNet
     {
         get
         {
-            double ret /* return value or output */ = Module1.cpp(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr);
+            double ret /* return value or output */ = Thunks.cpp(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }
         set
         {
-            Module1.cpq(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, value);
+            Thunks.cpq(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, value);
             GC.KeepAlive(this);
         }
     }
@@ -36,13 +36,13 @@ namespace WinDarabNet
     {
         get
         {
-            double ret /* return value or output */ = Module1.cpr(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr);
+            double ret /* return value or output */ = Thunks.cpr(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }
         set
         {
-            Module1.cps(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, value);
+            Thunks.cps(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, value);
             GC.KeepAlive(this);
         }
     }
@@ -50,7 +50,7 @@ namespace WinDarabNet
     {
         [return: MarshalAs(UnmanagedType.U1)]
         get       {
-            bool ret /* return value or output */ = Module1.cpt(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr) != 0; // BOOL to Boolean
+            bool ret /* return value or output */ = Thunks.cpt(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr) != 0; // BOOL to Boolean
             GC.KeepAlive(this);
             return ret;
         }
@@ -59,7 +59,7 @@ namespace WinDarabNet
         {
             // Sends 1 or 0 to the native side. The VARIANT_BOOL setter in DataAccessorConfig sends
             // -1 instead.
-            Module1.cpu(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, (short)(value ? 1 : 0)); // Boolean to BOOL
+            Thunks.cpu(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, (short)(value ? 1 : 0)); // Boolean to BOOL
             GC.KeepAlive(this);
         }
     }
@@ -67,14 +67,14 @@ namespace WinDarabNet
     {
         [return: MarshalAs(UnmanagedType.U1)]
         get       {
-            bool ret /* return value or output */ = Module1.cpv(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr) != 0; // BOOL to Boolean
+            bool ret /* return value or output */ = Thunks.cpv(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr) != 0; // BOOL to Boolean
             GC.KeepAlive(this);
             return ret;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
         {
-            Module1.cpw(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, (short)(value ? 1 : 0)); // Boolean to BOOL
+            Thunks.cpw(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, (short)(value ? 1 : 0)); // Boolean to BOOL
             GC.KeepAlive(this);
         }
     }
@@ -85,14 +85,14 @@ namespace WinDarabNet
     {
         [return: MarshalAs(UnmanagedType.U1)]
         get       {
-            bool ret /* return value or output */ = Module1.cqb(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr) != 0; // BOOL to Boolean
+            bool ret /* return value or output */ = Thunks.cqb(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr) != 0; // BOOL to Boolean
             GC.KeepAlive(this);
             return ret;
         }
         [param: MarshalAs(UnmanagedType.U1)]
         set
         {
-            Module1.cqc(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, (short)(value ? 1 : 0)); // Boolean to BOOL
+            Thunks.cqc(this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr, (short)(value ? 1 : 0)); // Boolean to BOOL
             GC.KeepAlive(this);
         }
     }

@@ -21,7 +21,7 @@ namespace WinDarabNet
             // The sink is bound on the first subscriber only. The check runs before Combine, so it
             // does not fire again for later subscribers.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.bwj((NativeBlock21*)(m_Sink), *(long*)m_Ptr);
+                Thunks.bwj((NativeBlock21*)(m_Sink), *(long*)m_Ptr);
             propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
             GC.KeepAlive(this);
         }
@@ -31,7 +31,7 @@ namespace WinDarabNet
             // The sink is unbound only after the last subscriber is removed. The check runs after
             // Remove for that reason.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.bwi((NativeBlock21*)(m_Sink));
+                Thunks.bwi((NativeBlock21*)(m_Sink));
             GC.KeepAlive(this);
         }
     }
@@ -81,7 +81,7 @@ namespace WinDarabNet
     internal virtual void FirePropertyChanged( /* COM native Unicode C-string */ char* propertyName)
     {  OnPropertyChanged(propertyName == null ? null : new string(propertyName));   GC.KeepAlive(this); }
     /// <summary> pointer to this instance's unmanaged interface </summary>   
-    internal WinDarab.IDataFileExport* Interface { get { return this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr; } set { m_Ptr = (NativeDataFileExport*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.je*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
+    internal WinDarab.IDataFileExport* Interface { get { return this == null ? null : (WinDarab.IDataFileExport*)*(long*)m_Ptr; } set { m_Ptr = (NativeDataFileExport*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.je*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
     internal virtual void OnInterfaceChanged() { }
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using WinDarab;
-using static Module1;
+using static Thunks;
 
 namespace WinDarabNet
 {
@@ -13,14 +13,14 @@ namespace WinDarabNet
     {
         static int B(bool value) => value ? 1 : 0;
 
-        internal static void AdviseChannelSink(NativeBlock11* s, long p) => Module1.Advise(s, p, ((ChannelBase)Module1.W(p)).FirePropertyChanged);
-        internal static void UnadviseChannelSink(NativeBlock11* s) => Module1.Unadvise(s);
-        internal static void AdviseLapSink(NativeBlock30* s, long p) => Module1.Advise(s, p, ((LapBase)Module1.W(p)).FirePropertyChanged);
-        internal static void UnadviseLapSink(NativeBlock30* s) => Module1.Unadvise(s);
-        internal static void AdviseDataFilePropertySink(NativeBlock22* s, long p) => Module1.Advise(s, p, ((DataFilePropertyBase)Module1.W(p)).FirePropertyChanged);
-        internal static void UnadviseDataFilePropertySink(NativeBlock22* s) => Module1.Unadvise(s);
+        internal static void AdviseChannelSink(NativeBlock11* s, long p) => Thunks.Advise(s, p, ((ChannelBase)Thunks.W(p)).FirePropertyChanged);
+        internal static void UnadviseChannelSink(NativeBlock11* s) => Thunks.Unadvise(s);
+        internal static void AdviseLapSink(NativeBlock30* s, long p) => Thunks.Advise(s, p, ((LapBase)Thunks.W(p)).FirePropertyChanged);
+        internal static void UnadviseLapSink(NativeBlock30* s) => Thunks.Unadvise(s);
+        internal static void AdviseDataFilePropertySink(NativeBlock22* s, long p) => Thunks.Advise(s, p, ((DataFilePropertyBase)Thunks.W(p)).FirePropertyChanged);
+        internal static void UnadviseDataFilePropertySink(NativeBlock22* s) => Thunks.Unadvise(s);
 
-        internal static void SetChannelDataFile(long p, IDataFile* v) => S(p, "DataFile", Module1.H(v));
+        internal static void SetChannelDataFile(long p, IDataFile* v) => S(p, "DataFile", Thunks.H(v));
         internal static __MIDL___MIDL_itf_WinDarab_0000_0025_0001 GetChannelDataType(long p) => G<__MIDL___MIDL_itf_WinDarab_0000_0025_0001>(p, "DataType");
         internal static void SetChannelDataType(long p, __MIDL___MIDL_itf_WinDarab_0000_0025_0001 v) => S(p, "DataType", v);
         internal static int GetChannelDataBits(long p) => G<int>(p, "DataBits");
@@ -39,9 +39,9 @@ namespace WinDarabNet
         internal static void SetChannelTimeLine(long p, ITimeLine* v)
         {
             HostChannel c = C(p);
-            c.Times = ((HostTimeLine)Module1.H(v))?.Times ?? c.Times;
+            c.Times = ((HostTimeLine)Thunks.H(v))?.Times ?? c.Times;
             Array.Resize(ref c.Values, c.Samples);
-            S(p, "TimeLine", Module1.H(v));
+            S(p, "TimeLine", Thunks.H(v));
         }
 
         internal static int GetChannelIsAvailable(long p) => B(C(p).Samples > 0);

@@ -28,7 +28,7 @@ namespace WinDarabNet
 				// pays for change events only while someone listens.
 				if (propertyChangedEventHandler == null && m_Sink != null)
 				{
-					Module1.cag((NativeBlock37*)m_Sink, *(long*)m_Ptr);
+					Thunks.cag((NativeBlock37*)m_Sink, *(long*)m_Ptr);
 				}
 				propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
 				GC.KeepAlive(this);
@@ -41,7 +41,7 @@ namespace WinDarabNet
 				// handler that was never added leaves a non-null list, so the sink stays attached.
 				if (removeFromInvocationList == null && m_Sink != null)
 				{
-					Module1.caf((NativeBlock37*)m_Sink);
+					Thunks.caf((NativeBlock37*)m_Sink);
 				}
 				GC.KeepAlive(this);
 			}
@@ -131,7 +131,7 @@ namespace WinDarabNet
 				}
 				return (WinDarab.ITextImport*)result;
 			}
-		    set { m_Ptr = (NativeObjectHandle*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.AtlSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+		    set { m_Ptr = (NativeObjectHandle*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.AtlSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()

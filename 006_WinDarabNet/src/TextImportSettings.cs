@@ -11,7 +11,7 @@ namespace WinDarabNet
         {
             // The native character is cut down to a signed byte. Values above 127 come back
             // negative.
-            sbyte ret /* return value roundtrip */ = (sbyte)Module1.crq(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
+            sbyte ret /* return value roundtrip */ = (sbyte)Thunks.crq(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }
@@ -19,7 +19,7 @@ namespace WinDarabNet
         {
             // A negative sbyte sign-extends when cast to ushort. For example, -1 becomes 0xFFFF,
             // not 0xFF.
-            Module1.crr(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, (ushort)value);
+            Thunks.crr(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, (ushort)value);
             GC.KeepAlive(this);
         }
     }
@@ -27,13 +27,13 @@ namespace WinDarabNet
     {
         get
         {
-            int ret /* return value or output */ = Module1.crs(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
+            int ret /* return value or output */ = Thunks.crs(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }
         set
         {
-            Module1.crt(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, value);
+            Thunks.crt(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, value);
             GC.KeepAlive(this);
         }
     }
@@ -41,13 +41,13 @@ namespace WinDarabNet
     {
         get
         {
-            int ret /* return value or output */ = Module1.cru(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
+            int ret /* return value or output */ = Thunks.cru(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }
         set
         {
-            Module1.crv(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, value);
+            Thunks.crv(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, value);
             GC.KeepAlive(this);
         }
     }
@@ -58,13 +58,13 @@ namespace WinDarabNet
     {
         get
         {
-            int ret /* return value or output */ = Module1.crw(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
+            int ret /* return value or output */ = Thunks.crw(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr);
             GC.KeepAlive(this);
             return ret;
         }
         set
         {
-            Module1.crx(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, value);
+            Thunks.crx(this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr, value);
             GC.KeepAlive(this);
         }
     }

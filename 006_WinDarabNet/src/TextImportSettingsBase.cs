@@ -20,7 +20,7 @@ namespace WinDarabNet
         {
             // Binds the native sink on the first subscriber only.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.cac((NativeBlock38*)(m_Sink), *(long*)m_Ptr);
+                Thunks.cac((NativeBlock38*)(m_Sink), *(long*)m_Ptr);
             propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
             GC.KeepAlive(this);
         }
@@ -29,7 +29,7 @@ namespace WinDarabNet
             propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler, value);
             // Unbinds only after the last subscriber is removed.
             if (propertyChangedEventHandler == null && m_Sink != null)
-                Module1.cab((NativeBlock38*)(m_Sink));
+                Thunks.cab((NativeBlock38*)(m_Sink));
             GC.KeepAlive(this);
         }
     }
@@ -78,7 +78,7 @@ namespace WinDarabNet
     internal virtual void FirePropertyChanged( /* COM native Unicode C-string */ char* propertyName)
     {  OnPropertyChanged(propertyName == null ? null : new string(propertyName));   GC.KeepAlive(this); }
     /// <summary> pointer to this instance's unmanaged interface </summary>   
-    internal WinDarab.ITextImportSettings* Interface { get { return this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr; } set { m_Ptr = (NativeTextImportSettings*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.kj*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
+    internal WinDarab.ITextImportSettings* Interface { get { return this == null ? null : (WinDarab.ITextImportSettings*)*(long*)m_Ptr; } set { m_Ptr = (NativeTextImportSettings*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.kj*)((long*)m_Ptr + 1); OnInterfaceChanged(); } }
     internal virtual void OnInterfaceChanged() { }
 
 

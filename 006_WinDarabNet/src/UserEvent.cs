@@ -24,7 +24,7 @@ namespace WinDarabNet
         set
         {
             // The call is made through the base IDataFileEvent interface. Null clears the file.
-            Module1.cqj((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value == null ? null : (WinDarab.IDataFile*)*(long*)(value.m_Ptr));
+            Thunks.cqj((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value == null ? null : (WinDarab.IDataFile*)*(long*)(value.m_Ptr));
             GC.KeepAlive(this);
         }
     }
@@ -38,7 +38,7 @@ namespace WinDarabNet
         [param: MarshalAs(UnmanagedType.U1)]
         set
         {
-            Module1.cql((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), (short)(value ? 1 : 0)); // Boolean to BOOL
+            Thunks.cql((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), (short)(value ? 1 : 0)); // Boolean to BOOL
             GC.KeepAlive(this);
         }
     }
@@ -51,7 +51,7 @@ namespace WinDarabNet
         set
         {
             // The enum value is cast straight to the native type without validation.
-            Module1.cqn((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), ((WinDarab.eDataFileEventSeverity)(value)) /* enum WinDarab.eDataFileEventSeverity */);
+            Thunks.cqn((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), ((WinDarab.eDataFileEventSeverity)(value)) /* enum WinDarab.eDataFileEventSeverity */);
             GC.KeepAlive(this);
         }
     }
@@ -63,7 +63,7 @@ namespace WinDarabNet
         }
         set
         {
-            Module1.cqp((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value);
+            Thunks.cqp((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value);
             GC.KeepAlive(this);
         }
     }
@@ -75,7 +75,7 @@ namespace WinDarabNet
         }
         set
         {
-            Module1.cqr((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value);
+            Thunks.cqr((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value);
             GC.KeepAlive(this);
         }
     }
@@ -104,7 +104,7 @@ namespace WinDarabNet
         }
         set
         {
-            Module1.cqy((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value == null ? null : (WinDarab.IEventCategory*)*(long*)(value.m_Ptr));
+            Thunks.cqy((WinDarab.IDataFileEvent*)(WinDarab.IUserEvent*)(this.m_Ptr), value == null ? null : (WinDarab.IEventCategory*)*(long*)(value.m_Ptr));
             GC.KeepAlive(this);
         }
     }
@@ -126,14 +126,14 @@ namespace WinDarabNet
     public bool Publish()
     {
         // A non-zero native result maps to true.
-        bool ret /* output */ = Module1.cre((WinDarab.IUserEvent*)(this.m_Ptr)) != 0; // BOOL to Boolean
+        bool ret /* output */ = Thunks.cre((WinDarab.IUserEvent*)(this.m_Ptr)) != 0; // BOOL to Boolean
         GC.KeepAlive(this);
         return ret;
     }
 
     public void Delete()
     {
-        Module1.crf((WinDarab.IUserEvent*)(this.m_Ptr));
+        Thunks.crf((WinDarab.IUserEvent*)(this.m_Ptr));
         GC.KeepAlive(this);
     }
 

@@ -44,7 +44,7 @@ namespace WinDarabNet
                 {
                     // Connects the sink to the current native object so native property changes
                     // reach FirePropertyChanged.
-                    Module1.bsr((NativeBlock12*)this.m_Sink, *(long*)this.m_Ptr);
+                    Thunks.bsr((NativeBlock12*)this.m_Sink, *(long*)this.m_Ptr);
                 }
                 this.propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedEventHandler, value);
                 // Keeps the wrapper reachable until the native call has returned, so the finalizer
@@ -61,7 +61,7 @@ namespace WinDarabNet
                 // Removing from an empty list just disconnects again.
                 if (eventHandler == null && this.m_Sink != null)
                 {
-                    Module1.bsq((NativeBlock12*)this.m_Sink);
+                    Thunks.bsq((NativeBlock12*)this.m_Sink);
                 }
                 GC.KeepAlive(this);
             }
@@ -141,7 +141,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IChannelAccessor*)*(long*)this.m_Ptr;
             }
-            set { m_Ptr = (cx*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.hv*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (cx*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.hv*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -199,7 +199,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            Module1.cnr(mPtr);
+            Thunks.cnr(mPtr);
             GC.KeepAlive(this);
             GC.SuppressFinalize(this);
         }
@@ -215,7 +215,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            Module1.cnr(mPtr);
+            Thunks.cnr(mPtr);
             GC.KeepAlive(this);
         }
 
@@ -234,7 +234,7 @@ namespace WinDarabNet
                 {
                     mPtr = *(long*)this.m_Ptr;
                 }
-                long num = Module1.cnu(mPtr);
+                long num = Thunks.cnu(mPtr);
                 GC.KeepAlive(this);
                 return num;
             }
@@ -254,7 +254,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cnv(mPtr, SampleIndex);
+            double num = Thunks.cnv(mPtr, SampleIndex);
             GC.KeepAlive(this);
             return num;
         }
@@ -273,7 +273,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cnw(mPtr, SampleIndex);
+            double num = Thunks.cnw(mPtr, SampleIndex);
             GC.KeepAlive(this);
             return num;
         }
@@ -291,7 +291,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cnx(mPtr, TimeStamp, (WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0025_0003)SignalKind);
+            double num = Thunks.cnx(mPtr, TimeStamp, (WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0025_0003)SignalKind);
             GC.KeepAlive(this);
             return num;
         }
@@ -310,7 +310,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cny(mPtr, Value);
+            double num = Thunks.cny(mPtr, Value);
             GC.KeepAlive(this);
             return num;
         }
@@ -329,7 +329,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            long num = Module1.cnz(mPtr, Value);
+            long num = Thunks.cnz(mPtr, Value);
             GC.KeepAlive(this);
             return num;
         }
@@ -348,7 +348,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            long num = Module1.coa(mPtr, Value);
+            long num = Thunks.coa(mPtr, Value);
             GC.KeepAlive(this);
             return num;
         }
@@ -367,7 +367,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            long num = Module1.cob(mPtr, Value);
+            long num = Thunks.cob(mPtr, Value);
             GC.KeepAlive(this);
             return num;
         }
@@ -386,7 +386,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            long num = Module1.coc(mPtr, Value);
+            long num = Thunks.coc(mPtr, Value);
             GC.KeepAlive(this);
             return num;
         }
@@ -405,7 +405,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cof(mPtr, InternalValue);
+            double num = Thunks.cof(mPtr, InternalValue);
             GC.KeepAlive(this);
             return num;
         }
@@ -424,7 +424,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cog(mPtr, PhysicalValue);
+            double num = Thunks.cog(mPtr, PhysicalValue);
             GC.KeepAlive(this);
             return num;
         }
@@ -476,7 +476,7 @@ namespace WinDarabNet
             {
                 if (this.propertyChangedEventHandler == null && this.m_Sink != null)
                 {
-                    Module1.bsv((NativeBlock36*)this.m_Sink, *(long*)this.m_Ptr);
+                    Thunks.bsv((NativeBlock36*)this.m_Sink, *(long*)this.m_Ptr);
                 }
                 this.propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedEventHandler, value);
                 GC.KeepAlive(this);
@@ -487,7 +487,7 @@ namespace WinDarabNet
                 PropertyChangedEventHandler eventHandler = this.propertyChangedEventHandler;
                 if (eventHandler == null && this.m_Sink != null)
                 {
-                    Module1.bsu((NativeBlock36*)this.m_Sink);
+                    Thunks.bsu((NativeBlock36*)this.m_Sink);
                 }
                 GC.KeepAlive(this);
             }
@@ -559,7 +559,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IQuantisation*)*(long*)this.m_Ptr;
             }
-            set { m_Ptr = (de*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.hw*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (de*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.hw*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -617,7 +617,7 @@ namespace WinDarabNet
                 }
                 // The native enum is cast directly to QuantisationKind, so the numeric values of
                 // both enums must stay aligned.
-                WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0023_0001 kind = Module1.cmv(mPtr);
+                WinDarab.__MIDL___MIDL_itf_WinDarab_0000_0023_0001 kind = Thunks.cmv(mPtr);
                 GC.KeepAlive(this);
                 return (QuantisationKind)kind;
             }
@@ -637,7 +637,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cmw(mPtr, rawValue);
+            double num = Thunks.cmw(mPtr, rawValue);
             GC.KeepAlive(this);
             return num;
         }
@@ -653,7 +653,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cmx(mPtr, physicalValue);
+            double num = Thunks.cmx(mPtr, physicalValue);
             GC.KeepAlive(this);
             return num;
         }
@@ -678,7 +678,7 @@ namespace WinDarabNet
             {
                 if (this.propertyChangedEventHandler == null && this.m_Sink != null)
                 {
-                    Module1.bsz((NativeBlock40*)this.m_Sink, *(long*)this.m_Ptr);
+                    Thunks.bsz((NativeBlock40*)this.m_Sink, *(long*)this.m_Ptr);
                 }
                 this.propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedEventHandler, value);
                 GC.KeepAlive(this);
@@ -689,7 +689,7 @@ namespace WinDarabNet
                 PropertyChangedEventHandler eventHandler = this.propertyChangedEventHandler;
                 if (eventHandler == null && this.m_Sink != null)
                 {
-                    Module1.bsy((NativeBlock40*)this.m_Sink);
+                    Thunks.bsy((NativeBlock40*)this.m_Sink);
                 }
                 GC.KeepAlive(this);
             }
@@ -761,7 +761,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IUnitConverter*)*(long*)this.m_Ptr;
             }
-            set { m_Ptr = (dd*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.hx*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (dd*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.hx*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -815,7 +815,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cna(mPtr, internalValue);
+            double num = Thunks.cna(mPtr, internalValue);
             GC.KeepAlive(this);
             return num;
         }
@@ -831,7 +831,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            double num = Module1.cnb(mPtr, physicalValue);
+            double num = Thunks.cnb(mPtr, physicalValue);
             GC.KeepAlive(this);
             return num;
         }
@@ -867,7 +867,7 @@ namespace WinDarabNet
                     WinDarab.IVirtualChannel* mPtr = this.m_Ptr.op_Implicit();
                     // Connects the sink to the current virtual-channel interface held in m_Ptr,
                     // which may be null until OnInterfaceChanged has run.
-                    Module1.cbr((NativeBlock41*)mCalculateEventSink, (IUnknown*)mPtr);
+                    Thunks.cbr((NativeBlock41*)mCalculateEventSink, (IUnknown*)mPtr);
                 }
                 this.calculate = (EventHandler<CalculateEventArgs>)Delegate.Combine(this.calculate, value);
                 GC.KeepAlive(this);
@@ -879,7 +879,7 @@ namespace WinDarabNet
                 // The sink is disconnected only after the last Calculate handler is removed.
                 if (eventHandler == null && this.m_Sink != null)
                 {
-                    Module1.cbq((NativeBlock41*)this.m_CalculateEventSink);
+                    Thunks.cbq((NativeBlock41*)this.m_CalculateEventSink);
                 }
                 GC.KeepAlive(this);
             }
@@ -938,7 +938,7 @@ namespace WinDarabNet
             {
                 int num;
                 // Any nonzero native value counts as persistent, not just 1.
-                if (Module1.cno(this.m_Ptr.op_Implicit()) == 0)
+                if (Thunks.cno(this.m_Ptr.op_Implicit()) == 0)
                 {
                     num = 0;
                 }
@@ -953,7 +953,7 @@ namespace WinDarabNet
             set
             {
                 // The flag is passed natively as a 16-bit 1 or 0.
-                Module1.cnp(this.m_Ptr.op_Implicit(), (short)(value ? 1 : 0));
+                Thunks.cnp(this.m_Ptr.op_Implicit(), (short)(value ? 1 : 0));
                 GC.KeepAlive(this);
             }
         }
@@ -963,14 +963,14 @@ namespace WinDarabNet
         {
             get
             {
-                int num = Module1.cjh((WinDarab.IChannel*)this.m_Ptr.op_Implicit());
+                int num = Thunks.cjh((WinDarab.IChannel*)this.m_Ptr.op_Implicit());
                 GC.KeepAlive(this);
                 return num;
             }
             set
             {
                 // Setting the count resizes the native sample storage that calculation fills.
-                Module1.cni((WinDarab.IChannel*)this.m_Ptr.op_Implicit(), value);
+                Thunks.cni((WinDarab.IChannel*)this.m_Ptr.op_Implicit(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -981,7 +981,7 @@ namespace WinDarabNet
         public unsafe bool Publish()
         {
             int num;
-            if (Module1.cnq(this.m_Ptr.op_Implicit()) == 0)
+            if (Thunks.cnq(this.m_Ptr.op_Implicit()) == 0)
             {
                 num = 0;
             }
@@ -1035,7 +1035,7 @@ namespace WinDarabNet
             {
                 if (this.propertyChangedEventHandler == null && this.m_Sink != null)
                 {
-                    Module1.bup((NativeBlock14*)this.m_Sink, *(long*)this.m_Ptr);
+                    Thunks.bup((NativeBlock14*)this.m_Sink, *(long*)this.m_Ptr);
                 }
                 this.propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedEventHandler, value);
                 GC.KeepAlive(this);
@@ -1046,7 +1046,7 @@ namespace WinDarabNet
                 PropertyChangedEventHandler eventHandler = this.propertyChangedEventHandler;
                 if (eventHandler == null && this.m_Sink != null)
                 {
-                    Module1.buo((NativeBlock14*)this.m_Sink);
+                    Thunks.buo((NativeBlock14*)this.m_Sink);
                 }
                 GC.KeepAlive(this);
             }
@@ -1118,7 +1118,7 @@ namespace WinDarabNet
                 }
                 return (WinDarab.IDataAccessor*)*(long*)this.m_Ptr;
             }
-            set { m_Ptr = (cu*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.iq*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (cu*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.iq*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -1172,7 +1172,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            Module1.coy(mPtr);
+            Thunks.coy(mPtr);
             GC.KeepAlive(this);
         }
 
@@ -1187,7 +1187,7 @@ namespace WinDarabNet
             {
                 mPtr = *(long*)this.m_Ptr;
             }
-            Module1.coy(mPtr);
+            Thunks.coy(mPtr);
             GC.KeepAlive(this);
         }
 
@@ -1207,7 +1207,7 @@ namespace WinDarabNet
                 mPtr = *(long*)this.m_Ptr;
             }
             int num;
-            if (Module1.cov(mPtr, timeStart, timeEnd) == 0)
+            if (Thunks.cov(mPtr, timeStart, timeEnd) == 0)
             {
                 num = 0;
             }
@@ -1234,7 +1234,7 @@ namespace WinDarabNet
                 mPtr = *(long*)this.m_Ptr;
             }
             int num;
-            if (Module1.cow(mPtr, sampleFrom, sampleTo) == 0)
+            if (Thunks.cow(mPtr, sampleFrom, sampleTo) == 0)
             {
                 num = 0;
             }
@@ -1261,7 +1261,7 @@ namespace WinDarabNet
                 mPtr = *(long*)this.m_Ptr;
             }
             int num;
-            if (Module1.cox(mPtr, sampleCount) == 0)
+            if (Thunks.cox(mPtr, sampleCount) == 0)
             {
                 num = 0;
             }
@@ -1291,7 +1291,7 @@ namespace WinDarabNet
                     {
                         mPtr = *(long*)this.m_Ptr;
                     }
-                    Module1.coy(mPtr);
+                    Thunks.coy(mPtr);
                     GC.KeepAlive(this);
                 }
                 finally

@@ -50,7 +50,7 @@ namespace WinDarabNet
         {
             get
             {
-                DataFilePropertyKind dataFilePropertyKind = (DataFilePropertyKind)Module1.cfj(m_Ptr.op_Implicit());
+                DataFilePropertyKind dataFilePropertyKind = (DataFilePropertyKind)Thunks.cfj(m_Ptr.op_Implicit());
                 GC.KeepAlive(this);
                 return dataFilePropertyKind;
             }
@@ -102,13 +102,13 @@ namespace WinDarabNet
             {
                 // The value is read from the native object on every call and never cached, so
                 // changes made on the native side show up at once.
-                double cgg = Module1.cgg(m_Ptr.op_Implicit());
+                double cgg = Thunks.cgg(m_Ptr.op_Implicit());
                 GC.KeepAlive(this);
                 return cgg;
             }
             set
             {
-                Module1.cgh(m_Ptr.op_Implicit(), value);
+                Thunks.cgh(m_Ptr.op_Implicit(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -116,13 +116,13 @@ namespace WinDarabNet
         {
             get
             {
-                int cgi = Module1.cgi(m_Ptr.op_Implicit());
+                int cgi = Thunks.cgi(m_Ptr.op_Implicit());
                 GC.KeepAlive(this);
                 return cgi;
             }
             set
             {
-                Module1.cgj(m_Ptr.op_Implicit(), value);
+                Thunks.cgj(m_Ptr.op_Implicit(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -130,13 +130,13 @@ namespace WinDarabNet
         {
             get
             {
-                int cgk = Module1.cgk(m_Ptr.op_Implicit());
+                int cgk = Thunks.cgk(m_Ptr.op_Implicit());
                 GC.KeepAlive(this);
                 return cgk;
             }
             set
             {
-                Module1.cgl(m_Ptr.op_Implicit(), value);
+                Thunks.cgl(m_Ptr.op_Implicit(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -146,7 +146,7 @@ namespace WinDarabNet
         /// </summary>
         public unsafe void SetFormat(int length, int decimals)
         {
-            Module1.cgn(m_Ptr.op_Implicit(), length, decimals);
+            Thunks.cgn(m_Ptr.op_Implicit(), length, decimals);
             GC.KeepAlive(this);
         }
     }
@@ -195,7 +195,7 @@ namespace WinDarabNet
         /// </summary>
         public unsafe int GetSize(int dimension)
         {
-            int cgo = Module1.cgo(m_Ptr.op_Implicit(), dimension);
+            int cgo = Thunks.cgo(m_Ptr.op_Implicit(), dimension);
             GC.KeepAlive(this);
             return cgo;
         }
@@ -205,7 +205,7 @@ namespace WinDarabNet
         /// </summary>
         public unsafe double GetValue(int index1, int index2, int index3)
         {
-            double cgu = Module1.cgu(m_Ptr.op_Implicit(), index1, index2, index3);
+            double cgu = Thunks.cgu(m_Ptr.op_Implicit(), index1, index2, index3);
             GC.KeepAlive(this);
             return cgu;
         }
@@ -213,13 +213,13 @@ namespace WinDarabNet
         {
             get
             {
-                int cgq = Module1.cgq(m_Ptr.op_Implicit());
+                int cgq = Thunks.cgq(m_Ptr.op_Implicit());
                 GC.KeepAlive(this);
                 return cgq;
             }
             set
             {
-                Module1.cgr(m_Ptr.op_Implicit(), value);
+                Thunks.cgr(m_Ptr.op_Implicit(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -227,19 +227,19 @@ namespace WinDarabNet
         {
             get
             {
-                int cgs = Module1.cgs(m_Ptr.op_Implicit());
+                int cgs = Thunks.cgs(m_Ptr.op_Implicit());
                 GC.KeepAlive(this);
                 return cgs;
             }
             set
             {
-                Module1.cgt(m_Ptr.op_Implicit(), value);
+                Thunks.cgt(m_Ptr.op_Implicit(), value);
                 GC.KeepAlive(this);
             }
         }
         public unsafe void SetFormat(int length, int decimals)
         {
-            Module1.cgw(m_Ptr.op_Implicit(), length, decimals);
+            Thunks.cgw(m_Ptr.op_Implicit(), length, decimals);
             GC.KeepAlive(this);
         }
     }
@@ -343,7 +343,7 @@ namespace WinDarabNet
                     {
                         // The sink is cast to the native block and given the raw interface pointer
                         // read from the first word of m_Ptr.
-                        Module1.bik((NativeBlock24*)m_Sink, *(long*)m_Ptr);
+                        Thunks.bik((NativeBlock24*)m_Sink, *(long*)m_Ptr);
                     }
                 }
                 propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
@@ -359,7 +359,7 @@ namespace WinDarabNet
                 {
                     unsafe
                     {
-                        Module1.bij((NativeBlock24*)m_Sink);
+                        Thunks.bij((NativeBlock24*)m_Sink);
                     }
                 }
                 GC.KeepAlive(this);
@@ -415,7 +415,7 @@ namespace WinDarabNet
                 // video is alive.
                 return (this == null) ? null : *(IDataFileVideo**)m_Ptr;
             }
-            set { m_Ptr = (DataFileVideoPtr*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFileVideoSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (DataFileVideoPtr*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFileVideoSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
         internal virtual void OnInterfaceChanged()
         {
@@ -457,13 +457,13 @@ namespace WinDarabNet
             {
                 // The interface pointer is passed as a raw 64-bit value, so this assumes a 64-bit
                 // process.
-                double cft = Module1.cft(this != null ? *(long*)m_Ptr : 0L);
+                double cft = Thunks.cft(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cft;
             }
             set
             {
-                Module1.cfu(this != null ? *(long*)m_Ptr : 0L, value);
+                Thunks.cfu(this != null ? *(long*)m_Ptr : 0L, value);
                 GC.KeepAlive(this);
             }
         }
@@ -471,13 +471,13 @@ namespace WinDarabNet
         {
             get
             {
-                double cfv = Module1.cfv(this != null ? *(long*)m_Ptr : 0L);
+                double cfv = Thunks.cfv(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cfv;
             }
             set
             {
-                Module1.cfw(this != null ? *(long*)m_Ptr : 0L, value);
+                Thunks.cfw(this != null ? *(long*)m_Ptr : 0L, value);
                 GC.KeepAlive(this);
             }
         }
@@ -485,13 +485,13 @@ namespace WinDarabNet
         {
             get
             {
-                double cfx = Module1.cfx(this != null ? *(long*)m_Ptr : 0L);
+                double cfx = Thunks.cfx(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cfx;
             }
             set
             {
-                Module1.cfy(this != null ? *(long*)m_Ptr : 0L, value);
+                Thunks.cfy(this != null ? *(long*)m_Ptr : 0L, value);
                 GC.KeepAlive(this);
             }
         }
@@ -501,13 +501,13 @@ namespace WinDarabNet
             {
                 // The end time is whatever the native side stores; nothing here enforces that it
                 // is not before VideoTimeBegin.
-                double cfz = Module1.cfz(this != null ? *(long*)m_Ptr : 0L);
+                double cfz = Thunks.cfz(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cfz;
             }
             set
             {
-                Module1.cga(this != null ? *(long*)m_Ptr : 0L, value);
+                Thunks.cga(this != null ? *(long*)m_Ptr : 0L, value);
                 GC.KeepAlive(this);
             }
         }
@@ -515,7 +515,7 @@ namespace WinDarabNet
         {
             get
             {
-                double cgb = Module1.cgb(this != null ? *(long*)m_Ptr : 0L);
+                double cgb = Thunks.cgb(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cgb;
             }
@@ -605,7 +605,7 @@ namespace WinDarabNet
                 {
                     unsafe
                     {
-                        Module1.bis((NativeBlock39*)m_Sink, *(long*)m_Ptr);
+                        Thunks.bis((NativeBlock39*)m_Sink, *(long*)m_Ptr);
                     }
                 }
                 propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
@@ -619,7 +619,7 @@ namespace WinDarabNet
                 {
                     unsafe
                     {
-                        Module1.bir((NativeBlock39*)m_Sink);
+                        Thunks.bir((NativeBlock39*)m_Sink);
                     }
                 }
                 GC.KeepAlive(this);
@@ -672,7 +672,7 @@ namespace WinDarabNet
             {
                 return (this == null) ? null : *(ITimeLine**)m_Ptr;
             }
-            set { m_Ptr = (TimeLinePtr*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.TimeLineSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (TimeLinePtr*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.TimeLineSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
         internal virtual void OnInterfaceChanged()
         {
@@ -710,7 +710,7 @@ namespace WinDarabNet
         {
             get
             {
-                double cju = Module1.cju(this != null ? *(long*)m_Ptr : 0L);
+                double cju = Thunks.cju(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cju;
             }
@@ -719,7 +719,7 @@ namespace WinDarabNet
         {
             get
             {
-                double cke = Module1.cke(this != null ? *(long*)m_Ptr : 0L);
+                double cke = Thunks.cke(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cke;
             }
@@ -728,7 +728,7 @@ namespace WinDarabNet
         {
             get
             {
-                double cjv = Module1.cjv(this != null ? *(long*)m_Ptr : 0L);
+                double cjv = Thunks.cjv(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cjv;
             }
@@ -737,7 +737,7 @@ namespace WinDarabNet
         {
             get
             {
-                int cjw = Module1.cjw(this != null ? *(long*)m_Ptr : 0L);
+                int cjw = Thunks.cjw(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cjw;
             }
@@ -746,7 +746,7 @@ namespace WinDarabNet
         {
             // The result comes straight from the native side. Whether it is an exact match, the
             // nearest sample, or a negative value for a miss is not decided here.
-            int cjx = Module1.cjx(this != null ? *(long*)m_Ptr : 0L, TimeStamp);
+            int cjx = Thunks.cjx(this != null ? *(long*)m_Ptr : 0L, TimeStamp);
             GC.KeepAlive(this);
             return cjx;
         }
@@ -754,7 +754,7 @@ namespace WinDarabNet
         {
             get
             {
-                TimeLineRasterKind cjy = (TimeLineRasterKind)Module1.cjy(this != null ? *(long*)m_Ptr : 0L);
+                TimeLineRasterKind cjy = (TimeLineRasterKind)Thunks.cjy(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cjy;
             }
@@ -763,7 +763,7 @@ namespace WinDarabNet
         {
             get
             {
-                double cjz = Module1.cjz(this != null ? *(long*)m_Ptr : 0L);
+                double cjz = Thunks.cjz(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cjz;
             }
@@ -772,7 +772,7 @@ namespace WinDarabNet
         {
             get
             {
-                double cka = Module1.cka(this != null ? *(long*)m_Ptr : 0L);
+                double cka = Thunks.cka(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cka;
             }
@@ -783,7 +783,7 @@ namespace WinDarabNet
             get
             {
                 // The native result is turned into a bool by testing for a nonzero value.
-                bool isReady = Module1.ckc(this != null ? *(long*)m_Ptr : 0L) != 0;
+                bool isReady = Thunks.ckc(this != null ? *(long*)m_Ptr : 0L) != 0;
                 GC.KeepAlive(this);
                 return isReady;
             }
@@ -794,7 +794,7 @@ namespace WinDarabNet
         /// </summary>
         public unsafe void Wait()
         {
-            Module1.ckd(this != null ? *(long*)m_Ptr : 0L);
+            Thunks.ckd(this != null ? *(long*)m_Ptr : 0L);
             GC.KeepAlive(this);
         }
 
@@ -870,7 +870,7 @@ namespace WinDarabNet
                 {
                     unsafe
                     {
-                        Module1.biw((NativeBlock17*)m_Sink, *(long*)m_Ptr);
+                        Thunks.biw((NativeBlock17*)m_Sink, *(long*)m_Ptr);
                     }
                 }
                 propertyChangedEventHandler = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler, value);
@@ -884,7 +884,7 @@ namespace WinDarabNet
                 {
                     unsafe
                     {
-                        Module1.biv((NativeBlock17*)m_Sink);
+                        Thunks.biv((NativeBlock17*)m_Sink);
                     }
                 }
                 GC.KeepAlive(this);
@@ -936,7 +936,7 @@ namespace WinDarabNet
             {
                 return (this == null) ? null : *(IDataFile**)m_Ptr;
             }
-            set { m_Ptr = (DataFilePtr*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFileSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (DataFilePtr*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFileSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
         internal virtual void OnInterfaceChanged()
         {
@@ -978,13 +978,13 @@ namespace WinDarabNet
         {
             get
             {
-                double chr = Module1.chr(this != null ? *(long*)m_Ptr : 0L);
+                double chr = Thunks.chr(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return chr;
             }
             set
             {
-                Module1.chs(this != null ? *(long*)m_Ptr : 0L, value);
+                Thunks.chs(this != null ? *(long*)m_Ptr : 0L, value);
                 GC.KeepAlive(this);
             }
         }
@@ -992,39 +992,39 @@ namespace WinDarabNet
         {
             get
             {
-                double cht = Module1.cht(this != null ? *(long*)m_Ptr : 0L);
+                double cht = Thunks.cht(this != null ? *(long*)m_Ptr : 0L);
                 GC.KeepAlive(this);
                 return cht;
             }
             set
             {
-                Module1.chu(this != null ? *(long*)m_Ptr : 0L, value);
+                Thunks.chu(this != null ? *(long*)m_Ptr : 0L, value);
                 GC.KeepAlive(this);
             }
         }
         public unsafe void Close()
         {
             // Closes the native file, but this wrapper is not disposed and keeps its pointer.
-            Module1.chk(this != null ? *(long*)m_Ptr : 0L);
+            Thunks.chk(this != null ? *(long*)m_Ptr : 0L);
             GC.KeepAlive(this);
         }
         public unsafe void AddChannel(Channel channel)
         {
             // A null channel is passed to the native side as a null pointer; how that is handled
             // is up to the native code.
-            Module1.chl(this != null ? *(long*)m_Ptr : 0L, (channel == null) ? null : *(IChannel**)channel.m_Ptr);
+            Thunks.chl(this != null ? *(long*)m_Ptr : 0L, (channel == null) ? null : *(IChannel**)channel.m_Ptr);
             GC.KeepAlive(this);
         }
         public unsafe void RemoveChannel(Channel channel)
         {
-            Module1.chm(this != null ? *(long*)m_Ptr : 0L, (channel == null) ? null : *(IChannel**)channel.m_Ptr);
+            Thunks.chm(this != null ? *(long*)m_Ptr : 0L, (channel == null) ? null : *(IChannel**)channel.m_Ptr);
             GC.KeepAlive(this);
         }
         public unsafe void RemoveDataFileProperty(DataFileProperty propertyObject)
         {
             // Reaches the interface through the base property's holder, not through any of the
             // typed subclass holders.
-            Module1.cho(this != null ? *(long*)m_Ptr : 0L, (propertyObject == null) ? null : *(IDataFileProperty**)propertyObject.m_Ptr);
+            Thunks.cho(this != null ? *(long*)m_Ptr : 0L, (propertyObject == null) ? null : *(IDataFileProperty**)propertyObject.m_Ptr);
             GC.KeepAlive(this);
         }
         /// <summary>

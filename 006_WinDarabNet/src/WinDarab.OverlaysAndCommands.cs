@@ -148,7 +148,7 @@ System.ComponentModel.INotifyPropertyChanged
 			add
 			{
 				if (propertyChangedEventHandler is null && m_Sink != null)
-					Module1.AdviseOverlaySink((NativeBlock32*)m_Sink, *(long*)m_Ptr);
+					Thunks.AdviseOverlaySink((NativeBlock32*)m_Sink, *(long*)m_Ptr);
 				propertyChangedEventHandler = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(propertyChangedEventHandler, value);
 				GC.KeepAlive(this);
 			}
@@ -160,7 +160,7 @@ System.ComponentModel.INotifyPropertyChanged
 				var newHandler = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(propertyChangedEventHandler, value);
 				propertyChangedEventHandler = newHandler;
 				if (newHandler is null && m_Sink != null)
-					Module1.UnadviseOverlaySink((NativeBlock32*)m_Sink);
+					Thunks.UnadviseOverlaySink((NativeBlock32*)m_Sink);
 				GC.KeepAlive(this);
 			}
 		}
@@ -232,7 +232,7 @@ System.ComponentModel.INotifyPropertyChanged
 				// m_Ptr points at a block whose first 8 bytes are the IOverlay pointer.
 				return (WinDarab.IOverlay*)*(long*)m_Ptr;
 			}
-		    set { m_Ptr = (OverlayNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.OverlaySink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+		    set { m_Ptr = (OverlayNative*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.OverlaySink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()
@@ -320,93 +320,93 @@ Overlay : OverlayBase
 		/// </summary>
 		public unsafe DataFile DataFile {
 			set {
-				Module1.OverlayPutDataFile((this==null) ? 0 : *(long*)m_Ptr, (WinDarab.IDataFile*)((value==null) ? (long)0 : *(long*)value.m_Ptr));
+				Thunks.OverlayPutDataFile((this==null) ? 0 : *(long*)m_Ptr, (WinDarab.IDataFile*)((value==null) ? (long)0 : *(long*)value.m_Ptr));
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double CurrentPosition {
 			get {
-				var ReturnValue = Module1.OverlayGetCurrentPosition((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetCurrentPosition((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.OverlayPutCurrentPosition((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.OverlayPutCurrentPosition((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double VisibleStart {
 			get {
-				var ReturnValue = Module1.OverlayGetVisibleStart((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetVisibleStart((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.OverlayPutVisibleStart((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.OverlayPutVisibleStart((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double VisibleRange {
 			get {
-				var ReturnValue = Module1.OverlayGetVisibleRange((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetVisibleRange((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.OverlayPutVisibleRange((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.OverlayPutVisibleRange((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double SelectedStart {
 			get {
-				var ReturnValue = Module1.OverlayGetSelectedStart((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetSelectedStart((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.OverlayPutSelectedStart((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.OverlayPutSelectedStart((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double SelectedRange {
 			get {
-				var ReturnValue = Module1.OverlayGetSelectedRange((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetSelectedRange((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.OverlayPutSelectedRange((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.OverlayPutSelectedRange((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double AllStart {
 			get {
-				var ReturnValue = Module1.OverlayGetAllStart((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetAllStart((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 		}
 		public unsafe double AllRange {
 			get {
-				var ReturnValue = Module1.OverlayGetAllRange((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetAllRange((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 		}
 		public unsafe double xAxisShift {
 			get {
-				var ReturnValue = Module1.OverlayGetXAxisShift((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetXAxisShift((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.OverlayPutXAxisShift((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.OverlayPutXAxisShift((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe int Index {
 			get {
-				var ReturnValue = Module1.OverlayGetIndex((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetIndex((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
@@ -416,7 +416,7 @@ Overlay : OverlayBase
 		/// </summary>
 		public unsafe Lap CurrentLap {
 			set {
-				Module1.OverlayPutCurrentLap((this==null) ? 0 : *(long*)m_Ptr, (WinDarab.ILap*)((value==null) ? (long)0 : *(long*)value.m_Ptr));
+				Thunks.OverlayPutCurrentLap((this==null) ? 0 : *(long*)m_Ptr, (WinDarab.ILap*)((value==null) ? (long)0 : *(long*)value.m_Ptr));
 				GC.KeepAlive(this);
 			}
 		}
@@ -426,31 +426,31 @@ Overlay : OverlayBase
 		/// </summary>
 		public unsafe void SetVisibleRange(double start, double range)
 		{
-			Module1.OverlaySetVisibleRange((this == null) ? 0 : *(long*)m_Ptr, start, range);
+			Thunks.OverlaySetVisibleRange((this == null) ? 0 : *(long*)m_Ptr, start, range);
 			GC.KeepAlive(this);
 		}
 
 		public unsafe void SetSelectedRange(double start, double range)
 		{
-			Module1.OverlaySetSelectedRange((this == null) ? 0 : *(long*)m_Ptr, start, range);
+			Thunks.OverlaySetSelectedRange((this == null) ? 0 : *(long*)m_Ptr, start, range);
 			GC.KeepAlive(this);
 		}
 
 		public unsafe double TagPosition {
 			get {
-				var ReturnValue = Module1.OverlayGetTagPosition((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetTagPosition((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.OverlayPutTagPosition((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.OverlayPutTagPosition((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 
 		public unsafe void ClearTag()
 		{
-			Module1.OverlayClearTag((this == null) ? 0 : *(long*)m_Ptr);
+			Thunks.OverlayClearTag((this == null) ? 0 : *(long*)m_Ptr);
 			GC.KeepAlive(this);
 		}
 
@@ -461,7 +461,7 @@ Overlay : OverlayBase
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
 			get {
-				var ReturnValue = Module1.OverlayGetHasTag((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.OverlayGetHasTag((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue != 0;
 			}
@@ -581,7 +581,7 @@ System.ComponentModel.INotifyPropertyChanged
 			add
 			{
 				if (propertyChangedEventHandler is null && m_Sink != null)
-					Module1.AdviseDataDomainSink((NativeBlock16*)m_Sink, *(long*)m_Ptr);
+					Thunks.AdviseDataDomainSink((NativeBlock16*)m_Sink, *(long*)m_Ptr);
 				propertyChangedEventHandler = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(propertyChangedEventHandler, value);
 				GC.KeepAlive(this);
 			}
@@ -591,7 +591,7 @@ System.ComponentModel.INotifyPropertyChanged
 				var newHandler = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(propertyChangedEventHandler, value);
 				propertyChangedEventHandler = newHandler;
 				if (newHandler is null && m_Sink != null)
-					Module1.UnadviseDataDomainSink((NativeBlock16*)m_Sink);
+					Thunks.UnadviseDataDomainSink((NativeBlock16*)m_Sink);
 				GC.KeepAlive(this);
 			}
 		}
@@ -660,7 +660,7 @@ System.ComponentModel.INotifyPropertyChanged
 					return null;
 				return (WinDarab.IDataDomain*)*(long*)m_Ptr;
 			}
-		    set { m_Ptr = (DataDomainNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.DataDomainSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+		    set { m_Ptr = (DataDomainNative*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.DataDomainSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()
@@ -737,76 +737,76 @@ DataDomain : DataDomainBase
 		/// </summary>
 		public unsafe Overlay CurrentOverlay {
 			set {
-				Module1.DataDomainPutCurrentOverlay((this==null) ? 0 : *(long*)m_Ptr, (WinDarab.IOverlay*)((value==null) ? (long)0 : *(long*)value.m_Ptr));
+				Thunks.DataDomainPutCurrentOverlay((this==null) ? 0 : *(long*)m_Ptr, (WinDarab.IOverlay*)((value==null) ? (long)0 : *(long*)value.m_Ptr));
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double CurrentPosition {
 			get {
-				var ReturnValue = Module1.DataDomainGetCurrentPosition((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetCurrentPosition((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.DataDomainPutCurrentPosition((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.DataDomainPutCurrentPosition((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double AllRange {
 			get {
-				var ReturnValue = Module1.DataDomainGetAllRange((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetAllRange((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 		}
 		public unsafe double AllStart {
 			get {
-				var ReturnValue = Module1.DataDomainGetAllStart((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetAllStart((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 		}
 		public unsafe double SelectedRange {
 			get {
-				var ReturnValue = Module1.DataDomainGetSelectedRange((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetSelectedRange((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.DataDomainPutSelectedRange((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.DataDomainPutSelectedRange((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double SelectedStart {
 			get {
-				var ReturnValue = Module1.DataDomainGetSelectedStart((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetSelectedStart((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.DataDomainPutSelectedStart((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.DataDomainPutSelectedStart((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double VisibleRange {
 			get {
-				var ReturnValue = Module1.DataDomainGetVisibleRange((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetVisibleRange((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.DataDomainPutVisibleRange((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.DataDomainPutVisibleRange((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double VisibleStart {
 			get {
-				var ReturnValue = Module1.DataDomainGetVisibleStart((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetVisibleStart((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.DataDomainPutVisibleStart((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.DataDomainPutVisibleStart((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -817,31 +817,31 @@ DataDomain : DataDomainBase
 		public unsafe bool ReplayEnabled {
 			[return: MarshalAs(UnmanagedType.U1)]
 			get {
-				var ReturnValue = Module1.DataDomainGetReplayEnabled((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetReplayEnabled((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue != 0;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set {
-				Module1.DataDomainPutReplayEnabled((this==null) ? 0 : *(long*)m_Ptr, (value) ? (short)(-1) : (short)0);
+				Thunks.DataDomainPutReplayEnabled((this==null) ? 0 : *(long*)m_Ptr, (value) ? (short)(-1) : (short)0);
 				GC.KeepAlive(this);
 			}
 		}
 		public unsafe double TagPosition {
 			get {
-				var ReturnValue = Module1.DataDomainGetTagPosition((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetTagPosition((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue;
 			}
 			set {
-				Module1.DataDomainPutTagPosition((this==null) ? 0 : *(long*)m_Ptr, value);
+				Thunks.DataDomainPutTagPosition((this==null) ? 0 : *(long*)m_Ptr, value);
 				GC.KeepAlive(this);
 			}
 		}
 
 		public unsafe void ClearTag()
 		{
-			Module1.DataDomainClearTag((this == null) ? 0 : *(long*)m_Ptr);
+			Thunks.DataDomainClearTag((this == null) ? 0 : *(long*)m_Ptr);
 			GC.KeepAlive(this);
 		}
 
@@ -852,7 +852,7 @@ DataDomain : DataDomainBase
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
 			get {
-				var ReturnValue = Module1.DataDomainGetHasTag((this==null) ? 0 : *(long*)m_Ptr);
+				var ReturnValue = Thunks.DataDomainGetHasTag((this==null) ? 0 : *(long*)m_Ptr);
 				GC.KeepAlive(this);
 				return ReturnValue != 0;
 			}
@@ -877,7 +877,7 @@ System.ComponentModel.INotifyPropertyChanged
 			add
 			{
 				if (propertyChangedEventHandler is null && m_Sink != null)
-					Module1.AdvisePluginCommandSink((NativeBlock34*)m_Sink, *(long*)m_Ptr);
+					Thunks.AdvisePluginCommandSink((NativeBlock34*)m_Sink, *(long*)m_Ptr);
 				propertyChangedEventHandler = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(propertyChangedEventHandler, value);
 				GC.KeepAlive(this);
 			}
@@ -887,7 +887,7 @@ System.ComponentModel.INotifyPropertyChanged
 				var newHandler = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(propertyChangedEventHandler, value);
 				propertyChangedEventHandler = newHandler;
 				if (newHandler is null && m_Sink != null)
-					Module1.UnadvisePluginCommandSink((NativeBlock34*)m_Sink);
+					Thunks.UnadvisePluginCommandSink((NativeBlock34*)m_Sink);
 				GC.KeepAlive(this);
 			}
 		}
@@ -953,7 +953,7 @@ System.ComponentModel.INotifyPropertyChanged
 					return null;
 				return (WinDarab.IPluginCommand*)*(long*)m_Ptr;
 			}
-		    set { m_Ptr = (PluginCommandNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.PluginCommandSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+		    set { m_Ptr = (PluginCommandNative*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.PluginCommandSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
 		}
 
 		internal virtual void OnInterfaceChanged()
@@ -1017,7 +1017,7 @@ PluginCommand : PluginCommandBase
 		// The action sink is advised only when the first handler is added.
 		add {
 			if (action is null)
-				Module1.AdviseActionSink((NativeBlock35*)m_ActionEventSink, *(long*)m_Ptr);
+				Thunks.AdviseActionSink((NativeBlock35*)m_ActionEventSink, *(long*)m_Ptr);
 			action = (EventHandler<System.EventArgs>)Delegate.Combine(action, value);
 			GC.KeepAlive(this);
 		}
@@ -1026,7 +1026,7 @@ PluginCommand : PluginCommandBase
 			var newHandler = (EventHandler<System.EventArgs>)Delegate.Remove(action, value);
 			action = newHandler;
 			if (newHandler is null && m_ActionEventSink != null)
-				Module1.UnadviseActionSink((NativeBlock35*)m_ActionEventSink);
+				Thunks.UnadviseActionSink((NativeBlock35*)m_ActionEventSink);
 			GC.KeepAlive(this);
 		}
 	}

@@ -113,7 +113,7 @@ namespace WinDarabNet
                     return *(WinDarab.IChannel**)m_Ptr;
                 }
             }
-            set { m_Ptr = (ChannelNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.ChannelEventSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (ChannelNative*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.ChannelEventSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -255,7 +255,7 @@ namespace WinDarabNet
                     return *(WinDarab.ILap**)m_Ptr;
                 }
             }
-            set { m_Ptr = (LapNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.LapEventSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (LapNative*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.LapEventSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()
@@ -389,7 +389,7 @@ namespace WinDarabNet
                     return *(WinDarab.IDataFileProperty**)m_Ptr;
                 }
             }
-            set { m_Ptr = (DataFilePropertyNative*)Module1.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFilePropertyEventSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
+            set { m_Ptr = (DataFilePropertyNative*)Thunks.Bind(this, m_Ptr, value); m_Sink = (ATL.DataFilePropertyEventSink*)((long*)m_Ptr + 1); OnInterfaceChanged(); }
         }
 
         internal virtual void OnInterfaceChanged()

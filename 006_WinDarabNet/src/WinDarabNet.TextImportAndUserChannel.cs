@@ -28,7 +28,7 @@ namespace WinDarabNet
 				}
 				// The native enum value is cast directly, so TextEncoding must keep the same
 				// numeric values as TextEncodingValue.
-				TextEncodingValue encoding = Module1.csa(iface);
+				TextEncodingValue encoding = Thunks.csa(iface);
 				GC.KeepAlive(this);
 				return (TextEncoding)encoding;
 			}
@@ -43,7 +43,7 @@ namespace WinDarabNet
 				{
 					iface = *(long*)m_Ptr;
 				}
-				Module1.csb(iface, (TextEncodingValue)value);
+				Thunks.csb(iface, (TextEncodingValue)value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -63,7 +63,7 @@ namespace WinDarabNet
 					iface = *(long*)m_Ptr;
 				}
 				// The native getter returns a 16-bit flag. Any nonzero value counts as true.
-				bool result = Module1.cse(iface) != 0;
+				bool result = Thunks.cse(iface) != 0;
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -80,7 +80,7 @@ namespace WinDarabNet
 					iface = *(long*)m_Ptr;
 				}
 				// Booleans cross to native code as 16-bit 1 or 0.
-				Module1.csf(iface, (short)(value ? 1 : 0));
+				Thunks.csf(iface, (short)(value ? 1 : 0));
 				GC.KeepAlive(this);
 			}
 		}
@@ -99,7 +99,7 @@ namespace WinDarabNet
 				{
 					iface = *(long*)m_Ptr;
 				}
-				bool result = Module1.csk(iface) != 0;
+				bool result = Thunks.csk(iface) != 0;
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -115,7 +115,7 @@ namespace WinDarabNet
 				{
 					iface = *(long*)m_Ptr;
 				}
-				Module1.csl(iface, (short)(value ? 1 : 0));
+				Thunks.csl(iface, (short)(value ? 1 : 0));
 				GC.KeepAlive(this);
 			}
 		}
@@ -135,7 +135,7 @@ namespace WinDarabNet
 				}
 				// The progress value is passed through unchanged, with no range checking or
 				// scaling here.
-				int result = Module1.cso(iface);
+				int result = Thunks.cso(iface);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -154,7 +154,7 @@ namespace WinDarabNet
 			}
 			// The cancel request goes straight to native code. Whether it takes effect immediately
 			// depends on the native import.
-			Module1.csn(iface);
+			Thunks.csn(iface);
 			GC.KeepAlive(this);
 		}
 
@@ -169,7 +169,7 @@ namespace WinDarabNet
 			{
 				iface = *(long*)m_Ptr;
 			}
-			Module1.csp(iface);
+			Thunks.csp(iface);
 			GC.KeepAlive(this);
 		}
 	}

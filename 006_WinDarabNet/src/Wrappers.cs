@@ -14,23 +14,23 @@ namespace WinDarabNet
     {
         internal static unsafe Channel GetWrapper(long p) { var w = LookupWrapper((IChannel*)p); if (w == null && p != 0) (w = CreateWrapper((IChannel*)p)).Interface = (IChannel*)p; return w; }
         internal static unsafe Channel GetWrapper(IChannel* p) => GetWrapper((long)p);
-        internal static unsafe Channel CreateWrapper(IChannel* p) => Module1.Create<Channel>(ClassMap, p);
+        internal static unsafe Channel CreateWrapper(IChannel* p) => Thunks.Create<Channel>(ClassMap, p);
         internal static void InitClassMap() => ClassMap = new[] { new ClassMap { Kind = 0, Create = () => new Channel() }, new ClassMap { Kind = 1, Create = () => new VirtualChannel() } };
-        unsafe void DestroyChannel() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void DestroyChannel() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class Channel
     {
-        public unsafe string Name => Module1.GetText(*(long*)m_Ptr, "Name");
-        public unsafe string Unit => Module1.GetText(*(long*)m_Ptr, "Unit");
-        public unsafe ChannelAccessor CreateAccessor() => ChannelAccessorBase.GetWrapper((IChannelAccessor*)Module1.ChannelGetAccessor(*(long*)m_Ptr));
-        public unsafe Quantisation Quantisation => QuantisationBase.GetWrapper((IQuantisation*)Module1.ChannelGetAccessor(*(long*)m_Ptr));
-        public unsafe UnitConverter UnitConverter => UnitConverterBase.GetWrapper((IUnitConverter*)Module1.ChannelGetAccessor(*(long*)m_Ptr));
+        public unsafe string Name => Thunks.GetText(*(long*)m_Ptr, "Name");
+        public unsafe string Unit => Thunks.GetText(*(long*)m_Ptr, "Unit");
+        public unsafe ChannelAccessor CreateAccessor() => ChannelAccessorBase.GetWrapper((IChannelAccessor*)Thunks.ChannelGetAccessor(*(long*)m_Ptr));
+        public unsafe Quantisation Quantisation => QuantisationBase.GetWrapper((IQuantisation*)Thunks.ChannelGetAccessor(*(long*)m_Ptr));
+        public unsafe UnitConverter UnitConverter => UnitConverterBase.GetWrapper((IUnitConverter*)Thunks.ChannelGetAccessor(*(long*)m_Ptr));
     }
 
     public partial class VirtualChannel
     {
-        unsafe void dfb() { Module1.Unadvise(m_CalculateEventSink); }
+        unsafe void dfb() { Thunks.Unadvise(m_CalculateEventSink); }
     }
 
     public partial class KeyedChannelListBase
@@ -39,35 +39,35 @@ namespace WinDarabNet
         public Channel this[string name] => this.FirstOrDefault(c => c.Name == name);
     }
 
-    public partial class ChannelListBase { unsafe void DestroyChannelList() => Module1.Free(this, m_Ptr); }
-    public partial class LapListBase { unsafe void DestroyLapList() => Module1.Free(this, m_Ptr); }
-    public partial class DataFileEventList { unsafe void dhb() => Module1.Free(this, m_Ptr); }
-    public partial class DataFilePropertyCollectionBase { unsafe void FreePropertyCollection() => Module1.Free(this, m_Ptr); }
-    public partial class DataFileVideoCollectionBase { unsafe void FreeVideoCollection() => Module1.Free(this, m_Ptr); }
-    public partial class OverlayObservableList { unsafe void FreeOverlayListNative() => Module1.Free(this, m_Ptr); }
-    public partial class DataFileObservableList { unsafe void FreeDataFileListNative() => Module1.Free(this, m_Ptr); }
+    public partial class ChannelListBase { unsafe void DestroyChannelList() => Thunks.Free(this, m_Ptr); }
+    public partial class LapListBase { unsafe void DestroyLapList() => Thunks.Free(this, m_Ptr); }
+    public partial class DataFileEventList { unsafe void dhb() => Thunks.Free(this, m_Ptr); }
+    public partial class DataFilePropertyCollectionBase { unsafe void FreePropertyCollection() => Thunks.Free(this, m_Ptr); }
+    public partial class DataFileVideoCollectionBase { unsafe void FreeVideoCollection() => Thunks.Free(this, m_Ptr); }
+    public partial class OverlayObservableList { unsafe void FreeOverlayListNative() => Thunks.Free(this, m_Ptr); }
+    public partial class DataFileObservableList { unsafe void FreeDataFileListNative() => Thunks.Free(this, m_Ptr); }
 
     public partial class LapBase
     {
         internal static unsafe Lap GetWrapper(long p) { var w = LookupWrapper((ILap*)p); if (w == null && p != 0) (w = new Lap()).Interface = (ILap*)p; return w; }
-        unsafe void DestroyLap() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void DestroyLap() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class DataFilePropertyBase
     {
         internal static unsafe DataFileProperty GetWrapper(IDataFileProperty* p) => GetWrapper((long)p);
-        internal static unsafe DataFileProperty GetWrapper(long p) { var w = LookupWrapper((IDataFileProperty*)p); if (w == null && p != 0) (w = Module1.Create<DataFileProperty>(ClassMap, (void*)p)).Interface = (IDataFileProperty*)p; return w; }
+        internal static unsafe DataFileProperty GetWrapper(long p) { var w = LookupWrapper((IDataFileProperty*)p); if (w == null && p != 0) (w = Thunks.Create<DataFileProperty>(ClassMap, (void*)p)).Interface = (IDataFileProperty*)p; return w; }
         internal static void InitClassMap() => ClassMap = new[] { new ClassMap { Kind = 0, Create = () => new DataFileTextProperty() }, new ClassMap { Kind = 1, Create = () => new DataFileScalarProperty() },
             new ClassMap { Kind = 2, Create = () => new DataFileArrayProperty() }, new ClassMap { Kind = 3, Create = () => new DataFileDateProperty() } };
-        unsafe void DestroyDataFileProperty() { Module1.Free(this, m_Ptr); m_Ptr = null; }
-        public unsafe string Name => Module1.GetText(*(long*)m_Ptr, "Name");
+        unsafe void DestroyDataFileProperty() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
+        public unsafe string Name => Thunks.GetText(*(long*)m_Ptr, "Name");
     }
 
     public partial class DataFileVideoBase
     {
         internal static unsafe DataFileVideo GetWrapper(IDataFileVideo* p) => GetWrapper((long)p);
         internal static unsafe DataFileVideo GetWrapper(long p) { var w = LookupWrapper((IDataFileVideo*)p); if (w == null && p != 0) (w = new DataFileVideo()).Interface = (IDataFileVideo*)p; return w; }
-        unsafe void FreeVideo() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void FreeVideo() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class TimeLineBase
@@ -75,33 +75,33 @@ namespace WinDarabNet
         internal static unsafe TimeLine GetWrapper(ITimeLine* p) => GetWrapper((long)p);
         internal static unsafe TimeLine GetWrapper(long p) { var w = LookupWrapper((ITimeLine*)p); if (w == null && p != 0) (w = new TimeLine()).Interface = (ITimeLine*)p; return w; }
         internal static void InitClassMap() { }
-        unsafe void FreeTimeLine() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void FreeTimeLine() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class DataFileBase
     {
         internal static unsafe DataFile GetWrapper(long p) { var w = LookupWrapper((IDataFile*)p); if (w == null && p != 0) (w = new DataFile()).Interface = (IDataFile*)p; return w; }
         internal static void InitClassMap() { }
-        unsafe void FreeDataFile() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void FreeDataFile() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class DataFile
     {
         private DataFileEventCollection m_Events;
 
-        public unsafe string Name => Module1.GetText(*(long*)m_Ptr, "Name");
-        public unsafe ChannelCollection Channels => m_Channels ??= Module1.DataFileGetChannels(*(long*)m_Ptr, new ChannelCollection());
-        public unsafe LapCollection Laps => m_Laps ??= Module1.DataFileGetLaps(*(long*)m_Ptr, new LapCollection());
-        public unsafe DataFileEventCollection Events => m_Events ??= Module1.DataFileGetEvents(*(long*)m_Ptr, new DataFileEventCollection());
-        public unsafe DataFilePropertyCollection Properties => m_DataFileProperties ??= Module1.DataFileGetProperties(*(long*)m_Ptr, new DataFilePropertyCollection());
-        public unsafe DataFileVideoCollection Videos => m_Videos ??= Module1.DataFileGetVideos(*(long*)m_Ptr, new DataFileVideoCollection());
+        public unsafe string Name => Thunks.GetText(*(long*)m_Ptr, "Name");
+        public unsafe ChannelCollection Channels => m_Channels ??= Thunks.DataFileGetChannels(*(long*)m_Ptr, new ChannelCollection());
+        public unsafe LapCollection Laps => m_Laps ??= Thunks.DataFileGetLaps(*(long*)m_Ptr, new LapCollection());
+        public unsafe DataFileEventCollection Events => m_Events ??= Thunks.DataFileGetEvents(*(long*)m_Ptr, new DataFileEventCollection());
+        public unsafe DataFilePropertyCollection Properties => m_DataFileProperties ??= Thunks.DataFileGetProperties(*(long*)m_Ptr, new DataFilePropertyCollection());
+        public unsafe DataFileVideoCollection Videos => m_Videos ??= Thunks.DataFileGetVideos(*(long*)m_Ptr, new DataFileVideoCollection());
 
         public TimeLine GetPredefinedTimeLine(PredefinedTimelineId id, bool wait) => GetPeriodicTimeLine(0.0, Math.Pow(10, (int)id - 3), wait);
-        public unsafe TimeLine GetPeriodicTimeLine(double timeStart, double timePeriod, bool wait) => Waited(Module1.DataFileGetTimeLine(*(long*)m_Ptr, timeStart, timePeriod), wait);
-        public unsafe TimeLine GetMergedTimeLine(TimeLine[] timelines, int skipSamples, bool wait) => Waited(Module1.TimeLineMerge(timelines.Select(t => *(long*)t.m_Ptr).ToArray(), skipSamples), wait);
-        public unsafe TimeLine GetFilteredTimeLine(TimeLine timeLine, string filterCondition, bool wait) => Waited(Module1.TimeLineFilter(*(long*)timeLine.m_Ptr, Module1.Condition(*(long*)m_Ptr, filterCondition), 0), wait);
-        public unsafe TimeLine GetCroppedTimeLine(TimeLine timeLine, double timeStart, double timeEnd, bool wait) => Waited(Module1.TimeLineFilter(*(long*)timeLine.m_Ptr, t => t >= timeStart && t <= timeEnd, 0), wait);
-        public unsafe TimeLine GetShiftedTimeLine(TimeLine timeLine, double timeShift, bool wait) => Waited(Module1.TimeLineFilter(*(long*)timeLine.m_Ptr, t => true, timeShift), wait);
+        public unsafe TimeLine GetPeriodicTimeLine(double timeStart, double timePeriod, bool wait) => Waited(Thunks.DataFileGetTimeLine(*(long*)m_Ptr, timeStart, timePeriod), wait);
+        public unsafe TimeLine GetMergedTimeLine(TimeLine[] timelines, int skipSamples, bool wait) => Waited(Thunks.TimeLineMerge(timelines.Select(t => *(long*)t.m_Ptr).ToArray(), skipSamples), wait);
+        public unsafe TimeLine GetFilteredTimeLine(TimeLine timeLine, string filterCondition, bool wait) => Waited(Thunks.TimeLineFilter(*(long*)timeLine.m_Ptr, Thunks.Condition(*(long*)m_Ptr, filterCondition), 0), wait);
+        public unsafe TimeLine GetCroppedTimeLine(TimeLine timeLine, double timeStart, double timeEnd, bool wait) => Waited(Thunks.TimeLineFilter(*(long*)timeLine.m_Ptr, t => t >= timeStart && t <= timeEnd, 0), wait);
+        public unsafe TimeLine GetShiftedTimeLine(TimeLine timeLine, double timeShift, bool wait) => Waited(Thunks.TimeLineFilter(*(long*)timeLine.m_Ptr, t => true, timeShift), wait);
 
         static TimeLine Waited(long p, bool wait)
         {
@@ -111,116 +111,116 @@ namespace WinDarabNet
             return timeLine;
         }
 
-        public unsafe DataFileExport CreateExport() => DataFileExportBase.GetWrapper((IDataFileExport*)Module1.DataFileCreateExport(*(long*)m_Ptr));
-        public unsafe DataAccessorConfig CreateAccessorConfig() => DataAccessorConfigBase.GetWrapper((IDataAccessorConfig*)Module1.DataFileCreateAccessorConfig(*(long*)m_Ptr));
-        public unsafe VirtualChannel CreateVirtualChannel(string name, string unit) => (VirtualChannel)ChannelBase.GetWrapper(Module1.DataFileCreateVirtualChannel(*(long*)m_Ptr, name, unit));
-        public unsafe UserEvent CreateUserEvent(string name, string description, string category) => DataFileEventBase.GetWrapper((IDataFileEvent*)Module1.DataFileCreateUserEvent(*(long*)m_Ptr, name, description, category)) as UserEvent;
+        public unsafe DataFileExport CreateExport() => DataFileExportBase.GetWrapper((IDataFileExport*)Thunks.DataFileCreateExport(*(long*)m_Ptr));
+        public unsafe DataAccessorConfig CreateAccessorConfig() => DataAccessorConfigBase.GetWrapper((IDataAccessorConfig*)Thunks.DataFileCreateAccessorConfig(*(long*)m_Ptr));
+        public unsafe VirtualChannel CreateVirtualChannel(string name, string unit) => (VirtualChannel)ChannelBase.GetWrapper(Thunks.DataFileCreateVirtualChannel(*(long*)m_Ptr, name, unit));
+        public unsafe UserEvent CreateUserEvent(string name, string description, string category) => DataFileEventBase.GetWrapper((IDataFileEvent*)Thunks.DataFileCreateUserEvent(*(long*)m_Ptr, name, description, category)) as UserEvent;
     }
 
     public partial class OverlayBase
     {
         internal static unsafe Overlay GetWrapper(long p) { var w = LookupWrapper((IOverlay*)p); if (w == null && p != 0) (w = new Overlay()).Interface = (IOverlay*)p; return w; }
-        unsafe void FreeOverlayNative() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void FreeOverlayNative() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class DataDomainBase
     {
         internal static unsafe DataDomain GetWrapper(long p) { var w = LookupWrapper((IDataDomain*)p); if (w == null && p != 0) (w = new DataDomain()).Interface = (IDataDomain*)p; return w; }
-        unsafe void FreeDataDomainNative() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void FreeDataDomainNative() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class PluginCommandBase
     {
-        internal static unsafe PluginCommand CreateWrapper(IPluginCommand* p) => Module1.Create<PluginCommand>(ClassMap, p);
+        internal static unsafe PluginCommand CreateWrapper(IPluginCommand* p) => Thunks.Create<PluginCommand>(ClassMap, p);
         internal static void InitClassMap() => ClassMap = new[] { new ClassMap { Kind = 0, Create = () => new PluginCommand() }, new ClassMap { Kind = 1, Create = () => new PluginCommandWithButton() } };
-        unsafe void FreePluginCommandNative() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void FreePluginCommandNative() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class PluginCommand
     {
-        internal PluginCommand() { unsafe { m_ActionEventSink = (CPluginCommandEventsSink*)Module1.Block(); } }
-        public unsafe string CommandText => Module1.GetText(*(long*)m_Ptr, "Name");
-        unsafe void FreeActionEventSink() { Module1.Unadvise(m_ActionEventSink); Module1.FreeBlock(m_ActionEventSink); m_ActionEventSink = null; }
+        internal PluginCommand() { unsafe { m_ActionEventSink = (CPluginCommandEventsSink*)Thunks.Block(); } }
+        public unsafe string CommandText => Thunks.GetText(*(long*)m_Ptr, "Name");
+        unsafe void FreeActionEventSink() { Thunks.Unadvise(m_ActionEventSink); Thunks.FreeBlock(m_ActionEventSink); m_ActionEventSink = null; }
     }
 
     public partial class VirtualChannel
     {
-        internal VirtualChannel() { unsafe { m_CalculateEventSink = (CVirtualChannelEventsSink*)Module1.Block(); } }
+        internal VirtualChannel() { unsafe { m_CalculateEventSink = (CVirtualChannelEventsSink*)Thunks.Block(); } }
     }
 
     public partial class ChannelAccessorBase
     {
         internal static unsafe ChannelAccessor CreateWrapper(IChannelAccessor* p) => new ChannelAccessor();
-        unsafe void deu() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void deu() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class QuantisationBase
     {
         internal static unsafe Quantisation CreateWrapper(IQuantisation* p) => new Quantisation();
-        unsafe void dey() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void dey() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class UnitConverterBase
     {
         internal static unsafe UnitConverter CreateWrapper(IUnitConverter* p) => new UnitConverter();
-        unsafe void dfa() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void dfa() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class DataAccessorBase
     {
         internal static unsafe DataAccessor CreateWrapper(IDataAccessor* p) => new DataAccessor();
-        unsafe void dfx() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void dfx() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
         /// <summary>The time stamps of the samples the last Fetch read.</summary>
-        public unsafe double[] GetTimes() => Module1.DataAccessorGetTimes(*(long*)m_Ptr);
+        public unsafe double[] GetTimes() => Thunks.DataAccessorGetTimes(*(long*)m_Ptr);
         /// <summary>The channel's values at the time stamps of the last Fetch.</summary>
-        public unsafe double[] GetValues(Channel channel) => Module1.DataAccessorGetValues(*(long*)m_Ptr, *(long*)channel.m_Ptr);
+        public unsafe double[] GetValues(Channel channel) => Thunks.DataAccessorGetValues(*(long*)m_Ptr, *(long*)channel.m_Ptr);
     }
 
     public unsafe partial class DataAccessorConfigBase
     {
         internal static DataAccessorConfig CreateWrapper(IDataAccessorConfig* p) => new DataAccessorConfig();
-        void dgb() { Module1.Free(this, m_Ptr); m_Ptr = null; }
-        public DataAccessor CreateAccessor() => DataAccessorBase.GetWrapper((IDataAccessor*)Module1.AccessorConfigCreateAccessor(Interface));
+        void dgb() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
+        public DataAccessor CreateAccessor() => DataAccessorBase.GetWrapper((IDataAccessor*)Thunks.AccessorConfigCreateAccessor(Interface));
     }
 
     public unsafe partial class DataFileExportBase
     {
         internal static DataFileExport CreateWrapper(IDataFileExport* p) => new DataFileExport();
-        void dgq() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        void dgq() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public unsafe partial class DataFileExport
     {
         /// <summary>Writes the data file's channels in the export's time range to a text file.</summary>
-        public void Save(string path) => Module1.ExportSave(*(long*)m_Ptr, path);
+        public void Save(string path) => Thunks.ExportSave(*(long*)m_Ptr, path);
     }
 
     public unsafe partial class DataFileEventBase
     {
-        internal static DataFileEvent CreateWrapper(IDataFileEvent* p) => Module1.Create<DataFileEvent>(ClassMap, p);
+        internal static DataFileEvent CreateWrapper(IDataFileEvent* p) => Thunks.Create<DataFileEvent>(ClassMap, p);
         internal static void InitClassMap() => ClassMap = new[] { new ClassMap { Kind = 0, Create = () => new DeviceEvent() }, new ClassMap { Kind = 1, Create = () => new UserEvent() } };
-        void dgz() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        void dgz() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public unsafe partial class DataFileEvent
     {
-        public DataFile DataFile => DataFileBase.GetWrapper(Module1.GetObject(*(long*)m_Ptr, "DataFile"));
-        public string Name => Module1.GetText(*(long*)m_Ptr, "Name");
-        public string Description => Module1.GetText(*(long*)m_Ptr, "Description");
-        public EventCategory Category => EventCategoryWrapper.GetWrapper((IEventCategory*)Module1.GetObject(*(long*)m_Ptr, "Category"));
-        public string Username => Module1.GetText(*(long*)m_Ptr, "Username");
-        public string Computername => Module1.GetText(*(long*)m_Ptr, "Computername");
+        public DataFile DataFile => DataFileBase.GetWrapper(Thunks.GetObject(*(long*)m_Ptr, "DataFile"));
+        public string Name => Thunks.GetText(*(long*)m_Ptr, "Name");
+        public string Description => Thunks.GetText(*(long*)m_Ptr, "Description");
+        public EventCategory Category => EventCategoryWrapper.GetWrapper((IEventCategory*)Thunks.GetObject(*(long*)m_Ptr, "Category"));
+        public string Username => Thunks.GetText(*(long*)m_Ptr, "Username");
+        public string Computername => Thunks.GetText(*(long*)m_Ptr, "Computername");
     }
 
     public unsafe partial class TextImportSettingsBase
     {
         internal static TextImportSettings CreateWrapper(ITextImportSettings* p) => new TextImportSettings();
-        void dhw() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        void dhw() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class NativeObject
     {
-        unsafe void dhy() { Module1.Free(this, m_Ptr); m_Ptr = null; }
+        unsafe void dhy() { Thunks.Free(this, m_Ptr); m_Ptr = null; }
     }
 
     public partial class TextImport
@@ -228,8 +228,8 @@ namespace WinDarabNet
         internal static unsafe TextImport GetWrapper(long p) { var w = ComWrapperMap.Lookup((IUnknown*)p) as TextImport; if (w == null && p != 0) (w = new TextImport()).Interface = (ITextImport*)p; return w; }
 
         /// <summary>The text file of columns to import.</summary>
-        public unsafe string FileName { set => Module1.TextImportSetFileName(*(long*)m_Ptr, value); }
-        public unsafe TextImportSettings Settings => TextImportSettingsBase.GetWrapper((ITextImportSettings*)Module1.TextImportGetSettings(*(long*)m_Ptr));
+        public unsafe string FileName { set => Thunks.TextImportSetFileName(*(long*)m_Ptr, value); }
+        public unsafe TextImportSettings Settings => TextImportSettingsBase.GetWrapper((ITextImportSettings*)Thunks.TextImportGetSettings(*(long*)m_Ptr));
     }
 
     internal unsafe partial class NativePointerHolder { internal void op_Assign(void* p) => m_Ptr = (IDataFileProperty*)p; }

@@ -11,7 +11,7 @@ using WinDarabNet;
 /// callbacks to the wrapper found through ComWrapperMap. A native block (m_Ptr) holds the
 /// interface pointer in its first 8 bytes and the wrapper's sink key in the next 8.
 /// </summary>
-internal unsafe partial class Module1
+internal unsafe partial class Thunks
 {
   internal delegate void Notice(char* propertyName);
   internal delegate void ListChanged(__MIDL___MIDL_itf_WinDarab_0000_0000_0001 action, long item);

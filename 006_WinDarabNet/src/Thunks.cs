@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using WinDarab;
 
-internal partial class Module1
+internal partial class Thunks
 {
   /// <summary>
   /// The attribute pins this field at one address for the life of the app domain, so native code
