@@ -81,6 +81,18 @@ namespace ZalveriaStats.Tests
             int nu;
             Statistics.StudentFit(t, out nu);
             Assert.Equal(36, nu);
+
+            // t(10) and F(5, 12) quantiles: the moment starts (11; 6 and 13) lie where the whole-number
+            // likelihood is flat, its best (scipy) is 14 and 5, 13.
+            t.Size(60);
+            for (int i = 0; i < 60; i++) t.Values[i] = Probabilities.StudentCDFInv((i + 0.5) / 60, 10);
+            Statistics.StudentFit(t, out nu);
+            Assert.Equal(14, nu);
+            t.Size(80);
+            for (int i = 0; i < 80; i++) t.Values[i] = Probabilities.FCDFInv((i + 0.5) / 80, 5, 12);
+            int nu2;
+            Statistics.FFit(t, out nu, out nu2);
+            Assert.Equal(new[] { 5, 13 }, new[] { nu, nu2 });
         }
 
         static double Digamma(double x)

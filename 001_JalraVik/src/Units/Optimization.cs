@@ -149,9 +149,14 @@ namespace JalraVik.Units
 			double[] f = new double[n + 1];
 			for (int k = 0; k <= n; k++)
 			{
-				v[k] = (double[])Pars.Clone();
-				if (k > 0) v[k][k - 1] += v[k][k - 1] != 0 ? 0.05 * v[k][k - 1] : 0.00025;
-				f[k] = obj.F(clamp(v[k]));
+				double step = k == 0 || Pars[k - 1] == 0 ? 0.00025 : 0.05 * Pars[k - 1];
+				// A vertex that gives the start's value (a function flat there) gets a doubled step, a few times.
+				for (int grow = 0; grow == 0 || (k > 0 && grow <= 5 && f[k] == f[0]); grow++, step *= 2)
+				{
+					v[k] = (double[])Pars.Clone();
+					if (k > 0) v[k][k - 1] += step;
+					f[k] = obj.F(clamp(v[k]));
+				}
 			}
 			Func<double, double[], double[], double[]> along = (t, c, w) =>
 			{

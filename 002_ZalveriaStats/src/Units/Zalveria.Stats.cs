@@ -47,11 +47,11 @@ public sealed partial class Statistics{
                 // Simplex gets X together with a scratch vector for FLike to use, so the
                 // likelihood allocates nothing per call.
                 JalraVik.Units.Optimization.Simplex( tmpF , ref nu , tmpArgF , new object[]{ X , tmpX } , tmpMin , tmpMax , out tmpScale , out tmpStop , MaxIter , Tolerance , null );
-                // Every stop reason except this one copies the simplex result back. On this one
-                // the rounded moment estimates are what the caller receives.
+                // Every stop reason except this one copies the simplex result back, truncated as FLike
+                // reads it. On this one the rounded moment estimates are what the caller receives.
                 if ( tmpStop != JalraVik.TOptStopReason.badArguments ) {
-                    Nu1 = (Int32) System.Math.Round( nu[ 0 ] );
-                    Nu2 = (Int32) System.Math.Round( nu[ 1 ] );
+                    Nu1 = (Int32) System.Math.Truncate( nu[ 0 ] );
+                    Nu2 = (Int32) System.Math.Truncate( nu[ 1 ] );
                 }
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
@@ -488,9 +488,9 @@ public sealed partial class Statistics{
                 double[] tmpMax = new double[ 1 ];
                 tmpMax[ 0 ] = 2 * Nu;
                 JalraVik.Units.Optimization.Simplex( tmpF , ref nu , tmpArgF , tmpArgs , tmpMin , tmpMax , out tmpScale , out tmpStop , MaxIter , Tolerance , null );
-                // Just as in FFit, Nu is replaced on every stop reason except this one.
+                // Just as in FFit, Nu is replaced by the truncated result on every stop reason except this one.
                 if ( tmpStop != JalraVik.TOptStopReason.badArguments ) {
-                    Nu = (Int32) System.Math.Round( nu[ 0 ] );
+                    Nu = (Int32) System.Math.Truncate( nu[ 0 ] );
                 }
             } finally {
                 JalraVik.Units.MtxVec.FreeIt( ref tmpX );
