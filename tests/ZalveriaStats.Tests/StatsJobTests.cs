@@ -82,8 +82,8 @@ namespace ZalveriaStats.Tests
             Statistics.StudentFit(t, out nu);
             Assert.Equal(36, nu);
 
-            // t(10) and F(5, 12) quantiles: the moment starts (11; 6 and 13) lie where the whole-number
-            // likelihood is flat, its best (scipy) is 14 and 5, 13.
+            // t(10) and F(5, 12) quantiles: the likelihood's best (scipy) is 14 and 5, 13. StudentFit's
+            // start 11 lies where the whole-number likelihood is flat; FFit's best must not be rounded up.
             t.Size(60);
             for (int i = 0; i < 60; i++) t.Values[i] = Probabilities.StudentCDFInv((i + 0.5) / 60, 10);
             Statistics.StudentFit(t, out nu);
