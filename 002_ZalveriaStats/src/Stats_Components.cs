@@ -595,6 +595,7 @@ namespace Zalveria.Stats
       // taken from the Theta passed in.
       FAutoInitEstimates = true;
       FMaxIteration = 100;
+      FAlpha = 0.05;
       // The default tolerance, about 1.49e-8, is the square root of double machine epsilon, 2^-26.
       FTolerance = 1.4901161194e-08;
       FA = new TMtx();
@@ -944,7 +945,7 @@ namespace Zalveria.Stats
     internal double GetSe2()
     {
       double result = Math387.NAN;
-      // Paired mode uses the column total over the grand total, M1 / N. Unpaired mode uses F1 /
+      // Paired mode uses the column total over the grand total, M1 / N. Unpaired mode uses T1 /
       // M1, which means the column of test 2 takes the place of the row.
       if (FPaired)
       {
@@ -957,7 +958,7 @@ namespace Zalveria.Stats
       {
         if (M1 > 0)
         {
-          result = (double)FF1 / (double)M1;
+          result = (double)FT1 / (double)M1;
         }
       }
       return result;

@@ -280,14 +280,22 @@ namespace Zalveria.Stats
                         mu = JalraVik.Units.Math387.Max(2.220446049250313E-16, (sig2 - 2.0 * JalraVik.Units.Math387.Sqr(m.Values[n - 1]) - 2.0 * JalraVik.Units.Math387.Sqr(m.Values[n - 2])) / (1.0 - 2.0 * JalraVik.Units.Math387.Sqr(c.Values[n - 1]) - 2.0 * JalraVik.Units.Math387.Sqr(c.Values[n - 2])));
                         // Only the middle n - 4 entries come from the normal scores. The two
                         // entries at each end were set above, so the copy starts at index 2.
-                        c.Copy(m, 2, 2, n - 4);
-                        c.Mul(JalraVik.Units.Math387.Power(mu, -0.5), 2, n - 4);
+                        // Three values have no middle entries: their weights are the normalised
+                        // scores -sqrt(1/2), 0, sqrt(1/2) themselves.
+                        if (n == 3)
+                            c.Copy(W);
+                        else
+                        {
+                            c.Copy(m, 2, 2, n - 4);
+                            c.Mul(JalraVik.Units.Math387.Power(mu, -0.5), 2, n - 4);
+                        }
                         m.Copy(Data);
+                        m.SortAscend();
                         m.Add(-m.Mean());
-                        // The weights are applied to Data in its given order, with no sort here. W
-                        // is the squared weighted sum divided by the sum of squared deviations
-                        // from the mean.
-                        y = c.Mul(Data).Sum();
+                        // The weights are applied to the order statistics, the sorted data. W is
+                        // the squared weighted sum divided by the sum of squared deviations from
+                        // the mean.
+                        y = c.Mul(m).Sum();
                         sigy = m.DotProd(m);
                         W1 = y * y / sigy;
                         Result = W1;
@@ -381,8 +389,9 @@ namespace Zalveria.Stats
                         w = m.DotProd(m);
                         c.Normalize(m, 0.0, Borland.Delphi.Units.System.Sqrt(w));
                         m.Copy(Data);
+                        m.SortAscend();
                         m.Add(-m.Mean());
-                        y = c.Mul(Data).Sum();
+                        y = c.Mul(m).Sum();
                         sigy = m.DotProd(m);
                         w = y * y / sigy;
                         Result = w;

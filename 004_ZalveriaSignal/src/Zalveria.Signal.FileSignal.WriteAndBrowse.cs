@@ -48,13 +48,13 @@ namespace Zalveria.Signal
 				return result;
 			}
 		
-			public virtual object ObjectFactory()
+			public override object ObjectFactory()
 			{
 				object result = new TSignalWrite();
 				return result;
 			}
 		
-			public virtual object ObjectFactory(IContainer Container)
+			public override object ObjectFactory(IContainer Container)
 			{
 				object result = new TSignalWrite(Container);
 				return result;

@@ -86,10 +86,10 @@ namespace Zalveria.Signal {
       public override object ObjectFactory(System.ComponentModel.Component AOwner) {
         object result = new TSignalRead(AOwner); return result;
       }
-      public virtual object ObjectFactory() {
+      public override object ObjectFactory() {
         object result = new TSignalRead(); return result;
       }
-      public virtual object ObjectFactory(System.ComponentModel.IContainer Container) {
+      public override object ObjectFactory(System.ComponentModel.IContainer Container) {
         object result = new TSignalRead(Container); return result;
       }
     }

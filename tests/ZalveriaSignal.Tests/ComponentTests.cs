@@ -59,6 +59,18 @@ public class ComponentTests
 	}
 
 	[Fact]
+	public void FileStorageClassReferenceBuildsTheReaderAndWriter()
+	{
+		using (Container container = new Container())
+			foreach (Type t in new[] { typeof(TSignalRead), typeof(TSignalWrite) })
+			{
+				TFileStorage.__Class meta = (TFileStorage.__Class)Meta(t);
+				Assert.IsType(t, meta.ObjectFactory());
+				Assert.IsType(t, meta.ObjectFactory((IContainer)container));
+			}
+	}
+
+	[Fact]
 	public void ClassReferenceReportsTheParentOfItsClass()
 	{
 		foreach (Type t in Signal.GetTypes().Where(t => t.IsClass && Meta(t) != null))

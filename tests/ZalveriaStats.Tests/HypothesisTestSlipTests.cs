@@ -33,12 +33,13 @@ namespace ZalveriaStats.Tests
             Statistics.MannWhitneyTest(x, y2, out h, out p, out ci);
             Assert.Equal(0.00815097159350269, p, 1e-6);
 
-            x.SortAscend();
+            // The Shapiro and Anderson-Darling tests order the data themselves.
             Assert.Equal(0.9813504693587828, Statistics.ShapiroFrancia(x, out h, out p, THypothesisType.htRightTailed), 1e-6);
             Assert.Equal(0.9785, p, 1e-4);
+            // Three values: weights -sqrt(1/2), 0, sqrt(1/2), W = 4.5 / (42 / 9).
+            Assert.Equal(27.0 / 28, Statistics.ShapiroWilks(V(4, 1, 2), out h, out p), 10);
 
-            // s sorted: like the Shapiro tests, AndersonDarling takes the data in ascending order.
-            Assert.Equal(1.7408343824850472, Statistics.AndersonDarling(V(1.1, 1.2, 1.2, 1.3, 1.3, 1.4, 1.5, 1.6, 2.0, 2.2, 3.5, 5.8), TDistribution.dtNormal, out h, out p), 1e-6);
+            Assert.Equal(1.7408343824850472, Statistics.AndersonDarling(V(5.8, 1.2, 1.2, 1.3, 1.3, 1.4, 1.5, 1.6, 2.0, 2.2, 3.5, 1.1), TDistribution.dtNormal, out h, out p), 1e-6);
             Assert.Equal(0.000186, p, 0.01);
 
             Assert.Equal(2.042302680766412, Statistics.GrubbsTest(V(5.1, 4.9, 5.6, 5.8, 6.0, 5.3, 5.5, 6.2, 4.7, 7.0), out h, out p, out ci), 1e-6);
@@ -59,6 +60,15 @@ namespace ZalveriaStats.Tests
             Assert.Equal(0.02494764311885831, p, 1e-6);
             Assert.Equal(12.39864864864867, Statistics.HotellingT2One(x1, V(2, 3), out p, out h), 1e-6);
             Assert.Equal(0.08258648317466281, p, 1e-6);
+            // Equal means: the one difference d = x - y, T2 = n mean(d)^2 / var(d) = 6 * 0.81 / 0.016.
+            Assert.Equal(303.75, Statistics.HotellingT2One(x1, null, out p, out h), 1e-6);
+            // Box's M, one variable, n = 5 each: C^2 > D = 0, F = df2 M / (df1 (df2 / (1 - C + 2 / df2) - M)).
+            int df1, df2;
+            Statistics.MBoxTest(M(5, 1, 2.1, 2.5, 1.9, 2.8, 2.2), M(5, 1, 1.6, 1.8, 1.5, 2.6, 1.0), out p, out h, out df1, out df2);
+            Assert.Equal(0.35612232938996036, p, 1e-6);
+
+            // Kolmogorov-Smirnov of {1, 2, 4} against {8}: every value of the first lies below the second.
+            Assert.Equal(1, Statistics.GOFKolmogorov(V(1, 2, 4), V(8), out h, out p), 1e-12);
 
             // Steps test the last 3 and the last 2 eigenvalues equal: p 6.767e-5 and 0.12527.
             TVec signif = new TVec();

@@ -15,6 +15,11 @@ namespace ZalveriaStats.Tests
             Assert.Equal(0.99857791, Math.Abs(r[0, 0]), 3);
             Assert.Equal(0.81485588, Math.Abs(y[0, 0]), 3);   // (L R) row 0, back in the rows' own lengths
             Assert.Equal(0.25692392, Math.Abs(y[0, 1]), 3);
+            // Orthomax with Gamma 2 by plane rotations: the angle that maximises
+            // sum(y^4) - Gamma / n (sum y^2)^2 over the n = 4 rows is 0.04911.
+            Statistics.OrthogonalRotation(M(4, 2, .8, .3, .7, .4, .3, .8, .2, .7), y, r, 2, false, 1e-10, 200);
+            Assert.Equal(0.81376280, y[0, 0], 1e-5);
+            Assert.Equal(0.26036532, y[0, 1], 1e-5);
         }
 
         [Fact]
@@ -41,6 +46,27 @@ namespace ZalveriaStats.Tests
             double m = 7.3 / 19, y1 = 9.4 + m + 0.2 * (1.2 - m);
             Assert.Equal(y1, f[0], 6);
             Assert.Equal(y1 + m + 0.04 * (1.2 - m), f[1], 6);
+        }
+
+        [Fact]
+        public void ShortenFilterReportsTheLagOfItsFilter()
+        {
+            // AR(2) 1.6, -0.7 over 200 values: the lag-1 coefficient 0.94 calls for the two-lag filter.
+            TVec x = new TVec(), s = new TVec(), filter = new TVec();
+            int tau;
+            x.Size(200);
+            for (int t = 0; t < 200; t++) x.Values[t] = Math.Sin(t * t) + (t > 0 ? 1.6 * x.Values[t - 1] : 0) - (t > 1 ? 0.7 * x.Values[t - 2] : 0);
+            StatTimeSerAnalysis.ShortenFilter(x, s, out tau, filter);
+            Assert.Equal(2, tau);
+            Assert.Equal(198, s.Length);
+            Assert.Equal(new[] { 1, -1.6168056, 0.7130977 }, A(filter), (a, b) => Math.Abs(a - b) < 1e-4);
+
+            // AR(1) 0.99 over 50 values: one pass at lag 1, filter 1, -lambda.
+            x.Size(50);
+            for (int t = 0; t < 50; t++) x.Values[t] = Math.Sin(t * t) + (t > 0 ? 0.99 * x.Values[t - 1] : 0);
+            StatTimeSerAnalysis.ShortenFilter(x, s, out tau, filter);
+            Assert.Equal(1, tau);
+            Assert.Equal(new[] { 1, -0.9860195 }, A(filter), (a, b) => Math.Abs(a - b) < 1e-4);
         }
     }
 }

@@ -36,16 +36,26 @@ namespace ZalveriaStats.Tests
         {
             // n = 9, P = 0.25: rank (n+1)P = 2.5, halfway between 2 and 3.
             Assert.Equal(2.5, Statistics.Percentile(V(9, 1, 8, 2, 7, 3, 6, 4, 5), 0.25, TPercentileMethod.pctMethodNPlus), 12);
+            // EDF average: nP = 2 whole gives the mean of the 2nd and 3rd values, nP = 1.2 the 2nd.
+            Assert.Equal(2.5, Statistics.Percentile(V(4, 1, 3, 2), 0.5, TPercentileMethod.pctMethodEDFAve), 12);
+            Assert.Equal(2, Statistics.Percentile(V(4, 1, 3, 2), 0.3, TPercentileMethod.pctMethodEDFAve), 12);
 
             TVec counts = new TVec(), bins = new TVec();
             Statistics.Histogram(V(0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10), 5, counts, bins);
             Assert.Equal(new double[] { 2, 2, 2, 2, 3 }, A(counts));   // 10 joins the last bin
             Assert.Equal(new double[] { 0, 2, 4, 6, 8, 10 }, A(bins));
+            // Given centres 1, 3, ..., 9: the edges fall halfway, 8 to 10 is the last bin.
+            Statistics.Histogram(V(0.5, 1.5, 2.5, 3.5, 4.5, 5.5, 6.5, 7.5, 8.5, 9.5, 10), V(1, 3, 5, 7, 9), counts);
+            Assert.Equal(new double[] { 2, 2, 2, 2, 3 }, A(counts));
 
             TMtx r = new TMtx();
             Statistics.CorrCoef(V(1, 2, 3, 4), V(1, 3, 2, 4), r);
             Assert.Equal(0.8, r[0, 1], 10);   // Sxy = 4, Sxx = Syy = 5
             Assert.Equal(1.0, r[0, 0], 10);
+            // Matrices are taken as their elements: the same pair of samples, divided by n = 4.
+            Statistics.Covariance(M(2, 2, 1, 2, 3, 4), M(2, 2, 1, 3, 2, 4), r);
+            Assert.Equal(1.0, r[0, 1], 10);
+            Assert.Equal(1.25, r[0, 0], 10);
         }
 
         [Fact]
@@ -123,6 +133,7 @@ namespace ZalveriaStats.Tests
         [InlineData(new[] { 4.6, 4.9, 5.0, 5.2, 5.6, 5.7, 5.7, 5.8, 5.8, 6.0, 6.2, 6.3 }, 1 - 0.5337804, THypothesisResult.hrNotReject)]
         [InlineData(new double[] { 1, 1, 1, 1, 1, 2, 2, 2, 3, 5, 12, 40 }, 1.93167e-5, THypothesisResult.hrReject)]
         [InlineData(new double[] { 1, 2, 2, 3, 3, 3, 4, 9 }, 0.0110324, THypothesisResult.hrReject)]   // n < 12: polynomials in n
+        [InlineData(new[] { 5.7, 4.6, 6.3, 5.0, 5.8, 4.9, 6.0, 5.2, 5.8, 5.6, 6.2, 5.7 }, 1 - 0.5337804, THypothesisResult.hrNotReject)]   // unsorted
         public void ShapiroWilksOnNormalAndSkewedSamples(double[] sample, double signif, THypothesisResult expected)
         {
             THypothesisResult h;
@@ -187,6 +198,7 @@ namespace ZalveriaStats.Tests
             Assert.Equal(Math.Sqrt(0.04 / 3 / 10), reg.RegressResult.BStdDev.Values[1], 8);   // sqrt(s^2 / Sxx)
             Assert.Equal(-0.1, reg.RegressResult.Residuals.Values[3], 8);
             Assert.True(reg.RegressResult.BLower.Values[1] < 2 && reg.RegressResult.BUpper.Values[1] > 2);
+            Assert.Equal(0.05, new TMtxLogistReg().Alpha);   // the declared default, left out when saved
         }
 
         [Fact]
@@ -266,6 +278,7 @@ namespace ZalveriaStats.Tests
             test.Recalc();
             Assert.Equal(0.8, test.Test1Table.Se1, 12);
             Assert.Equal(0.9, test.Test1Table.Sp1, 12);
+            Assert.Equal(40.0 / 45, test.Test1Table.Se2, 12);   // T1 over the column total T1 + F1
             double lo, hi;
             // Score interval for 0.8 of 50 at alpha 0.05 (z = 1.96).
             test.Test1Table.GetSe1CI(out lo, out hi);
@@ -297,6 +310,9 @@ namespace ZalveriaStats.Tests
             Assert.InRange(f.Mean(), 1.2, 1.3);
             StatRandom.RandomGenPareto(0, 0, 2, gp, 17);
             Assert.InRange(gp.Mean(), 1.95, 2.05);
+            // The logistic location may be negative: the mean is the location.
+            StatRandom.RandomLogistic(-3, 1, gp, 17);
+            Assert.InRange(gp.Mean(), -3.05, -2.95);
         }
 
         [Fact]

@@ -397,9 +397,6 @@ namespace Zalveria.Stats.Units {
 			TVec RndResults;
 			if (b <= 0) 
 				Math387.ERaise( "RandomLogistic: b<=0" );
-			// The location m must be strictly positive here, not only the scale b.
-			if (m <= 0) 
-				Math387.ERaise( "RandomLogistic: m<=0" );
 			if (Results.Complex) 
 				Math387.ERaise( "RandomLogistic : Results.Complex=true" );
 			if (Seed == -1)

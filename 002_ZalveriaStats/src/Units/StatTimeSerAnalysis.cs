@@ -126,7 +126,7 @@ namespace Zalveria.Stats.Units
 				ARMAAcf(p, t, N - 1, acf, true);
 				AtA.Toeplitz(acf);
 				AtA.TriangleForm = TTriangleForm.tfLower;
-				AtA.TriangleUnit = true;
+				AtA.TriangleUnit = false;
 				if (AtA.Cholesky())
 				{
 					RHS.Size(N, 2);
@@ -417,8 +417,9 @@ namespace Zalveria.Stats.Units
 				if (Phi != null) Phi.SetIt(false, new double[] { 1, -lambda1, -lambda2 });
 				S.Size(K - 2);
 				S.Copy(Y, 2, 0, K - 2);
-				S.AddScaled(Y, -lambda1, 1, 2, K - 2);
-				S.AddScaled(Y, -lambda2, 0, 2, K - 2);
+				S.AddScaled(Y, -lambda1, 1, 0, K - 2);
+				S.AddScaled(Y, -lambda2, 0, 0, K - 2);
+				tau = 2;
 				result = 'M';
 			}
 			else if (lambda1 < 0.93)
@@ -469,7 +470,7 @@ namespace Zalveria.Stats.Units
 				{
 					// A single coefficient -lambda becomes the polynomial 1, 0, ..., 0, -lambda of
 					// length tau+1. For example, tau=3 gives 1,0,0,-lambda.
-					if (Filter.Length == 1 && tau > 1)
+					if (Filter.Length == 1 && tau >= 1)
 					{
 						Filter.Resize(tau + 1, true);
 						Filter.Rotate(-1);

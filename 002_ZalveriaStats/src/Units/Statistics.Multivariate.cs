@@ -273,13 +273,14 @@ public sealed partial class Statistics
                 }
                 else
                 {
-                    // Without Means, a has 1 on the diagonal and -1 above it, so a·x gives
+                    // Without Means, a (p-1 by p) has 1 on the diagonal and -1 above it, so a·x gives
                     // successive differences of the p means. This tests that all means are equal,
                     // using p-1 contrasts and covariance a·S·a'.
                     a.Eye(p, p);
                     vct.Size(p - 1);
                     vct.SetVal(-1.0);
                     a.Diag(vct, 1);
+                    a.Resize(p - 1, p);
                     X.MeanCols(vct);
                     diffM.TensorProd(a, vct);
                     Covariance(X, SR, false);
@@ -466,7 +467,7 @@ public sealed partial class Statistics
                     else
                     {
                         df2 = (int) ((df1 + 2) / (C * C - D));
-                        dCalc = df2 * Result / (df1 * (df2 / (1.0 - C - 2.0 / df2) - Result));
+                        dCalc = df2 * Result / (df1 * (df2 / (1.0 - C + 2.0 / df2) - Result));
                     }                        
                     Signif = 1-Probabilities.FCDF(dCalc, df1, df2);
                 }

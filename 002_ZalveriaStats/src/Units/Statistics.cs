@@ -142,12 +142,12 @@ namespace Zalveria.Stats.Units
 						_return = ((TMtxVec)frame.XSort).Values[0];
 						}
 					else 
-						if ((isWhole && frame.k > frame.n) || (!isWhole && frame.k > frame.n - 1))
+						if ((!isWhole && frame.k > frame.n) || (isWhole && frame.k > frame.n - 1))
 						{
 						_return = ((TMtxVec)frame.XSort).Values[frame.n - 1];
 						}
 					else 
-						if (isWhole)
+						if (!isWhole)
 						{
 						_return = ((TMtxVec)frame.XSort).Values[frame.k - 1];
 						}
@@ -574,7 +574,7 @@ namespace Zalveria.Stats.Units
 				else 
 					_return = (low + high) / 2;
 				
-				while (Edges[low] != _return && low < high - 1)
+				while (low != _return && low < high - 1)
 					{
 					if (low != _return && x >= Edges[_return])
 						{
@@ -606,14 +606,15 @@ namespace Zalveria.Stats.Units
 		internal static void IntHist([System.Runtime.InteropServices.In]Double[] X, [System.Runtime.InteropServices.In]Double[] Edges, ref Double[] NN)
 			{
 			Int32 bin, last, i;
-			// NN must have at least NumBins entries and is incremented, not cleared. FindBin
-			// returns -1 for an x outside the edges, and that index is then used on NN.
+			// NN must have an entry for each edge (NumBins + 1) and is incremented, not cleared; FindBin
+			// takes the edge count. It returns -1 for an x outside the edges, and that index is then
+			// used on NN.
 			Int32 NumBins = ((Edges != null) ? Edges.Length : 0) - 1;
 			last = ((X != null) ? X.Length : 0) - 1;
 			i = 0;
 			while (i <= last)
 				{
-				bin = Zalveria.Stats.Units.Statistics.FindBin(X[i], Edges, NumBins);
+				bin = Zalveria.Stats.Units.Statistics.FindBin(X[i], Edges, NumBins + 1);
 				NN[bin] = NN[bin] + 1.0;
 				i = i + 1;
 				}
@@ -648,6 +649,7 @@ namespace Zalveria.Stats.Units
 				{
 				Double stat = 0;
 				z.ZScore(Data);
+				z.SortAscend();
 				JalraVik.Units.Probabilities.NormalCDF((TDenseMtxVec)z, (Double)(0.0), (Double)(1.0), (TDenseMtxVec)cdf);
 				n = cdf.Length;
 				i = 1;
@@ -675,7 +677,7 @@ namespace Zalveria.Stats.Units
 		
 		/// <summary>
 		/// Anderson-Darling statistic against a Weibull distribution with scale a and shape b,
-		/// using z=(x/a)^b. Data must be sorted ascending. Signif always stays 0 here.
+		/// using z=(x/a)^b of the sorted data. Signif always stays 0 here.
 		/// </summary>
 		internal static Double ADWeibull(TVec Data, Double a, Double b, out Double Signif, Double Alpha)
 			{
@@ -690,6 +692,7 @@ namespace Zalveria.Stats.Units
 			try
 				{
 				((TMtxVec)scaled).Copy((TMtxVec)Data);
+				scaled.SortAscend();
 				((TMtxVec)scaled).Mul(1.0 / a);
 				((TMtxVec)scaled).Power(b);
 				i = 1;

@@ -136,10 +136,10 @@ namespace Zalveria.Stats.Units
 				CreateIt(out lTemp);
 				try
 				{
-					// For a matrix the divisor is its row count rather than its element count.
+					// A matrix is taken as one sample like a vector: the divisor is its element count.
 					if (X is TMtx)
 					{
-						lType = ((TMtx)X).Rows;
+						lType = ((TMtx)X).Rows * ((TMtx)X).Cols;
 					}
 					else
 					{

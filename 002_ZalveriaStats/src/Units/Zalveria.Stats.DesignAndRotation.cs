@@ -296,9 +296,9 @@ public sealed partial class Statistics {
                                 tr_GT=q.Sum();
                                 // Tr_ZM and Tr_ZZ are the sine and cosine terms of the criterion
                                 // for this column pair, and the Gamma terms scale the column sums
-                                // by the number of columns.
-                                Tr_ZM=2 * (((TDenseMtxVec)d).DotProd(q) - Gamma * tmpSum * tr_GT / X.Cols);
-                                Tr_ZZ=((TDenseMtxVec)d).DotProd(d) - ((TDenseMtxVec)q).DotProd(q) - Gamma * (tmpSum * tmpSum - tr_GT * tr_GT) / X.Cols;
+                                // by the row count n, as in the SVD branch.
+                                Tr_ZM=2 * (((TDenseMtxVec)d).DotProd(q) - Gamma * tmpSum * tr_GT / X.Rows);
+                                Tr_ZZ=((TDenseMtxVec)d).DotProd(d) - ((TDenseMtxVec)q).DotProd(q) - Gamma * (tmpSum * tmpSum - tr_GT * tr_GT) / X.Rows;
                                 // The quarter of atan2 gives the plane angle that is best for this
                                 // pair. atan2 keeps the quadrant, so the result lies within plus
                                 // or minus pi/4.
@@ -316,6 +316,7 @@ public sealed partial class Statistics {
                                 // keeps Y equal to Z times R after each pair update.
                                 d.GetCol(R, j);
                                 p.GetCol(R, k);
+                                Lambda.Size(R.Rows, 2);
                                 Lambda.SetCol((TDenseMtxVec)d, 0);
                                 Lambda.SetCol((TDenseMtxVec)p, 1);
                                 M.Mul(Lambda, Theta);
